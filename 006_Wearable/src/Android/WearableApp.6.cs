@@ -1,0 +1,232 @@
+namespace Wearable.Android
+{
+    using System;
+    using System.Threading.Tasks;
+
+    using global::Android.Content;
+    using global::Android.Content.PM;
+    using global::Android.OS;
+
+    using ServiceClient;
+
+    using U = Utils.Common;
+    using C = Wearable.Common;
+    using Newtonsoft.Json;
+
+    public sealed partial class WearableApp : Caltavia.Android.CaltaviaApp, global::Android.App.Application.IActivityLifecycleCallbacks,
+        C.EncryptionUtils.IEnvLookupApiHelper, C.EncryptionUtils.IUserNameIdSaltHelper,
+        Com.Caltavia.App.Sdk.IAppNotifier, C.Utils.IDcrObstructionHelper
+    {
+        partial class GatewayConnection : BroadcastReceiver, IServiceConnection
+        {
+            /// <summary>
+            /// Binds to the gateway service and waits for its Messenger; true only when this call
+            /// completed setup, false if already set up, the app is gone, a bind is pending, or any
+            /// step fails.
+            /// </summary>
+            public async Task<bool> InitAndBind()
+            {
+                CheckUIThread();
+
+                if (IsInitialized)
+                    return false;
+
+                if(!wApp.TryGetTarget(out WearableApp app))
+                    return false;
+                // A non-null bindTCS means a bind is already in flight, so a second caller returns
+                // false instead of binding twice.
+                if (bindTCS != null)
+                    return false;
+
+                var intent = StartService(app);
+                if (!app.BindService(intent, this, Bind.AutoCreate))
+                {
+                    U.Log.Error("Cannot bind to gateway controller service");
+                    return false;
+                }
+
+                bindTCS = new TaskCompletionSource<Messenger>();
+                var delayTask = Task.Delay(MaxBindTime);
+                // The bind result arrives through bindTCS; if MaxBindTime elapses first, the
+                // attempt is abandoned.
+                var t = await Task.WhenAny(bindTCS.Task, delayTask);
+                if(t != bindTCS.Task)
+                {
+                    // Cancelling and clearing bindTCS lets a later call try again.
+                    bindTCS.SetCanceled();
+                    bindTCS = null;
+                    gwMessenger = null;
+
+                    return false; //timed out
+                }
+
+                // Safe to read Result here: WhenAny returned this task, so it has already
+                // completed.
+                gwMessenger = bindTCS.Task.Result;
+                Register();
+                // Receivers are registered before config is applied; on failure Release undoes the
+                // binding and registration, leaving IsInitialized false.
+                if(!InitGatewayConfig(app))
+                {
+                    Release();
+                    return false;
+                }
+                // The wake lock is taken only once the gateway is fully set up, and never twice.
+                if (!gatewayWakeLock.IsHeld)
+                    gatewayWakeLock.Acquire();
+
+                // Set last, so any earlier failure leaves the connection eligible for another
+                // InitAndBind.
+                IsInitialized = true;
+
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Holds the app weakly so this receiver does not keep it alive; broadcasts arriving after
+        /// collection are ignored.
+        /// </summary>
+        class CertificateRenewalListener : BroadcastReceiver
+        {
+            readonly WeakReference<WearableApp> wApp;
+
+            public CertificateRenewalListener(WearableApp app)
+            {
+                wApp = new WeakReference<WearableApp>(app);
+            }
+
+            public override void OnReceive(Context context, Intent intent)
+            {
+                if (!wApp.TryGetTarget(out WearableApp app))
+                    return;
+
+                if (string.Equals(intent.Action, "com.caltavia.companionapp.ACTION_REFRESH_GATEWAY_CERTIFICATE"))
+                {
+                    // Without a retry counter extra, CertRenewalMaxRetriesToNotify is passed as
+                    // the count.
+                    app.RefreshGatewayCertificates(intent.GetIntExtra("ExtraRetryCounter", CertRenewalMaxRetriesToNotify));
+                }
+                else if (string.Equals(intent.Action, "com.caltavia.mqttsn.config"))
+                {
+                    var s = intent.GetStringExtra("com.caltavia.mqttsn.config");
+                    // A missing or empty payload is ignored, unlike a malformed one, which is
+                    // reported as a null config.
+                    if (!string.IsNullOrEmpty(s))
+                    {
+                        try
+                        {
+                            // A JSON literal "null" deserializes to null and is passed on
+                            // unchanged.
+                            var config = JsonConvert.DeserializeObject<C.GatewayConfigParams>(s);
+                            app.OnGatewayConfigUpdatedViaMqcp(config);
+                        }
+                        catch (FormatException e)
+                        {
+                            U.Log.Error("Cannot deserialize gateway config params into a data object: {0}", e.Message);
+                            app.OnGatewayConfigUpdatedViaMqcp(null);
+                        }
+                        catch (JsonSerializationException e)
+                        {
+                            U.Log.Error("Cannot deserialize gateway config params into a data object: {0}", e.Message);
+                            app.OnGatewayConfigUpdatedViaMqcp(null);
+                        }
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Returns null when no user name can be found from the token or owner profile, or when no
+        /// install-info URL is found for that user.
+        /// </summary>
+        private async Task<C.AppInstallInfoResponse> GetInstallInfo(
+            string idToken,
+            string panelApiHostName,
+            string appInstallId,
+            string registrationToken,
+            PackageInfo pi
+        )
+        {
+            var decodes = string.IsNullOrEmpty(idToken) ? null : await C.AuthUtils.DecodeTokenAsync(idToken);
+            // The token's user name wins; the owner profile's PanelistId is used only when the
+            // token is empty or has none.
+            var userName = decodes?.UserName ?? AppOwnerProfile?.PanelistId;
+            if(string.IsNullOrEmpty(userName))
+                return null;
+            var appInstallInfoUri = (await LookupFuncApiUrl(userName, panelApiHostName, C.AuthUtils.GetAppInstallInfoUrl)).Item2;
+
+            if (appInstallInfoUri == null)
+                return null;
+
+            var r = await HttpClient.PostAppInstallInfo(
+                appInstallInfoUri.ToString(),
+                idToken,
+                new C.AppInstallInfoRequest
+                {
+                    OS = "Android",
+                    OSVersion = global::Android.OS.Build.VERSION.Release,
+                    AppInstallationId = appInstallId,
+                    AppVersion = pi.VersionName,
+                    DeviceId = appInstallId,
+                    FbRegToken = registrationToken
+                }
+            );
+            
+            return r;
+        }
+
+        private async Task<C.UpdateSettingResponse> UpdateAppSettingRequestLocationPermission(
+            string token, 
+            string panelApiHostName,
+            string appInstallId,
+            SettingsExt.AppLocationPermission actualAppValue = SettingsExt.AppLocationPermission.APP_TO_WHOLE,
+            SettingsExt.LocationServicePermission actualSvcValue = SettingsExt.LocationServicePermission.SERVICE_TO_ACTIVITY
+        )
+        {
+            var decodes = string.IsNullOrEmpty(token) ? null : await C.AuthUtils.DecodeTokenAsync(token);
+            var userName = decodes?.UserName ?? AppOwnerProfile?.PanelistId;
+            if(string.IsNullOrEmpty(userName))
+                return null;
+            var idUri = (await LookupFuncApiUrl(userName,panelApiHostName, C.AuthUtils.GetAppSettingsUrl)).Item2;
+            if (idUri == null)
+                return null;
+
+            var resp = await HttpClient.PostUpdateUserSetting(
+                idUri.ToString(),
+                token,
+                new C.SettingRequest { SettingName="locationPermission", DeviceId=appInstallId },
+                $"{U.EnumExtension.GetStringAttributeValue(actualAppValue)}, {U.EnumExtension.GetStringAttributeValue(actualSvcValue)}"
+            );
+            return resp;
+        }
+
+        /// <summary>
+        /// Same lookup and null rules as the location update, but reports the notification
+        /// permission as "True" or "False" from bool.ToString.
+        /// </summary>
+        private async Task<C.UpdateSettingResponse> UpdateAppSettingRequestBackgroundBgging(
+            string token,
+            string panelApiHostName,
+            string appInstallId,
+            bool actualValue = false
+        )
+        {
+            var decodes = string.IsNullOrEmpty(token) ? null : await C.AuthUtils.DecodeTokenAsync(token);
+            var userName = decodes?.UserName ?? AppOwnerProfile?.PanelistId;
+            if(string.IsNullOrEmpty(userName))
+                return null;
+            var idUri = (await LookupFuncApiUrl(userName,panelApiHostName, C.AuthUtils.GetAppSettingsUrl)).Item2;
+            if (idUri == null)
+                return null;
+
+            var resp = await HttpClient.PostUpdateUserSetting(
+                idUri.ToString(),
+                token,
+                new C.SettingRequest{SettingName = "notificationsPermission", DeviceId=appInstallId},
+                actualValue.ToString()
+            );
+            return resp;
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using System.Runtime.Serialization;
+
+namespace Wearable.Common
+{
+    /// <summary>
+    ///     Getting equipment type response
+    /// </summary>
+    [DataContract]
+    public sealed class GetEquipmentTypeResponse : PanelHttpResponse<GetEquipmentTypeResponseData>
+    {
+    }
+}

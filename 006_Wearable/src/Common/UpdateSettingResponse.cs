@@ -1,0 +1,8 @@
+using System.Runtime.Serialization;
+
+namespace Wearable.Common
+{
+    [DataContract]
+    public sealed class UpdateSettingResponse : PanelHttpResponse<object>
+    { }
+}
