@@ -7,7 +7,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Timers;
 using Utils.Common;
-using PrimaryKeyAttribute = SQLite3.Common.PrimaryKeyAttribute;
 
 namespace SQLite3.Common
 {

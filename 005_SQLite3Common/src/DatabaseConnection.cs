@@ -81,8 +81,8 @@ namespace SQLite3.Common
                         continue;
                     string refColumnName = string.IsNullOrEmpty(attribute.RefColumn) ? columnName : attribute.RefColumn;
                     PropertyInfo refProperty = attribute.RefTable.GetProperty(refColumnName);
-                    Type propType2 = Nullable.GetUnderlyingType(pi.GetType()) ?? pi.GetType();
-                    Type refPropType = refProperty == null ? null : Nullable.GetUnderlyingType(refProperty.GetType()) ?? refProperty.GetType();
+                    Type propType2 = Nullable.GetUnderlyingType(pi.PropertyType) ?? pi.PropertyType;
+                    Type refPropType = refProperty == null ? null : Nullable.GetUnderlyingType(refProperty.PropertyType) ?? refProperty.PropertyType;
                     if(refProperty == null || !propType2.Equals(refPropType))
                         throw new DatabaseException($"{columnName} attribute refers to wrong property {refColumnName} of type {attribute.RefTable}");
                     // Foreign keys that point to the same referenced type are merged into one

@@ -19,5 +19,9 @@ namespace Utils.Android
 			// from the monotonic boot clock regardless of device clock changes.
 			offsetUtcDateTime = realDateTime.ToUniversalTime().AddMilliseconds(-elapsedRealTime);
 		}
+
+		public DateTime UtcNow => offsetUtcDateTime.AddMilliseconds(SystemClock.ElapsedRealtime());
+
+		public DateTime Now => UtcNow.ToLocalTime();
 	}
 }

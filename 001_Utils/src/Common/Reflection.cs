@@ -102,7 +102,7 @@ namespace Utils.Common
 		/// <summary>
 		/// True for reference types and Nullable&lt;T&gt;; false for plain value types such as int.
 		/// </summary>
-		public static bool IsNullable(Type t)
+		public static bool IsNullable(this Type t)
 		{
 			return !t.IsValueType || Nullable.GetUnderlyingType(t) != null;
 		}

@@ -1,0 +1,40 @@
+// Stand-in of Mono.Android's Android.Locations.Location: a fix that writes itself to a Parcel and
+// is read back by its Creator.
+using Android.OS;
+
+namespace Android.Locations
+{
+    public class Location : Java.Lang.Object, IParcelable
+    {
+        public Location(string provider)
+        {
+            Provider = provider;
+        }
+
+        public string Provider { get; set; }
+        public long Time { get; set; }
+        public double Latitude { get; set; }
+        public double Longitude { get; set; }
+
+        public static IParcelableCreator Creator { get; } = new LocationCreator();
+
+        public void WriteToParcel(Parcel dest, ParcelableWriteFlags flags)
+        {
+            dest.WriteString(Provider);
+            dest.WriteLong(Time);
+            dest.WriteDouble(Latitude);
+            dest.WriteDouble(Longitude);
+        }
+
+        private sealed class LocationCreator : Java.Lang.Object, IParcelableCreator
+        {
+            public Java.Lang.Object CreateFromParcel(Parcel source) =>
+                new Location(source.ReadString())
+                {
+                    Time = source.ReadLong(),
+                    Latitude = source.ReadDouble(),
+                    Longitude = source.ReadDouble(),
+                };
+        }
+    }
+}
