@@ -1,8 +1,10 @@
-// Stand-in of Mono.Android's Android.App dialogs: a dialog is open from Show until Dismiss, and an
+// Stand-in of Mono.Android's Android.App: services and dialogs; a dialog is open from Show until Dismiss, and an
 // alert dialog lays its buttons out in a button bar when it is first shown, as Android does.
 using System;
 using System.Collections.Generic;
 using Android.Content;
+using Android.OS;
+using Android.Runtime;
 using Android.Widget;
 
 namespace Android.App
@@ -12,6 +14,23 @@ namespace Android.App
         Positive = -1,
         Negative = -2,
         Neutral = -3,
+    }
+
+    public abstract class Service : ContextWrapper
+    {
+        protected Service()
+        {
+        }
+
+        protected Service(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+
+        public abstract IBinder OnBind(Intent intent);
+    }
+
+    public sealed class PendingIntent : Java.Lang.Object
+    {
     }
 
     public class Dialog : Java.Lang.Object, IDialogInterface

@@ -18,6 +18,8 @@ namespace Android.Locations
 
         public static IParcelableCreator Creator { get; } = new LocationCreator();
 
+        public int DescribeContents() => 0;
+
         public void WriteToParcel(Parcel dest, ParcelableWriteFlags flags)
         {
             dest.WriteString(Provider);

@@ -15,6 +15,7 @@ namespace Android.OS
         public static long ElapsedRealtime() => SinceBoot.ElapsedMilliseconds;
     }
 
+    [Flags]
     public enum ParcelableWriteFlags
     {
         None = 0,
@@ -23,7 +24,20 @@ namespace Android.OS
 
     public interface IParcelable : IJavaObject
     {
-        void WriteToParcel(Parcel dest, ParcelableWriteFlags flags);
+        int DescribeContents();
+
+        void WriteToParcel(Parcel dest, [GeneratedEnum] ParcelableWriteFlags flags);
+    }
+
+    public interface IBinder : IJavaObject
+    {
+    }
+
+    public class Handler : Java.Lang.Object
+    {
+        public Handler()
+        {
+        }
     }
 
     public interface IParcelableCreator : IJavaObject

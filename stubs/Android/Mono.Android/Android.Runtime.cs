@@ -15,3 +15,12 @@ namespace Android.Runtime
         TransferGlobalRef = 2,
     }
 }
+
+namespace Android.Runtime
+{
+    /// <summary>Marks a parameter whose int values the binding maps to an enum.</summary>
+    [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
+    public sealed class GeneratedEnumAttribute : Attribute
+    {
+    }
+}
