@@ -1,4 +1,4 @@
-using Caltavia.SQLite3.Common;
+using SQLite3.Common;
 using System;
 using System.Collections.Generic;
 using System.Linq;

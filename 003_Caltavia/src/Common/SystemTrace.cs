@@ -8,7 +8,7 @@ using Utils.Common;
 
 namespace Caltavia.Common
 {
-    using CaltaviaAppTrace;
+    using static CaltaviaAppTrace;
     
     /// <summary>
     /// System trace row; EncryptedData is the column DecryptAll turns into readable Data text.

@@ -1,6 +1,7 @@
 using System;
 
 using SQLite3.Common;
+using Index = SQLite3.Common.Index;
 
 using Caltavia.Common;
 

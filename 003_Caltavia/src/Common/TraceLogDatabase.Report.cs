@@ -23,7 +23,7 @@ namespace Caltavia.Common
                 {
                     // Attaching lets the copy run as plain SQL across both files; the finally
                     // block always detaches, even on failure.
-                    dbConnection.Execute(isQuery: false, "ATTACH DATABASE ? AS destination;", DestinationDatabasePath);
+                    dbConnection.Execute(interruptable: false, "ATTACH DATABASE ? AS destination;", DestinationDatabasePath);
 
                     dbConnection.Execute(@"CREATE TABLE destination.""ReportTemp"" (
                             ""Timestamp"" DATETIME NOT NULL,
@@ -123,7 +123,7 @@ namespace Caltavia.Common
                 {
                     try
                     {
-                        dbConnection.Execute(isQuery: false, "DETACH DATABASE destination;");
+                        dbConnection.Execute(interruptable: false, "DETACH DATABASE destination;");
                     }
                     catch { }
                 }

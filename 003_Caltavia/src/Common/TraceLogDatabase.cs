@@ -293,7 +293,7 @@ namespace Caltavia.Common
                 var bytes = Encoding.UTF8.GetBytes(Data);
                 return EncryptionKey == null
                     ? AsymmetricCrypto.EncryptData(
-                        AsymmetricCrypto.CryptMode.Internal,
+                        AsymmetricCrypto.CryptMode.DataSecuring,
                         InternalPublicKey,
                         bytes, 0, bytes.Length)
                     : AsymmetricCrypto.EncryptData(

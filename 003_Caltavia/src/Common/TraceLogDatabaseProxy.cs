@@ -1,6 +1,6 @@
 using System;
 using Caltavia.Common;
-using CaltaviaAppTrace;
+using static Caltavia.Common.CaltaviaAppTrace;
 using Org.BouncyCastle.Crypto;
 using SQLite3.Common;
 using System.Threading.Tasks;

@@ -117,7 +117,7 @@ namespace Caltavia.Common
                             try
                             {
                                 // Decryption covers the whole blob, offset 0 through its length.
-                                var rawData = Utils.Common.AsymmetricCrypto.DecryptData(Utils.Common.AsymmetricCrypto.CryptMode.Rsa1024Pkcs80, DecryptionKey, dataSource.EncryptedData, 0, dataSource.EncryptedData.Length);
+                                var rawData = Utils.Common.AsymmetricCrypto.DecryptData(Utils.Common.AsymmetricCrypto.CryptMode.DataSecuring, DecryptionKey, dataSource.EncryptedData, 0, dataSource.EncryptedData.Length);
                                 var stringData = System.Text.Encoding.UTF8.GetString(rawData);
                                 dbConnection.Execute("UPDATE " + tableName + " SET Data = ?2 WHERE rowid = ?1", dataSource.Id, stringData);
                             }

@@ -5,7 +5,7 @@ using System.IO.Compression;
 using System.Threading;
 using System.Threading.Tasks;
 using Caltavia.Common;
-using CaltaviaAppTrace;
+using static Caltavia.Common.CaltaviaAppTrace;
 using SQLite3.Common;
 using Utils.Common;
 

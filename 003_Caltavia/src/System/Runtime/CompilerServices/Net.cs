@@ -7,7 +7,6 @@ using System.Net.Sockets;
 using System.Runtime.Serialization;
 using System.Runtime.Serialization.Json;
 using Utils.Common;
-using Utils.Extensions;
 
 #nullable enable // Only needed to hush erroneous warnings
 #nullable restore
@@ -79,7 +78,7 @@ namespace Caltavia.Common
 			Log.Info("BLE: Connected to {{{0}}}", Id);
 			// The trace entry is written on every callback, even a repeated one; only the state
 			// change and event are deduplicated.
-			TraceDB?.AddSystemTrace(CaltaviaAppTrace.SystemEvent.BLEConnection, string.Format(CaltaviaAppTrace.BLEConnectionFormat, Id, true), flush: false);
+			TraceDB?.AddSystemTrace(CaltaviaAppTrace.SystemEvent.BLEConnection, string.Format(CaltaviaAppTrace.BLEConnectionFormat, Id, true), sync: false);
 			// Connected is raised only on a false-to-true transition, so repeated platform
 			// callbacks fire ConnectionChanged once.
 			if (!IsConnected) {
@@ -90,7 +89,7 @@ namespace Caltavia.Common
 
 		protected void OnDisconnected() {
 			Log.Info("BLE: Disconnected from {{{0}}}", Id);
-			TraceDB?.AddSystemTrace(CaltaviaAppTrace.SystemEvent.BLEConnection, string.Format(CaltaviaAppTrace.BLEConnectionFormat, Id, false), flush: false);
+			TraceDB?.AddSystemTrace(CaltaviaAppTrace.SystemEvent.BLEConnection, string.Format(CaltaviaAppTrace.BLEConnectionFormat, Id, false), sync: false);
 			// Disconnected is raised only on a true-to-false transition; a disconnect before any
 			// connect leaves IsConnected false and raises nothing.
 			if (IsConnected) {
@@ -187,6 +186,15 @@ namespace Caltavia.Common
 			Destroyed,
 			UIStateChanged,
 			UpdatedFromOtherScreen,
+			ActionCompleted,
+			Click,
+			Config,
+			Focus,
+			Focused,
+			Input,
+			MoveToScreen,
+			OnNewSetting,
+			StateChanged2,
 		}
 
 		public enum SystemEvent
@@ -211,6 +219,20 @@ namespace Caltavia.Common
 			NetworkConnectivity,
 			Diagnostic,
 			SysTimeUpdate,
+			AppInternalDebugInfo,
+			BluetoothStatusChange,
+			CloudGatewayStateChange,
+			DcrStatusChange,
+			DebugTrace,
+			GatewayCert,
+			InboundMessage,
+			NONE,
+			OAuth,
+			OAuthRequest,
+			TimeZone,
+			TokenRefresh,
+			TokenRefreshBegin,
+			URL,
 		}
 
 		public enum TraceOS
