@@ -1,12 +1,17 @@
-// Stand-in of Mono.Android's Java.Lang binding: the base of every bound Java object. There is no
-// Java VM here, so an object is a plain managed object and its handle is zero.
+// Stand-in of Mono.Android's Java.Lang binding: the base of every bound Java object, Java
+// exceptions, enums, boxed values and reflection. There is no Java VM here, so an object is a
+// plain managed object: its handle is zero, its member table reaches no Java class, GetObject finds
+// no peer for a handle (null), and reflection finds no Java class or method (null).
 using System;
 using Android.Runtime;
+using Java.Interop;
 
 namespace Java.Lang
 {
-    public class Object : IJavaObject, IDisposable
+    public class Object : IJavaObject, IJavaPeerable, IDisposable
     {
+        private static readonly JniPeerMembers _members = new XAPeerMembers("java/lang/Object", typeof(Object));
+
         public Object()
         {
         }
@@ -16,7 +21,29 @@ namespace Java.Lang
             Handle = handle;
         }
 
-        public IntPtr Handle { get; }
+        public IntPtr Handle { get; private set; }
+
+        public virtual JniPeerMembers JniPeerMembers => _members;
+
+        protected virtual IntPtr ThresholdClass => _members.JniPeerType.PeerReference.Handle;
+
+        protected virtual Type ThresholdType => typeof(Object);
+
+        /// <summary>The Java class of the object; null, as no Java object stands behind it.</summary>
+        public Class Class => null;
+
+        protected void SetHandle(IntPtr value, JniHandleOwnership transfer)
+        {
+            Handle = value;
+        }
+
+        /// <summary>The managed peer of a Java reference; with no VM there is none for any handle.</summary>
+        public static T GetObject<T>(IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject => null;
+
+        public static T GetObject<T>(IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject => null;
+
+        /// <summary>Unwraps a Java byte[]; only a Java array converts, so any object here gives null.</summary>
+        public static explicit operator byte[](Object value) => null;
 
         public void Dispose()
         {
@@ -27,5 +54,148 @@ namespace Java.Lang
         protected virtual void Dispose(bool disposing)
         {
         }
+    }
+
+    public class Throwable : global::System.Exception, IJavaObject, IJavaPeerable
+    {
+        private static readonly JniPeerMembers _members = new XAPeerMembers("java/lang/Throwable", typeof(Throwable));
+
+        public Throwable()
+        {
+        }
+
+        public Throwable(string detailMessage) : base(detailMessage)
+        {
+        }
+
+        protected Throwable(IntPtr javaReference, JniHandleOwnership transfer)
+        {
+            Handle = javaReference;
+        }
+
+        public IntPtr Handle { get; private set; }
+
+        public virtual JniPeerMembers JniPeerMembers => _members;
+
+        protected virtual IntPtr ThresholdClass => _members.JniPeerType.PeerReference.Handle;
+
+        protected virtual Type ThresholdType => typeof(Throwable);
+
+        protected void SetHandle(IntPtr value, JniHandleOwnership transfer)
+        {
+            Handle = value;
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+        }
+    }
+
+    public class Exception : Throwable
+    {
+        public Exception()
+        {
+        }
+
+        public Exception(string detailMessage) : base(detailMessage)
+        {
+        }
+
+        protected Exception(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+    }
+
+    public class UnsupportedClassVersionError : Throwable
+    {
+        public UnsupportedClassVersionError()
+        {
+        }
+    }
+
+    public abstract class Enum : Object
+    {
+        protected Enum(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+    }
+
+    public interface IRunnable : IJavaObject, IJavaPeerable
+    {
+        void Run();
+    }
+
+    public sealed class Class : Object
+    {
+        private Class()
+        {
+        }
+
+        public Reflect.Method GetMethod(string name, params Class[] parameterTypes) => null;
+    }
+
+    /// <summary>A java.lang.String: the text it was made with.</summary>
+    public sealed class String : Object
+    {
+        private readonly string value;
+
+        public String(string original)
+        {
+            value = original;
+        }
+
+        public override string ToString() => value;
+    }
+
+    public sealed class Boolean : Object
+    {
+        private readonly bool value;
+
+        public Boolean(bool value)
+        {
+            this.value = value;
+        }
+
+        public bool BooleanValue() => value;
+    }
+
+    public sealed class Integer : Object
+    {
+    }
+
+    public sealed class Long : Object
+    {
+    }
+}
+
+namespace Java.Lang.Annotation
+{
+    public interface IAnnotation : IJavaObject, IJavaPeerable
+    {
+        Class AnnotationType();
+
+        bool Equals(Java.Lang.Object obj);
+
+        int GetHashCode();
+
+        string ToString();
+    }
+}
+
+namespace Java.Lang.Reflect
+{
+    public sealed class Method : Java.Lang.Object
+    {
+        private Method()
+        {
+        }
+
+        public Java.Lang.Object Invoke(Java.Lang.Object receiver, params Java.Lang.Object[] args) => null;
     }
 }
