@@ -24,7 +24,7 @@ namespace Java.Interop {
 			if (type is null) {
 				return null;
 			}
-			return global::System.Type.GetType (type);
+			return global::System.Type.GetType (type.Replace ('/', '+'));
 		}
 
 		static global::System.Type? lookup_no_obnodor_android_log_package (string klass)
