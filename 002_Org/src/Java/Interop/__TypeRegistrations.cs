@@ -51,10 +51,10 @@ namespace Java.Interop {
 				package_org_eclipse_paho_mqttsn_gateway_mappings = new string[] {
 				
 					"org/eclipse/paho/mqttsn/gateway/BuildConfig:MQTTSNGateway.Android.BuildConfig",
+					"org/eclipse/paho/mqttsn/gateway/GatewayControlService:MQTTSNGateway.Android.GatewayControlService",
 					"org/eclipse/paho/mqttsn/gateway/GatewayController:MQTTSNGateway.Android.GatewayController",
 					"org/eclipse/paho/mqttsn/gateway/GatewayController$enumControlState:MQTTSNGateway.Android.GatewayController/EnumControlState",
 					"org/eclipse/paho/mqttsn/gateway/GatewayController$enumRunState:MQTTSNGateway.Android.GatewayController/EnumRunState",
-					"org/eclipse/paho/mqttsn/gateway/GatewayControlService:MQTTSNGateway.Android.GatewayControlService",
 					"org/eclipse/paho/mqttsn/gateway/GatewayHealthStatus:MQTTSNGateway.Android.GatewayHealthStatus",
 				
 				};

@@ -9,7 +9,7 @@ namespace Org.Spongycastle.Crypto.Params
 	/// </summary>
 	/// <java-name>org/spongycastle/crypto/params/RSAPrivateCrtKeyParameters</java-name>
 	[global::Android.Runtime.Register ("org/spongycastle/crypto/params/RSAPrivateCrtKeyParameters", DoNotGenerateAcw=true)]
-	public class RSAPrivateCrtKeyParameters : global::Org.Spongycastle.Crypto.Params.RSAKeyParameters {
+	public unsafe class RSAPrivateCrtKeyParameters : global::Org.Spongycastle.Crypto.Params.RSAKeyParameters {
 		/// <summary>
 		/// Hides the base class's class reference, so each type resolves to its own Java class.
 		/// </summary>

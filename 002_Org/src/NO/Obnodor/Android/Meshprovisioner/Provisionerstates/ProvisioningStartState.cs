@@ -62,7 +62,7 @@ namespace NO.Obnodor.Android.Meshprovisioner.Provisionerstates
 #pragma warning restore 0169
 
 		[Register ("executeSend", "()V", "GetExecuteSendHandler")]
-		public override void ExecuteSend ()
+		public override unsafe void ExecuteSend ()
 		{
 			const string __id = "executeSend.()V";
 			_members.InstanceMethods.InvokeVirtualVoidMethod (__id, this, null);

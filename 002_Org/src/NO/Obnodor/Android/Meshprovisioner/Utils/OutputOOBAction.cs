@@ -18,42 +18,42 @@ namespace NO.Obnodor.Android.Meshprovisioner.Utils {
 			get {
 				// Each access reads the Java static field again and wraps the returned reference;
 				// the other constants below follow the same pattern.
-				return global::Java.Lang.Object.GetObject<global::NO.Obnodor.Android.Meshprovisioner.Utils.OutputOOBAction> (_members.StaticFields.GetObjectValue ("BEEP.Lno/obnodor/android/meshprovisioner/utils/OutputOOBAction;").Handle, Android.Runtime.JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::NO.Obnodor.Android.Meshprovisioner.Utils.OutputOOBAction> (_members.StaticFields.GetObjectValue ("BEEP.Lno/obnodor/android/meshprovisioner/utils/OutputOOBAction;").Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("BLINK")]
 		public static global::NO.Obnodor.Android.Meshprovisioner.Utils.OutputOOBAction Blink {
 			get {
-				return global::Java.Lang.Object.GetObject<global::NO.Obnodor.Android.Meshprovisioner.Utils.OutputOOBAction> (_members.StaticFields.GetObjectValue ("BLINK.Lno/obnodor/android/meshprovisioner/utils/OutputOOBAction;").Handle, Android.Runtime.JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::NO.Obnodor.Android.Meshprovisioner.Utils.OutputOOBAction> (_members.StaticFields.GetObjectValue ("BLINK.Lno/obnodor/android/meshprovisioner/utils/OutputOOBAction;").Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("NO_OUTPUT")]
 		public static global::NO.Obnodor.Android.Meshprovisioner.Utils.OutputOOBAction NoOutput {
 			get {
-				return global::Java.Lang.Object.GetObject<global::NO.Obnodor.Android.Meshprovisioner.Utils.OutputOOBAction> (_members.StaticFields.GetObjectValue ("NO_OUTPUT.Lno/obnodor/android/meshprovisioner/utils/OutputOOBAction;").Handle, Android.Runtime.JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::NO.Obnodor.Android.Meshprovisioner.Utils.OutputOOBAction> (_members.StaticFields.GetObjectValue ("NO_OUTPUT.Lno/obnodor/android/meshprovisioner/utils/OutputOOBAction;").Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("OUTPUT_ALPHA_NUMERIC")]
 		public static global::NO.Obnodor.Android.Meshprovisioner.Utils.OutputOOBAction OutputAlphaNumeric {
 			get {
-				return global::Java.Lang.Object.GetObject<global::NO.Obnodor.Android.Meshprovisioner.Utils.OutputOOBAction> (_members.StaticFields.GetObjectValue ("OUTPUT_ALPHA_NUMERIC.Lno/obnodor/android/meshprovisioner/utils/OutputOOBAction;").Handle, Android.Runtime.JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::NO.Obnodor.Android.Meshprovisioner.Utils.OutputOOBAction> (_members.StaticFields.GetObjectValue ("OUTPUT_ALPHA_NUMERIC.Lno/obnodor/android/meshprovisioner/utils/OutputOOBAction;").Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("OUTPUT_NUMERIC")]
 		public static global::NO.Obnodor.Android.Meshprovisioner.Utils.OutputOOBAction OutputNumeric {
 			get {
-				return global::Java.Lang.Object.GetObject<global::NO.Obnodor.Android.Meshprovisioner.Utils.OutputOOBAction> (_members.StaticFields.GetObjectValue ("OUTPUT_NUMERIC.Lno/obnodor/android/meshprovisioner/utils/OutputOOBAction;").Handle, Android.Runtime.JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::NO.Obnodor.Android.Meshprovisioner.Utils.OutputOOBAction> (_members.StaticFields.GetObjectValue ("OUTPUT_NUMERIC.Lno/obnodor/android/meshprovisioner/utils/OutputOOBAction;").Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
 			}
 		}
 
 		[global::Android.Runtime.Register ("VIBRATE")]
 		public static global::NO.Obnodor.Android.Meshprovisioner.Utils.OutputOOBAction Vibrate {
 			get {
-				return global::Java.Lang.Object.GetObject<global::NO.Obnodor.Android.Meshprovisioner.Utils.OutputOOBAction> (_members.StaticFields.GetObjectValue ("VIBRATE.Lno/obnodor/android/meshprovisioner/utils/OutputOOBAction;").Handle, Android.Runtime.JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::NO.Obnodor.Android.Meshprovisioner.Utils.OutputOOBAction> (_members.StaticFields.GetObjectValue ("VIBRATE.Lno/obnodor/android/meshprovisioner/utils/OutputOOBAction;").Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
 			}
 		}
 

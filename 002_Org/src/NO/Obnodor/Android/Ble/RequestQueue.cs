@@ -1,0 +1,25 @@
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace NO.Obnodor.Android.Ble {
+	// Metadata.xml XPath class reference: path="/api/package[@name='no.obnodor.android.ble']/class[@name='RequestQueue']"
+	[global::Android.Runtime.Register ("no/obnodor/android/ble/RequestQueue", DoNotGenerateAcw=true)]
+	public partial class RequestQueue : global::NO.Obnodor.Android.Ble.SimpleRequest {
+		static readonly JniPeerMembers _members = new XAPeerMembers ("no/obnodor/android/ble/RequestQueue", typeof (RequestQueue));
+
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		protected RequestQueue (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+	}
+}

@@ -1,0 +1,25 @@
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace NO.Obnodor.Android.Ble {
+	// Metadata.xml XPath class reference: path="/api/package[@name='no.obnodor.android.ble']/class[@name='SimpleValueRequest']"
+	[global::Android.Runtime.Register ("no/obnodor/android/ble/SimpleValueRequest", DoNotGenerateAcw=true)]
+	public abstract partial class SimpleValueRequest : global::NO.Obnodor.Android.Ble.SimpleRequest {
+		static readonly JniPeerMembers _members = new XAPeerMembers ("no/obnodor/android/ble/SimpleValueRequest", typeof (SimpleValueRequest));
+
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		protected SimpleValueRequest (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+	}
+}

@@ -1,0 +1,25 @@
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace NO.Obnodor.Android.Ble {
+	// Metadata.xml XPath class reference: path="/api/package[@name='no.obnodor.android.ble']/class[@name='WriteRequest']"
+	[global::Android.Runtime.Register ("no/obnodor/android/ble/WriteRequest", DoNotGenerateAcw=true)]
+	public sealed partial class WriteRequest : global::NO.Obnodor.Android.Ble.SimpleValueRequest, global::NO.Obnodor.Android.Ble.IOperation {
+		static readonly JniPeerMembers _members = new XAPeerMembers ("no/obnodor/android/ble/WriteRequest", typeof (WriteRequest));
+
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		internal WriteRequest (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+	}
+}

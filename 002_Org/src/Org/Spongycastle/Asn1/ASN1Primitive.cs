@@ -1,0 +1,25 @@
+using System;
+using Android.Runtime;
+using Java.Interop;
+
+namespace Org.Spongycastle.Asn1 {
+	// Metadata.xml XPath class reference: path="/api/package[@name='org.spongycastle.asn1']/class[@name='ASN1Primitive']"
+	[global::Android.Runtime.Register ("org/spongycastle/asn1/ASN1Primitive", DoNotGenerateAcw=true)]
+	public abstract partial class ASN1Primitive : global::Java.Lang.Object {
+		static readonly JniPeerMembers _members = new XAPeerMembers ("org/spongycastle/asn1/ASN1Primitive", typeof (ASN1Primitive));
+
+		public override global::Java.Interop.JniPeerMembers JniPeerMembers {
+			get { return _members; }
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return _members.JniPeerType.PeerReference.Handle; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return _members.ManagedPeerType; }
+		}
+
+		protected ASN1Primitive (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+	}
+}
