@@ -379,7 +379,7 @@ namespace Caltavia.Android
                     .AppendLine(Convert.ToBase64String(ca.GetEncoded()))
                     .AppendLine("-----END CERTIFICATE-----")
                     .ToString();
-                var cert = Utils.Common.Certificates.FromPemString(rootCastr);
+                var cert = global::Utils.Common.Certificates.FromPemString(rootCastr);
 
                 // Only self-signed CA certificates are kept; any other certificate returns nulls
                 // and its cache entry is removed by the caller.
@@ -458,7 +458,7 @@ namespace Caltavia.Android
             certRequest.RequestTcs.Task.Wait();
             rootCertificate = certRequest.RequestTcs.Task.Result;
             Log.Info("CA Helper: End certificate request ({1}): {0} ({2})", caName.GetOrganization().Replace(",", "\\,"), rootCertificate != null ? "succeeded" : "not exists", caPubKeyFingerprint);
-            return (rootCertificate != null) ? CertificateAutorityRequestStatus.Ok : CertificateAutorityRequestStatus.NotAvailable;
+            return (rootCertificate != null) ? CertificateAutorityRequestStatus.Exists : CertificateAutorityRequestStatus.NotExists;
         }
 
         /// <summary>

@@ -1,19 +1,138 @@
-// Stand-in of Mono.Android's Android.App: services and dialogs; a dialog is open from Show until Dismiss, and an
-// alert dialog lays its buttons out in a button bar when it is first shown, as Android does.
+// Stand-in of Mono.Android's Android.App: the application, activities, services, dialogs, pending
+// intents and alarms. ActivityThread plays the part of Android's own process host: it creates the
+// app's Application once, runs the activity lifecycle on the main thread and delivers broadcasts
+// and due alarms there.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
+using Android.Views;
 using Android.Widget;
 
 namespace Android.App
 {
-    public enum DialogButtonType
+    public enum Result
     {
-        Positive = -1,
-        Negative = -2,
-        Neutral = -3,
+        Canceled = 0,
+        FirstUser = 1,
+        Ok = -1,
+    }
+
+    /// <summary>
+    /// The process host: the Application, the activity stack and the registered receivers, all
+    /// touched on the main thread only.
+    /// </summary>
+    public static class ActivityThread
+    {
+        private static readonly List<(BroadcastReceiver receiver, IntentFilter filter, Context context)> receivers =
+            new List<(BroadcastReceiver, IntentFilter, Context)>();
+        private static readonly Dictionary<string, Java.Lang.Object> services = new Dictionary<string, Java.Lang.Object>();
+
+        public static Application CurrentApplication { get; private set; }
+
+        /// <summary>
+        /// Creates the application once, through the constructor Android uses, and runs its
+        /// OnCreate on the main thread.
+        /// </summary>
+        public static TApp Start<TApp>() where TApp : Application
+        {
+            Looper.MainLooper.Invoke(() =>
+            {
+                if (CurrentApplication != null)
+                    throw new InvalidOperationException("The application is already running");
+                CurrentApplication = (TApp)Activator.CreateInstance(typeof(TApp), IntPtr.Zero, JniHandleOwnership.DoNotTransfer);
+                CurrentApplication.OnCreate();
+            });
+            return (TApp)CurrentApplication;
+        }
+
+        internal static Java.Lang.Object GetSystemService(Context context, string name)
+        {
+            lock (services)
+            {
+                if (!services.TryGetValue(name, out var service))
+                {
+                    service = name switch
+                    {
+                        Context.AlarmService => new AlarmManager(),
+                        Context.BluetoothService => new Android.Bluetooth.BluetoothManager(),
+                        Context.ConnectivityService => new Android.Net.ConnectivityManager(),
+                        Context.LocationService => new Android.Locations.LocationManager(),
+                        Context.InputMethodService => new Android.Views.InputMethods.InputMethodManager(),
+                        Context.LayoutInflaterService => new LayoutInflater(context),
+                        _ => null,
+                    };
+                    services[name] = service;
+                }
+                return service;
+            }
+        }
+
+        internal static void RegisterReceiver(Context context, BroadcastReceiver receiver, IntentFilter filter)
+        {
+            lock (receivers)
+                receivers.Add((receiver, filter, context));
+        }
+
+        internal static void UnregisterReceiver(BroadcastReceiver receiver)
+        {
+            lock (receivers)
+            {
+                if (receivers.RemoveAll(r => r.receiver == receiver) == 0)
+                    throw new ArgumentException("Receiver not registered: " + receiver);
+            }
+        }
+
+        /// <summary>Hands the intent to every receiver whose filter holds its action, on the main thread.</summary>
+        internal static void SendBroadcast(Intent intent)
+        {
+            List<(BroadcastReceiver receiver, IntentFilter filter, Context context)> targets;
+            lock (receivers)
+                targets = receivers.Where(r => r.filter.HasAction(intent.Action)).ToList();
+            foreach (var target in targets)
+                Looper.MainLooper.Post(() => target.receiver.OnReceive(target.context, intent));
+        }
+    }
+
+    public class Application : ContextWrapper
+    {
+        private readonly List<IActivityLifecycleCallbacks> lifecycleCallbacks = new List<IActivityLifecycleCallbacks>();
+
+        public Application()
+        {
+        }
+
+        protected Application(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+
+        public override Context ApplicationContext => this;
+
+        public virtual void OnCreate()
+        {
+        }
+
+        public virtual void OnTrimMemory([GeneratedEnum] TrimMemory level)
+        {
+        }
+
+        public void RegisterActivityLifecycleCallbacks(IActivityLifecycleCallbacks callback) => lifecycleCallbacks.Add(callback);
+
+        internal IEnumerable<IActivityLifecycleCallbacks> LifecycleCallbacks => lifecycleCallbacks.ToList();
+
+        public interface IActivityLifecycleCallbacks : IJavaObject
+        {
+            void OnActivityCreated(Activity activity, Bundle savedInstanceState);
+            void OnActivityDestroyed(Activity activity);
+            void OnActivityPaused(Activity activity);
+            void OnActivityResumed(Activity activity);
+            void OnActivitySaveInstanceState(Activity activity, Bundle outState);
+            void OnActivityStarted(Activity activity);
+            void OnActivityStopped(Activity activity);
+        }
     }
 
     public abstract class Service : ContextWrapper
@@ -29,8 +148,145 @@ namespace Android.App
         public abstract IBinder OnBind(Intent intent);
     }
 
+    [Flags]
+    public enum PendingIntentFlags
+    {
+        CancelCurrent = 0x10000000,
+        UpdateCurrent = 0x08000000,
+        Immutable = 0x04000000,
+    }
+
+    /// <summary>
+    /// A broadcast to be sent later; two are the same when their request codes and actions are.
+    /// </summary>
     public sealed class PendingIntent : Java.Lang.Object
     {
+        private PendingIntent(int requestCode, Intent intent)
+        {
+            RequestCode = requestCode;
+            Intent = intent;
+        }
+
+        internal int RequestCode { get; }
+        internal Intent Intent { get; }
+
+        public static PendingIntent GetBroadcast(Context context, int requestCode, Intent intent, [GeneratedEnum] PendingIntentFlags flags) =>
+            new PendingIntent(requestCode, intent);
+
+        public void Send() => ActivityThread.SendBroadcast(Intent);
+
+        internal bool Matches(PendingIntent other) => other.RequestCode == RequestCode && other.Intent.Action == Intent.Action;
+    }
+
+    public enum AlarmType
+    {
+        RtcWakeup = 0,
+        Rtc = 1,
+        ElapsedRealtimeWakeup = 2,
+        ElapsedRealtime = 3,
+    }
+
+    /// <summary>Sends each pending intent when its time comes; a new alarm replaces a matching one.</summary>
+    public class AlarmManager : Java.Lang.Object
+    {
+        private readonly List<(PendingIntent operation, Timer timer)> alarms = new List<(PendingIntent, Timer)>();
+
+        public void Set([GeneratedEnum] AlarmType type, long triggerAtMillis, PendingIntent operation)
+        {
+            var now = type == AlarmType.ElapsedRealtime || type == AlarmType.ElapsedRealtimeWakeup
+                ? SystemClock.ElapsedRealtime()
+                : DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+            Cancel(operation);
+            lock (alarms)
+            {
+                Timer timer = null;
+                timer = new Timer(_ =>
+                {
+                    lock (alarms)
+                        alarms.RemoveAll(a => a.timer == timer);
+                    operation.Send();
+                });
+                alarms.Add((operation, timer));
+                timer.Change(Math.Max(0, triggerAtMillis - now), Timeout.Infinite);
+            }
+        }
+
+        public void Cancel(PendingIntent operation)
+        {
+            lock (alarms)
+            {
+                foreach (var alarm in alarms.Where(a => a.operation.Matches(operation)).ToList())
+                {
+                    alarm.timer.Dispose();
+                    alarms.Remove(alarm);
+                }
+            }
+        }
+    }
+
+    public class Activity : ContextThemeWrapper
+    {
+        private readonly FrameLayout content;
+
+        public Activity()
+        {
+            content = new FrameLayout(this) { Id = Android.Resource.Id.Content };
+        }
+
+        public Intent Intent { get; set; }
+        public bool IsFinishing { get; private set; }
+        public bool IsDestroyed { get; private set; }
+        public IWindowManager WindowManager { get; } = new WindowManagerImpl();
+
+        public override Context ApplicationContext => ActivityThread.CurrentApplication;
+
+        public T FindViewById<T>(int id) where T : View => content.FindViewById<T>(id);
+
+        public void RunOnUiThread(Action action)
+        {
+            if (Looper.MainLooper.IsCurrentThread)
+                action();
+            else
+                Looper.MainLooper.Post(action);
+        }
+
+        public virtual void StartActivityForResult(Intent intent, int requestCode)
+        {
+        }
+
+        public virtual void Finish() => IsFinishing = true;
+
+        protected virtual void OnCreate(Bundle savedInstanceState)
+        {
+        }
+
+        protected virtual void OnNewIntent(Intent intent)
+        {
+        }
+
+        protected virtual void OnActivityResult(int requestCode, [GeneratedEnum] Result resultCode, Intent data)
+        {
+        }
+
+        protected virtual void OnSaveInstanceState(Bundle outState)
+        {
+        }
+
+        protected virtual void OnResume()
+        {
+        }
+
+        protected virtual void OnPause()
+        {
+        }
+
+        protected virtual void OnDestroy() => IsDestroyed = true;
+
+        private sealed class WindowManagerImpl : Java.Lang.Object, IWindowManager
+        {
+            public Display DefaultDisplay { get; } = new Display();
+            public WindowMetrics CurrentWindowMetrics { get; } = new WindowMetrics();
+        }
     }
 
     public class Dialog : Java.Lang.Object, IDialogInterface
@@ -44,6 +300,7 @@ namespace Android.App
         public bool IsShowing { get; private set; }
 
         public event EventHandler ShowEvent;
+        public event EventHandler DismissEvent;
 
         public virtual void Show()
         {
@@ -54,7 +311,17 @@ namespace Android.App
             ShowEvent?.Invoke(this, EventArgs.Empty);
         }
 
-        public void Dismiss() => IsShowing = false;
+        public void Dismiss()
+        {
+            if (!IsShowing)
+                return;
+            IsShowing = false;
+            DismissEvent?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void SetCanceledOnTouchOutside(bool cancel)
+        {
+        }
 
         protected virtual void OnCreate()
         {
@@ -63,14 +330,15 @@ namespace Android.App
 
     public class AlertDialog : Dialog
     {
-        private readonly SortedDictionary<int, (string text, EventHandler<DialogClickEventArgs> handler)> buttons;
+        private readonly Builder builder;
         private LinearLayout buttonBar;
 
-        protected AlertDialog(Context context, SortedDictionary<int, (string, EventHandler<DialogClickEventArgs>)> buttons)
-            : base(context)
+        protected AlertDialog(Context context, Builder builder) : base(context)
         {
-            this.buttons = buttons;
+            this.builder = builder;
         }
+
+        public string Message => builder.Message;
 
         /// <summary>Null until the dialog has been shown, as on Android.</summary>
         public Button GetButton(int whichButton)
@@ -90,28 +358,62 @@ namespace Android.App
             if (buttonBar != null)
                 return;
             buttonBar = new LinearLayout(Context) { Orientation = Orientation.Horizontal };
-            foreach (var button in buttons)
-                buttonBar.AddView(new Button(Context) { Id = button.Key, Text = button.Value.text });
+            foreach (var button in builder.Buttons)
+            {
+                var view = new Button(Context) { Id = button.Key, Text = button.Value.text };
+                var handler = button.Value.handler;
+                view.Click += (s, e) =>
+                {
+                    handler?.Invoke(this, new DialogClickEventArgs(button.Key));
+                    Dismiss();
+                };
+                buttonBar.AddView(view);
+            }
         }
 
         public class Builder
         {
             private readonly Context context;
-            private readonly SortedDictionary<int, (string, EventHandler<DialogClickEventArgs>)> buttons =
-                new SortedDictionary<int, (string, EventHandler<DialogClickEventArgs>)>();
 
             public Builder(Context context)
             {
                 this.context = context;
             }
 
-            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler)
+            internal SortedDictionary<int, (string text, EventHandler<DialogClickEventArgs> handler)> Buttons { get; } =
+                new SortedDictionary<int, (string, EventHandler<DialogClickEventArgs>)>();
+            internal string Message { get; private set; }
+            internal bool Cancelable { get; private set; } = true;
+
+            public Builder SetCancelable(bool cancelable)
             {
-                buttons[(int)DialogButtonType.Positive] = (text, handler);
+                Cancelable = cancelable;
                 return this;
             }
 
-            public AlertDialog Create() => new AlertDialog(context, buttons);
+            public Builder SetMessage(string message)
+            {
+                Message = message;
+                return this;
+            }
+
+            public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler)
+            {
+                Buttons[(int)DialogButtonType.Positive] = (text, handler);
+                return this;
+            }
+
+            public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) =>
+                SetPositiveButton(context.GetString(textId), handler);
+
+            public AlertDialog Create() => new AlertDialog(context, this);
         }
+    }
+
+    public enum DialogButtonType
+    {
+        Positive = -1,
+        Negative = -2,
+        Neutral = -3,
     }
 }

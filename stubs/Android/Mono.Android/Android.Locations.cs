@@ -40,3 +40,11 @@ namespace Android.Locations
         }
     }
 }
+
+namespace Android.Locations
+{
+    /// <summary>There is no location provider here.</summary>
+    public class LocationManager : Java.Lang.Object
+    {
+    }
+}

@@ -1,9 +1,15 @@
-// Stand-in of Mono.Android's Android.OS: the boot clock and Parcel, a flat buffer of typed values
-// that is written and read back in the same order.
+// Stand-in of Mono.Android's Android.OS: the boot clock, the main thread's looper and handlers,
+// bundles, Parcel (a flat buffer of typed values written and read back in the same order), the
+// build description and the process.
 using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using Android.Runtime;
+using AndroidEnvironment = Android.Runtime.AndroidEnvironment;
 
 namespace Android.OS
 {
@@ -13,6 +19,169 @@ namespace Android.OS
 
         /// <summary>Milliseconds since this process (the stand-in's boot) started.</summary>
         public static long ElapsedRealtime() => SinceBoot.ElapsedMilliseconds;
+    }
+
+    /// <summary>
+    /// The main thread's message loop: posted actions run one by one on that thread, which also
+    /// carries a SynchronizationContext so awaits started there come back to it.
+    /// </summary>
+    public sealed class Looper : Java.Lang.Object
+    {
+        private static readonly Lazy<Looper> mainLooper = new Lazy<Looper>(() => new Looper());
+        private readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
+        private readonly Thread thread;
+
+        private Looper()
+        {
+            thread = new Thread(Loop) { IsBackground = true, Name = "main" };
+            thread.Start();
+        }
+
+        public static Looper MainLooper => mainLooper.Value;
+
+        public bool IsCurrentThread => Thread.CurrentThread == thread;
+
+        internal void Post(Action action) => queue.Add(action);
+
+        /// <summary>Runs the action on this looper's thread and waits for it, rethrowing its failure.</summary>
+        public void Invoke(Action action)
+        {
+            if (IsCurrentThread)
+            {
+                action();
+                return;
+            }
+            Exception failure = null;
+            using var done = new ManualResetEventSlim();
+            Post(() =>
+            {
+                try
+                {
+                    action();
+                }
+                catch (Exception e)
+                {
+                    failure = e;
+                }
+                done.Set();
+            });
+            done.Wait();
+            if (failure != null)
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failure).Throw();
+        }
+
+        private void Loop()
+        {
+            SynchronizationContext.SetSynchronizationContext(new LooperSynchronizationContext(this));
+            foreach (var action in queue.GetConsumingEnumerable())
+            {
+                try
+                {
+                    action();
+                }
+                catch (Exception e) when (AndroidEnvironment.RaiseUnhandled(e))
+                {
+                }
+            }
+        }
+
+        private sealed class LooperSynchronizationContext : SynchronizationContext
+        {
+            private readonly Looper looper;
+
+            public LooperSynchronizationContext(Looper looper) => this.looper = looper;
+
+            public override void Post(SendOrPostCallback d, object state) => looper.Post(() => d(state));
+
+            public override void Send(SendOrPostCallback d, object state) => looper.Invoke(() => d(state));
+
+            public override SynchronizationContext CreateCopy() => this;
+        }
+    }
+
+    public class Handler : Java.Lang.Object
+    {
+        private readonly Looper looper;
+
+        public Handler() : this(Looper.MainLooper)
+        {
+        }
+
+        public Handler(Looper looper)
+        {
+            this.looper = looper;
+        }
+
+        public bool Post(Action action)
+        {
+            looper.Post(action);
+            return true;
+        }
+    }
+
+    /// <summary>Named values carried by intents and saved screen state.</summary>
+    public sealed class Bundle : Java.Lang.Object
+    {
+        private readonly Dictionary<string, object> values = new Dictionary<string, object>();
+
+        public Bundle()
+        {
+        }
+
+        public Bundle(Bundle b)
+        {
+            PutAll(b);
+        }
+
+        public ICollection<string> KeySet() => values.Keys.ToList();
+
+        public void PutAll(Bundle bundle)
+        {
+            foreach (var pair in bundle.values)
+                values[pair.Key] = pair.Value;
+        }
+
+        public void PutInt(string key, int value) => values[key] = value;
+
+        public int GetInt(string key, int defaultValue) => values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
+
+        public void PutParcelable(string key, IParcelable value) => values[key] = value;
+
+        public IParcelable GetParcelable(string key) => values.TryGetValue(key, out var v) ? v as IParcelable : null;
+
+        public void PutStringArrayList(string key, IList<string> value) => values[key] = value?.ToList();
+
+        public IList<string> GetStringArrayList(string key) => values.TryGetValue(key, out var v) ? v as IList<string> : null;
+    }
+
+    public enum BuildVersionCodes
+    {
+        JellyBeanMr2 = 18,
+        Kitkat = 19,
+        Lollipop = 21,
+        M = 23,
+        Q = 29,
+        R = 30,
+    }
+
+    /// <summary>The device this stand-in plays: Android 11 (API 30) on this machine.</summary>
+    public static class Build
+    {
+        public static string Model => Environment.MachineName;
+
+        public static class VERSION
+        {
+            public static string Release => "11";
+
+            public static BuildVersionCodes SdkInt => BuildVersionCodes.R;
+        }
+    }
+
+    public static class Process
+    {
+        public static int MyPid() => Environment.ProcessId;
+
+        public static void KillProcess(int pid) => System.Diagnostics.Process.GetProcessById(pid).Kill();
     }
 
     [Flags]
@@ -29,20 +198,13 @@ namespace Android.OS
         void WriteToParcel(Parcel dest, [GeneratedEnum] ParcelableWriteFlags flags);
     }
 
-    public interface IBinder : IJavaObject
-    {
-    }
-
-    public class Handler : Java.Lang.Object
-    {
-        public Handler()
-        {
-        }
-    }
-
     public interface IParcelableCreator : IJavaObject
     {
         Java.Lang.Object CreateFromParcel(Parcel source);
+    }
+
+    public interface IBinder : IJavaObject
+    {
     }
 
     public sealed class Parcel : Java.Lang.Object

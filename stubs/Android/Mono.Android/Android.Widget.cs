@@ -1,5 +1,6 @@
 // Stand-in of Mono.Android's Android.Widget: widgets keep the state the app sets on them.
 using Android.Content;
+using Android.Text;
 using Android.Views;
 
 namespace Android.Widget
@@ -22,6 +23,13 @@ namespace Android.Widget
         public void SetGravity(GravityFlags gravity) => Gravity = gravity;
     }
 
+    public class FrameLayout : ViewGroup
+    {
+        public FrameLayout(Context context) : base(context)
+        {
+        }
+    }
+
     public class TextView : View
     {
         public TextView(Context context) : base(context)
@@ -29,6 +37,27 @@ namespace Android.Widget
         }
 
         public string Text { get; set; }
+        public int TextAppearance { get; private set; }
+
+        public void SetText(int resid) => Text = Context.GetString(resid);
+
+        public void SetTextAppearance(int resId) => TextAppearance = resId;
+
+        public void SetTextAppearance(Context context, int resId) => TextAppearance = resId;
+    }
+
+    public class EditText : TextView
+    {
+        public EditText(Context context) : base(context)
+        {
+        }
+
+        public InputTypes InputType { get; set; }
+        public int SelectionStart { get; private set; }
+
+        public int Length() => Text?.Length ?? 0;
+
+        public void SetSelection(int index) => SelectionStart = index;
     }
 
     public class Button : TextView
@@ -36,5 +65,33 @@ namespace Android.Widget
         public Button(Context context) : base(context)
         {
         }
+    }
+
+    public class CompoundButton : Button
+    {
+        public CompoundButton(Context context) : base(context)
+        {
+        }
+
+        public bool Checked { get; set; }
+    }
+
+    public class ToggleButton : CompoundButton
+    {
+        public ToggleButton(Context context) : base(context)
+        {
+        }
+    }
+}
+
+namespace Android.Text
+{
+    [System.Flags]
+    public enum InputTypes
+    {
+        ClassText = 0x1,
+        TextVariationPassword = 0x80,
+        TextVariationVisiblePassword = 0x90,
+        TextFlagNoSuggestions = 0x80000,
     }
 }
