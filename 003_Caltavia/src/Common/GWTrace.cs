@@ -14,6 +14,7 @@ namespace Caltavia.Common
     public sealed class GWTrace
     {
         [PrimaryKey]
+        [ForeignKey(typeof(TraceLog))]
         public System.Guid Id { get; set; }
 
         [NotNull]

@@ -16,6 +16,7 @@ namespace Caltavia.Common
     public sealed class SystemTrace
     {
         [PrimaryKey]
+        [ForeignKey(typeof(TraceLog))]
         public System.Guid Id { get; set; }
 
         [NotNull]

@@ -7,6 +7,7 @@ namespace Caltavia.Common
     public sealed class UITrace
     {
         [PrimaryKey]
+        [ForeignKey(typeof(TraceLog))]
         public Guid Id { get; set; }
 
         /// <summary>
