@@ -1,6 +1,7 @@
 // Stand-in of Mono.Android's Java.Security and Java.Security.Cert bindings: keys, the engine
-// classes the bindings name, and the key store. With no Java VM there is no system store: a
-// KeyStore of a type holds only the certificates set into it, shared by every instance of that type.
+// classes the bindings name, the key store and X.509 certificates. A KeyStore of a type holds the
+// certificates set into it, shared by every instance of that type; "AndroidCAStore" starts with
+// this machine's trusted root certificates, each under a "system:" alias as on Android.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -57,7 +58,18 @@ namespace Java.Security
             lock (stores)
             {
                 if (!stores.TryGetValue(type, out var entries))
+                {
                     stores.Add(type, entries = new Dictionary<string, Certificate>());
+                    if (type == "AndroidCAStore")
+                    {
+                        using var machineStore = new System.Security.Cryptography.X509Certificates.X509Store(
+                            System.Security.Cryptography.X509Certificates.StoreName.Root,
+                            System.Security.Cryptography.X509Certificates.StoreLocation.LocalMachine);
+                        machineStore.Open(System.Security.Cryptography.X509Certificates.OpenFlags.ReadOnly);
+                        foreach (var ca in machineStore.Certificates)
+                            entries["system:" + ca.Thumbprint.ToLowerInvariant()] = new X509CertificateImpl(ca.RawData);
+                    }
+                }
                 return new KeyStore(entries);
             }
         }
@@ -154,5 +166,51 @@ namespace Java.Security.Cert
 
     public class CertificateFactory : Java.Lang.Object
     {
+        private CertificateFactory()
+        {
+        }
+
+        public static CertificateFactory GetInstance(string type) =>
+            type == "X.509" ? new CertificateFactory() : throw new CertificateException(type + " not found");
+
+        public Certificate GenerateCertificate(System.IO.Stream inStream)
+        {
+            using var buffer = new System.IO.MemoryStream();
+            inStream.CopyTo(buffer);
+            return new X509CertificateImpl(buffer.ToArray());
+        }
+    }
+
+    public class CertificateException : Java.Lang.Exception
+    {
+        public CertificateException(string msg) : base(msg)
+        {
+        }
+    }
+
+    /// <summary>A DER certificate; its issuer is named as Java does (RFC 2253, most specific first).</summary>
+    internal sealed class X509CertificateImpl : X509Certificate
+    {
+        private readonly byte[] encoded;
+
+        public X509CertificateImpl(byte[] encoded)
+        {
+            this.encoded = encoded;
+            var issuer = System.Security.Cryptography.X509Certificates.X509CertificateLoader.LoadCertificate(encoded).IssuerName;
+            IssuerDN = new Principal(string.Join(", ", issuer.EnumerateRelativeDistinguishedNames().Select(rdn =>
+                $"{rdn.GetSingleElementType().FriendlyName ?? rdn.GetSingleElementType().Value}=" +
+                System.Text.RegularExpressions.Regex.Replace(rdn.GetSingleElementValue() ?? string.Empty, @"[,+""\\<>;]", @"\$0"))));
+        }
+
+        public override Java.Security.IPrincipal IssuerDN { get; }
+
+        public override byte[] GetEncoded() => (byte[])encoded.Clone();
+
+        private sealed class Principal : Java.Lang.Object, Java.Security.IPrincipal
+        {
+            public Principal(string name) => Name = name;
+
+            public string Name { get; }
+        }
     }
 }
