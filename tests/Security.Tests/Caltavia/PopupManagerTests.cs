@@ -1,0 +1,57 @@
+using System.Net.NetworkInformation;
+using Android.App;
+using Caltavia.Android;
+using Xunit;
+
+namespace Security.Tests.Caltavia
+{
+    public class PopupManagerTests
+    {
+        private sealed class TestActivity : CaltaviaAppActivity<TestApp>
+        {
+            public override int UIScreenId => 1;
+
+            protected override AlertDialog.Builder NewAlertDialogBuilder() => new AlertDialog.Builder(this);
+        }
+
+        private sealed class TestNetworkMonitor : NetworkMonitor
+        {
+            public TestNetworkMonitor() : base(TestApp.Instance, TestApp.Instance.TraceLogDB)
+            {
+            }
+        }
+
+        [Fact]
+        public void DialogsAreShownOneAtATimeByPriority()
+        {
+            var activity = new TestActivity();
+            var popups = new PopupManager<TestApp>(activity);
+            var first = new Dialog(activity);
+            var low = new Dialog(activity);
+            var high = new Dialog(activity);
+            var last = new Dialog(activity);
+
+            popups.AddPopup(first, PopupManager<TestApp>.Priority.Normal);
+            popups.AddPopup(low, PopupManager<TestApp>.Priority.Low);
+            popups.AddPopup(high, PopupManager<TestApp>.Priority.High);
+            Assert.Equal((true, false, false), (first.IsShowing, low.IsShowing, high.IsShowing));
+
+            first.Dismiss();
+            Assert.Equal((false, true), (low.IsShowing, high.IsShowing));
+            popups.AddPopup(last, PopupManager<TestApp>.Priority.Low);
+            high.Dismiss();
+            Assert.Equal((true, false), (low.IsShowing, last.IsShowing));
+
+            popups.DismissAll();
+            Assert.Equal((false, false), (low.IsShowing, last.IsShowing));
+        }
+
+        [Fact]
+        public void TheNetworkMonitorReportsThisMachinesConnectivity()
+        {
+            using var monitor = new TestNetworkMonitor();
+
+            Assert.Equal(NetworkInterface.GetIsNetworkAvailable(), monitor.IsConnected);
+        }
+    }
+}
