@@ -22,11 +22,12 @@ namespace Android.App
     }
 
     /// <summary>
-    /// The process host: the Application, the activity stack and the registered receivers, all
-    /// touched on the main thread only.
+    /// The process host: the Application, the activity stack and the registered receivers. An
+    /// activity is started, finished and taken through its lifecycle on the main thread.
     /// </summary>
     public static class ActivityThread
     {
+        private static readonly List<Activity> activities = new List<Activity>();
         private static readonly List<(BroadcastReceiver receiver, IntentFilter filter, Context context)> receivers =
             new List<(BroadcastReceiver, IntentFilter, Context)>();
         private static readonly Dictionary<string, Java.Lang.Object> services = new Dictionary<string, Java.Lang.Object>();
@@ -47,6 +48,62 @@ namespace Android.App
                 CurrentApplication.OnCreate();
             });
             return (TApp)CurrentApplication;
+        }
+
+        /// <summary>The activity on top of the stack (the one the user sees).</summary>
+        public static Activity TopActivity
+        {
+            get
+            {
+                lock (activities)
+                    return activities.LastOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// Creates the activity the intent names, takes it to the resumed state on top of the
+        /// stack and stops the one below; a result goes back to the caller when requestCode >= 0.
+        /// </summary>
+        internal static void StartActivity(Activity caller, Intent intent, int requestCode)
+        {
+            if (intent.Component == null)
+                throw new ActivityNotFoundException($"No Activity found to handle {intent.Action}");
+            Looper.MainLooper.Post(() =>
+            {
+                var below = TopActivity;
+                below?.PerformPause();
+                var activity = (Activity)Activator.CreateInstance(intent.Component);
+                activity.Intent = intent;
+                activity.ResultTo = requestCode >= 0 ? (caller, requestCode) : default;
+                lock (activities)
+                    activities.Add(activity);
+                activity.PerformCreate(null);
+                activity.PerformStart();
+                activity.PerformResume();
+                below?.PerformStop();
+            });
+        }
+
+        /// <summary>Takes a finishing activity off the stack; the one below comes back on top.</summary>
+        internal static void Finish(Activity activity)
+        {
+            Looper.MainLooper.Post(() =>
+            {
+                bool wasTop = activity == TopActivity;
+                if (wasTop)
+                    activity.PerformPause();
+                lock (activities)
+                    activities.Remove(activity);
+                if (activity.ResultTo.caller != null)
+                    activity.ResultTo.caller.PerformActivityResult(activity.ResultTo.requestCode, activity.ResultCode, activity.ResultData);
+                if (wasTop && TopActivity is Activity top)
+                {
+                    top.PerformStart();
+                    top.PerformResume();
+                }
+                activity.PerformStop();
+                activity.PerformDestroy();
+            });
         }
 
         internal static Java.Lang.Object GetSystemService(Context context, string name)
@@ -238,7 +295,21 @@ namespace Android.App
         public bool IsDestroyed { get; private set; }
         public IWindowManager WindowManager { get; } = new WindowManagerImpl();
 
+        internal (Activity caller, int requestCode) ResultTo { get; set; }
+        internal Result ResultCode { get; private set; } = Result.Canceled;
+        internal Intent ResultData { get; private set; }
+
         public override Context ApplicationContext => ActivityThread.CurrentApplication;
+
+        public override void StartActivity(Intent intent) => ActivityThread.StartActivity(this, intent, -1);
+
+        public void SetResult([GeneratedEnum] Result resultCode, Intent data = null)
+        {
+            ResultCode = resultCode;
+            ResultData = data;
+        }
+
+        public virtual void OnBackPressed() => Finish();
 
         public T FindViewById<T>(int id) where T : View => content.FindViewById<T>(id);
 
@@ -250,11 +321,15 @@ namespace Android.App
                 Looper.MainLooper.Post(action);
         }
 
-        public virtual void StartActivityForResult(Intent intent, int requestCode)
-        {
-        }
+        public virtual void StartActivityForResult(Intent intent, int requestCode) => ActivityThread.StartActivity(this, intent, requestCode);
 
-        public virtual void Finish() => IsFinishing = true;
+        public virtual void Finish()
+        {
+            if (IsFinishing)
+                return;
+            IsFinishing = true;
+            ActivityThread.Finish(this);
+        }
 
         protected virtual void OnCreate(Bundle savedInstanceState)
         {
@@ -272,6 +347,10 @@ namespace Android.App
         {
         }
 
+        protected virtual void OnStart()
+        {
+        }
+
         protected virtual void OnResume()
         {
         }
@@ -280,7 +359,62 @@ namespace Android.App
         {
         }
 
-        protected virtual void OnDestroy() => IsDestroyed = true;
+        protected virtual void OnStop()
+        {
+        }
+
+        protected virtual void OnDestroy()
+        {
+        }
+
+        private IEnumerable<Application.IActivityLifecycleCallbacks> Callbacks =>
+            ActivityThread.CurrentApplication?.LifecycleCallbacks ?? Enumerable.Empty<Application.IActivityLifecycleCallbacks>();
+
+        internal void PerformCreate(Bundle savedInstanceState)
+        {
+            OnCreate(savedInstanceState);
+            foreach (var callback in Callbacks)
+                callback.OnActivityCreated(this, savedInstanceState);
+        }
+
+        internal void PerformStart()
+        {
+            OnStart();
+            foreach (var callback in Callbacks)
+                callback.OnActivityStarted(this);
+        }
+
+        internal void PerformResume()
+        {
+            OnResume();
+            foreach (var callback in Callbacks)
+                callback.OnActivityResumed(this);
+        }
+
+        internal void PerformPause()
+        {
+            OnPause();
+            foreach (var callback in Callbacks)
+                callback.OnActivityPaused(this);
+        }
+
+        internal void PerformStop()
+        {
+            OnStop();
+            foreach (var callback in Callbacks)
+                callback.OnActivityStopped(this);
+        }
+
+        internal void PerformDestroy()
+        {
+            OnDestroy();
+            IsDestroyed = true;
+            foreach (var callback in Callbacks)
+                callback.OnActivityDestroyed(this);
+        }
+
+        internal void PerformActivityResult(int requestCode, Result resultCode, Intent data) =>
+            OnActivityResult(requestCode, resultCode, data);
 
         private sealed class WindowManagerImpl : Java.Lang.Object, IWindowManager
         {

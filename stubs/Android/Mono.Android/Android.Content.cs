@@ -58,9 +58,8 @@ namespace Android.Content
 
         public string GetString(int resId) => Resources.GetString(resId);
 
-        public virtual void StartActivity(Intent intent)
-        {
-        }
+        /// <summary>Started outside any activity, the new activity sends no result back.</summary>
+        public virtual void StartActivity(Intent intent) => ActivityThread.StartActivity(null, intent, -1);
     }
 
     public class ContextWrapper : Context
@@ -144,6 +143,13 @@ namespace Android.Content
         public int GetIntExtra(string name, int defaultValue) => Extras?.GetInt(name, defaultValue) ?? defaultValue;
 
         public Java.Lang.Object GetParcelableExtra(string name) => Extras?.GetParcelable(name) as Java.Lang.Object;
+    }
+
+    public class ActivityNotFoundException : Java.Lang.Exception
+    {
+        public ActivityNotFoundException(string message) : base(message)
+        {
+        }
     }
 
     public class IntentFilter : Java.Lang.Object

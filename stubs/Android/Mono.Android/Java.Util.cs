@@ -71,3 +71,11 @@ namespace Java.Util
     {
     }
 }
+
+namespace Java.Util.Concurrent
+{
+    public interface IExecutor : IJavaObject, IJavaPeerable
+    {
+        void Execute(Java.Lang.IRunnable command);
+    }
+}

@@ -1,0 +1,29 @@
+// Stand-in of Xamarin.Essentials: SecureStorage keeps each value in a file of the app's data folder
+// (the served package throws on this platform), and Platform knows the activity on top.
+using System;
+using System.IO;
+using System.Threading.Tasks;
+
+namespace Xamarin.Essentials
+{
+    public static class SecureStorage
+    {
+        private static string PathOf(string key) =>
+            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create),
+                "securestorage", Convert.ToHexString(System.Text.Encoding.UTF8.GetBytes(key)));
+
+        public static async Task<string> GetAsync(string key) =>
+            File.Exists(PathOf(key)) ? await File.ReadAllTextAsync(PathOf(key)) : null;
+
+        public static async Task SetAsync(string key, string value)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(PathOf(key)));
+            await File.WriteAllTextAsync(PathOf(key), value);
+        }
+    }
+
+    public static class Platform
+    {
+        public static Android.App.Activity CurrentActivity => Android.App.ActivityThread.TopActivity;
+    }
+}

@@ -1,0 +1,28 @@
+// Stand-in of RootBeer (root detection): this device is not rooted, so every check finds nothing.
+using System;
+using Android.Content;
+
+namespace RootBeer
+{
+    public class RootBeer : Java.Lang.Object
+    {
+        public RootBeer(Context context)
+        {
+        }
+
+        public void SetLogging(bool logging)
+        {
+        }
+
+        public bool CheckSuExists() => false;
+        public bool CheckForSuBinary() => false;
+        public bool CheckForRootNative() => false;
+        public bool CheckForRWPaths() => false;
+        public bool DetectPotentiallyDangerousApps() => false;
+        public bool DetectRootCloakingApps() => false;
+        public bool DetectTestKeys() => false;
+        public bool DetectRootManagementApps() => false;
+        public bool CheckForMagiskBinary() => false;
+        public bool CheckForDangerousProps() => false;
+    }
+}
