@@ -116,13 +116,15 @@ namespace Wearable.Common {
         public const string ContactUsEmailSubjectFormat = "__ ie: APP PID#{0}";
 
         /// <summary>
-        /// All companion echo event calls are made against this API base.
-        /// </summary>
-        public const string EchoHostName = "echo.panelstudy.example";
-        /// <summary>
+        /// All companion echo event calls are made against this API base, read from the setting
+        /// WEARABLE_ECHO_URL, e.g. http://127.0.0.1:5080/event/ (a loopback address when unset).
         /// The trailing slash lets event names be appended directly after the base.
         /// </summary>
-        public static readonly string EchoBaseUrl = $"https://{EchoHostName}/event/";
+        public static readonly string EchoBaseUrl = Environment.GetEnvironmentVariable("WEARABLE_ECHO_URL") ?? "http://127.0.0.1/event/";
+        /// <summary>
+        /// Host of the echo API base.
+        /// </summary>
+        public static readonly string EchoHostName = new Uri(EchoBaseUrl).Host;
 
         /// <summary>
         /// The API endpoint for prior site-wide credentials authorization and token retrieval.

@@ -184,7 +184,7 @@ namespace Wearable.Common
             {
                 // Without this check, a trust failure on the security echo call would report
                 // itself again and again.
-                if (string.Equals(host, "echo-host.example")
+                if (string.Equals(host, Auth.EchoHostName)
                     && address.Contains(HttpClient.EchoEvent.Security.GetStringAttributeValue()))
                 {
                     // the failing address is already a security echo call to the echo host - no need to report it again
@@ -389,7 +389,9 @@ namespace Wearable.Common
             {
                 if (!wEnvLookupHelper.TryGetTarget(out var helper))
                 {
-                    throw new ObjectDisposedException(nameof(EncryptionUtils.IEnvLookupApiHelper));
+                    // The lookup runs unawaited, so the cached task carries the failure.
+                    tcs.SetException(new ObjectDisposedException(nameof(EncryptionUtils.IEnvLookupApiHelper)));
+                    return;
                 }
                 var envResponse = await DoLookupEnvironment(helper, userNameIdOrSn).ConfigureAwait(false);
                 // The helper may correct the app clock from the response. Error 211 then triggers
@@ -521,7 +523,9 @@ namespace Wearable.Common
             {
                 if (!wEnvLookupHelper.TryGetTarget(out var helper))
                 {
-                    throw new ObjectDisposedException(nameof(EncryptionUtils.IEnvLookupApiHelper));
+                    // The lookup runs unawaited, so the cached task carries the failure.
+                    tcs.SetException(new ObjectDisposedException(nameof(EncryptionUtils.IEnvLookupApiHelper)));
+                    return;
                 }
 
                 var lookupResponse = await DoLookupPrsContact(helper,userNameIdOrSn, envLookupData).ConfigureAwait(false);

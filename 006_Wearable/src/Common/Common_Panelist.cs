@@ -4,10 +4,7 @@ using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Linq;
 using System.Runtime.Serialization;
-using Utils.API;
 using Utils.Common;
-using Wearable.API.Responses;
-using Wearable.Fitness.Activity;
 
 
 namespace Wearable.Common

@@ -175,7 +175,7 @@ namespace Wearable.Common
         public int OptOutOption => 0;
 
         /// <summary>
-        ///     Value of random number between 1000000000000 and 1999999999999; used as nonce
+        ///     Nonce; the app sends the current time in ticks
         /// </summary>
         [DataMember(Name = "r")]
         public long Randomizer { get; set; }

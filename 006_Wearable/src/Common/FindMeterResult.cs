@@ -1,5 +1,6 @@
 using System;
 using SQLite3.Common;
+using Index = SQLite3.Common.Index;
 
 namespace Wearable.Common
 {

@@ -10,7 +10,8 @@ namespace Wearable.Common
 		public string PanelistId { get; set; }
 
 		/// <summary>
-		/// Each <see cref="string"/> in the list is a base64 encoded "Notification".
+		/// Keyed by notification ID; each list holds the received time ("yyyyMMdd HH:mm:ss", UTC)
+		/// and, when present, the read flag "y" or "n". A list without the flag counts as read.
 		/// </summary>
 		[DataMember(Name = "notifications")]
 		public Dictionary<long, List<string>> Notifications { get; set; }

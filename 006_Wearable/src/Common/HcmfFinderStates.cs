@@ -1,13 +1,8 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.Serialization;
-using Android.OS;
 using Utils.Common;
-using Wearable.Common.Messages;
-using Wearable.Common.Messages.Pf;
-using Wearable.Common.Messages.Pf.Entities;
-using Wearable.Common.Repositories;
-using Wearable.Common.Services;
 
 namespace Wearable.Common
 {
@@ -46,12 +41,12 @@ namespace Wearable.Common
         /// wire contract.
         /// </summary>
         [DataMember(Name = "initatedTime")]
-        public string StartTimeStr => StartTime.ToString("yyyy-MM-dd HH:mm:ss");
+        public string StartTimeStr => StartTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
 
         [IgnoreDataMember]
         public DateTime EndTime { get; set; }
         [DataMember(Name = "endTime")]
-        public string EndTimeStr => EndTime.ToString("yyyy-MM-dd HH:mm:ss");
+        public string EndTimeStr => EndTime.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
 
         [IgnoreDataMember]
         public SendFindMeterStatus Status { get; set; }

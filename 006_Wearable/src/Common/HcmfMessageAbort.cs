@@ -1,5 +1,3 @@
-using Wearable.Common.Logging;
-
 namespace Wearable.Common
 {
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Timers;
-using Wearable.Common.Logging;
 
 namespace Wearable.Common
 {
@@ -31,6 +30,13 @@ namespace Wearable.Common
         /// milliseconds.
         /// </summary>
         private readonly Timer searchingTimer = new Timer(TimeSpan.FromSeconds(HcmfUxMachine.ConfigProvider.CmTimeoutSearchingFirstPhase).TotalMilliseconds);
+
+        /// <summary>
+        ///     Constructor
+        /// </summary>
+        /// <param name="machine">Host machine</param>
+        /// <param name="rssi">Strength last seen while detecting</param>
+        public HcmfUxStateSearch(HcmfUxMachine machine, HcmfMovementStrength rssi) : base(machine) => this.rssi = rssi;
 
         public override void OnActivated()
         {

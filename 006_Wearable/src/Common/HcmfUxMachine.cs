@@ -51,6 +51,51 @@ namespace Wearable.Common
         public const int UxStateInterrupted = 7;
 
         /// <summary>
+        ///     UX states under the names the connection screens use
+        /// </summary>
+        public const int STATE_NONE = UxStateNotInitialized,
+                         STATE_CONNECTING = UxStateDetecting,
+                         STATE_CONNECTED = UxStateDetected,
+                         STATE_CONNECTION_LOST = UxStateLost,
+                         STATE_UNABLE_TO_CONNECT = UxStateNotDetected,
+                         STATE_CONNECTION_TIMEOUT = UxStateNotFound,
+                         STATE_INTERRUPTED = UxStateInterrupted;
+
+        /// <summary>
+        ///     UX states under the names the finder's member list uses
+        /// </summary>
+        public const int FinderStateIdOff = UxStateNotInitialized,
+                         FinderStateIdSearch = UxStateIdle,
+                         FinderStateIdDeviceFound = UxStateDetecting,
+                         FinderStateIdConnected = UxStateDetected,
+                         FinderStateIdConfirmed = UxStateLost,
+                         FinderStateIdConnectionFailed = UxStateNotDetected,
+                         FinderStateIdTimedOut = UxStateNotFound,
+                         FinderStateIdInterrupted = UxStateInterrupted;
+
+        /// <summary>
+        ///     Finder timeouts in seconds
+        /// </summary>
+        public sealed class Config
+        {
+            /// <summary>
+            ///     Time the meter has to connect before the session ends as not detected
+            /// </summary>
+            public double CmTimeoutDetecting { get; set; } = Miscellaneous.FindMeterConnectionTimeout.TotalSeconds;
+
+            /// <summary>
+            ///     Time the panelist has to find a connected meter before the session ends as not
+            ///     found
+            /// </summary>
+            public double CmTimeoutSearchingFirstPhase { get; set; } = Miscellaneous.FindMeterConnectedSearchTimeout.TotalSeconds;
+        }
+
+        /// <summary>
+        ///     Timeouts of the sessions started from now on
+        /// </summary>
+        public static Config ConfigProvider { get; set; } = new Config();
+
+        /// <summary>
         ///     UX state change
         /// </summary>
         public event EventHandler UxStateChanged;

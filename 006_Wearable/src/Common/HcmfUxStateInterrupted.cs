@@ -1,5 +1,4 @@
 using Utils.Common;
-using Wearable.Common.Logging;
 
 namespace Wearable.Common
 {

@@ -642,7 +642,7 @@ namespace Wearable.Common
         {
             return await RetryRequestLoop(
                 () => this.httpHelper.PostJsonForJsonAsync<SetNewUserPasswordRequest, SetNewUserPasswordResponse>(apiUrl, request, new HttpRequestParams { Timeout = HttpTimeoutMedium }, 
-                    new Dictionary<string, string> { ["Content-Type"] = ContentTypeAmzJson, [HeaderAmzTarget] = AmzTargetSetNewUserPassword }, ct, acceptedContentTypes: new List<string>{ ContentTypeAmzJson }),
+                    new Dictionary<string, string> { ["Content-Type"] = ContentTypeAmzJson, [HeaderAmzTarget] = AmzTargetSetNewUserPassword }, ct, validResponseContentTypes: new List<string>{ ContentTypeAmzJson }),
                 apiUrl, EchoEvent.UserAuth, "Failed to set user password with " + apiUrl, ct, retries);
         }
 

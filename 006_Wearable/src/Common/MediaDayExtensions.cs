@@ -31,7 +31,7 @@ using static Utils.Common.DateTimeProvider;
         /// Parses a <see cref="string" /> into a media day.
         /// </summary>
         /// <param name="mediaDayString">Input media day string.</param>
-        public static DateTime ParseMediaDay(string mediaDayString)
+        public static DateTime ParseMediaDay(this string mediaDayString)
         {
 
             // mediaDayString must not be null because Trim is called on it. Only the exact

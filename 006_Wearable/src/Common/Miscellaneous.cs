@@ -13,16 +13,25 @@ namespace Wearable.Common
         public const int ProgramAdultAge = 18;
         #endregion
         #region Meter represent away from home explanations
-        #region Meter cannot be found
+        #region Leave meter at home explanation
         /// <summary>
         /// Twice the week-days count from Utils, e.g. 14 days if that count is 7.
         /// </summary>
         public static readonly TimeSpan LeaveMeterAtHomeThreshold = TimeSpan.FromDays(Utils.WeekDaysCount * 2);
         #endregion
-        #region Leave meter at home explanation
+        #region Meter cannot be found
         public static readonly TimeSpan FindMeterConnectionTimeout = TimeSpan.FromMinutes(1.0d);
         public static readonly TimeSpan FindMeterConnectedSearchTimeout = TimeSpan.FromMinutes(5.0d);
         #endregion
+        #endregion
+        #region Intent request codes
+        /// <summary>
+        /// Request codes of the on-boarding steps that open a system screen for a result.
+        /// </summary>
+        public const int IntentRequestCodeLocationPermission = 5020,
+                         IntentRequestCodeLocationService = 5021,
+                         IntentRequestCodeDisableBatteryOptimization = 5022,
+                         IntentRequestCodeDisablePowerSaver = 5023;
         #endregion
         #region Panelist ID service parameter
         /// <summary>

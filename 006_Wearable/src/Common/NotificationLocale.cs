@@ -13,12 +13,12 @@ namespace Wearable.Common
     ///     "localized": true  // Identifies this notification as having localized content.
     ///     "listLocalized": [
     ///         {
-    ///             "locale": "en-US",
+    ///             "locale": "en",
     ///             "title": "title",
     ///             "message": "message"
     ///         },
     ///         {
-    ///             "locale": "es-US",
+    ///             "locale": "es",
     ///             "title": "título",
     ///             "message": "mensaje"
     ///         }

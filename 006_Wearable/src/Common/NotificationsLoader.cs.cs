@@ -1,4 +1,4 @@
-using Settings;
+using static Wearable.Common.Settings;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -8,14 +8,28 @@ using System.Threading.Tasks;
 
 using SQLite3.Common;
 
-using IDs;
-using Settings;
+using static Wearable.Common.IDs;
+using static Wearable.Common.Settings;
 using Utils.Common;
 
 namespace Wearable.Common
 {
     public sealed class OfflineCacheDatabase : AbstractDatabase<OfflineCacheModel>
     {
+        /// <summary>
+        /// Opens nothing yet: the file is created or upgraded by Initialize and the connection is
+        /// opened by the first request.
+        /// </summary>
+        public OfflineCacheDatabase(string dbPath, INativeDatabaseConnectionImplFactory dbImplFactory)
+            : base(new DatabaseInfo(dbPath, new[]
+            {
+                typeof(AppUser), typeof(LocalAvatar), typeof(Notification), typeof(NotificationLocale),
+                typeof(FindMeterResult), typeof(WearReminder), typeof(ReminderHistory),
+                typeof(ConnectionAttempt), typeof(AwayFromHomeRecord)
+            }), dbImplFactory)
+        {
+        }
+
         protected override void IncrementalUpgrade(DatabaseConnection dbConnection, OfflineCacheModel toVersion)
         {
             switch (toVersion)
@@ -212,6 +226,24 @@ namespace Wearable.Common
                     dbConnection.Execute("ALTER TABLE AppUser_isAdmin RENAME TO AppUser;");
                 }, false);
                 break;
+            case OfflineCacheModel.ConnectionAttempt:
+                dbConnection.Execute(@"CREATE TABLE ConnectionAttempt (
+                            ""Id"" INTEGER NOT NULL,
+                            ""AttemptedAt"" DATETIME NOT NULL,
+                            PRIMARY KEY (""Id"")
+                        );");
+                break;
+            case OfflineCacheModel.AwayFromHomeCache:
+                dbConnection.Execute(@"CREATE TABLE AwayFromHomeRecord (
+                            ""HistoryId"" BIGINT NOT NULL,
+                            ""OwnerPanelistId"" TEXT NOT NULL,
+                            ""PanelistId"" TEXT NOT NULL,
+                            ""Version"" INTEGER NOT NULL,
+                            ""StartDate"" DATETIME NOT NULL,
+                            ""EndDate"" DATETIME NOT NULL,
+                            PRIMARY KEY (""HistoryId"")
+                        );");
+                break;
             default:
                 // Every version after the baseline must have a case here. Any version without one
                 // throws.
@@ -339,6 +371,8 @@ namespace Wearable.Common
                     DROP TABLE AppUser;
                     ALTER TABLE AppUser_rmd_hist RENAME TO AppUser;
                     RELEASE SAVEPOINT ""Downgrade_to_RemindersHistory"";"),
+                (OfflineCacheModel.ConnectionAttempt, OfflineCacheModel.AppUserIsAdmin, @"DROP TABLE ConnectionAttempt;"),
+                (OfflineCacheModel.AwayFromHomeCache, OfflineCacheModel.ConnectionAttempt, @"DROP TABLE AwayFromHomeRecord;"),
             });
 
         protected override void FillOutDowngradeInfo(DatabaseConnection dbConnection)
@@ -360,7 +394,7 @@ namespace Wearable.Common
 
         public async Task RecordAppUserSignedIn(string appUserId, bool isAdmin, DateTime when)
         {
-            await ExecuteRequestAsync(new RecordAppUserSignedInRequest(appUserId, isAdmin, when));
+            await ExecuteRequestAsync<object>(new RecordAppUserSignedInRequest(appUserId, isAdmin, when));
         }
 
 
@@ -417,7 +451,7 @@ namespace Wearable.Common
 
         public async Task<string> GetLastSignedInPanelistUserId()
         {
-            return await ExecuteRequestAsync(new GetLastSignedInPanelistUserIdRequest());
+            return await ExecuteRequestAsync<string>(new GetLastSignedInPanelistUserIdRequest());
         }
 
         private sealed class GetLastSignedInPanelistUserIdRequest : DatabaseRequest
@@ -441,12 +475,12 @@ namespace Wearable.Common
 
         public async Task SetPanelistLocalAvatar(string appUserId, string subjPanelistId, Avatar? avatar)
         {
-            await ExecuteRequestAsync(new SetPanelistLocalAvatarRequest(appUserId, subjPanelistId, avatar));
+            await ExecuteRequestAsync<object>(new SetPanelistLocalAvatarRequest(appUserId, subjPanelistId, avatar));
         }
 
         public async Task<Avatar?> GetPanelistLocalAvatar(string appUserId, string subjPanelistId)
         {
-            return await ExecuteRequestAsync(new GetPanelistLocalAvatarRequest(appUserId, subjPanelistId));
+            return await ExecuteRequestAsync<Avatar?>(new GetPanelistLocalAvatarRequest(appUserId, subjPanelistId));
         }
 
         private sealed class SetPanelistLocalAvatarRequest : DatabaseRequest
@@ -535,7 +569,7 @@ namespace Wearable.Common
                 IDictionary<Language, (IEnumerable<byte> encryptedMessage, IEnumerable<byte> encryptedTitle)> localizations,
                 DateTime receivedAt, DateTime? readAt)
         {
-            await ExecuteRequestAsync(new AddNewNotificationRequest(notificationId, recipientId,
+            await ExecuteRequestAsync<object>(new AddNewNotificationRequest(notificationId, recipientId,
                 localizations, receivedAt, readAt));
         }
 
@@ -638,7 +672,7 @@ namespace Wearable.Common
 
         public async Task<bool> MarkNotificationAsRead(long notificationId, DateTime readAt)
         {
-            return await ExecuteRequestAsync(new MarkNotificationAsReadRequest(notificationId, readAt));
+            return await ExecuteRequestAsync<bool>(new MarkNotificationAsReadRequest(notificationId, readAt));
         }
 
         private sealed class MarkNotificationAsReadRequest : DatabaseRequest
@@ -677,7 +711,7 @@ namespace Wearable.Common
         public async Task<int> GetUnreadNotificationsCount(string recipientId, bool onlyPreloaded = false,
                 CancellationToken ct = default)
         {
-            return await ExecuteRequestAsync(new GetUnreadNotificationsCountRequest(recipientId, onlyPreloaded), ct);
+            return await ExecuteRequestAsync<int>(new GetUnreadNotificationsCountRequest(recipientId, onlyPreloaded), ct);
         }
 
         private sealed class GetUnreadNotificationsCountRequest : DatabaseRequest
@@ -716,7 +750,7 @@ namespace Wearable.Common
 
         public async Task<bool> AreNotificationsPresent(string recipientId)
         {
-            return await ExecuteRequestAsync(new AreNotificationsPresentRequest(recipientId));
+            return await ExecuteRequestAsync<bool>(new AreNotificationsPresentRequest(recipientId));
         }
 
         private sealed class AreNotificationsPresentRequest : DatabaseRequest
@@ -742,7 +776,7 @@ namespace Wearable.Common
 
         public async Task<bool> DeleteNotification(long notificationId)
         {
-            return await ExecuteRequestAsync(new DeleteNotificationRequest(notificationId));
+            return await ExecuteRequestAsync<bool>(new DeleteNotificationRequest(notificationId));
         }
 
         private sealed class DeleteNotificationRequest : DatabaseRequest
@@ -768,7 +802,7 @@ namespace Wearable.Common
         public async Task<List<Notification>> GetPredefinedNotifications(string recipientId,
                 CancellationToken ct = default)
         {
-            return await ExecuteRequestAsync(new GetPredefinedNotificationsRequest(recipientId), ct);
+            return await ExecuteRequestAsync<List<Notification>>(new GetPredefinedNotificationsRequest(recipientId), ct);
         }
 
         private sealed class GetPredefinedNotificationsRequest : DatabaseRequest
@@ -801,7 +835,7 @@ namespace Wearable.Common
 
         public async Task<List<Notification>> GetAllNotifications(string recipientId, CancellationToken ct = default)
         {
-            return await ExecuteRequestAsync(new GetAllNotificationsRequest(recipientId), ct);
+            return await ExecuteRequestAsync<List<Notification>>(new GetAllNotificationsRequest(recipientId), ct);
         }
 
         private sealed class GetAllNotificationsRequest : DatabaseRequest
@@ -829,7 +863,7 @@ namespace Wearable.Common
 
         public async Task<List<LocalizedNotification>> GetNotificationsPack(IEnumerable<long> msgIds, CancellationToken ct)
         {
-            return await ExecuteRequestAsync(new GetNotificationsPackRequest(msgIds), ct);
+            return await ExecuteRequestAsync<List<LocalizedNotification>>(new GetNotificationsPackRequest(msgIds), ct);
         }
 
         private sealed class GetNotificationsPackRequest : DatabaseRequest
@@ -938,7 +972,7 @@ namespace Wearable.Common
 
         public async Task DeleteOtherServerNotifications(string recipientId, IEnumerable<long> exceptList)
         {
-            await ExecuteRequestAsync(new DeleteOtherServerNoticationsRequest(recipientId, exceptList));
+            await ExecuteRequestAsync<object>(new DeleteOtherServerNoticationsRequest(recipientId, exceptList));
         }
 
         private sealed class DeleteOtherServerNoticationsRequest : DatabaseRequest
@@ -1017,7 +1051,7 @@ namespace Wearable.Common
 
         public async Task<bool> MarkNotificationAsDeleted(long notificationId)
         {
-            return await ExecuteRequestAsync(new MarkNotificationAsDeletedRequest(notificationId));
+            return await ExecuteRequestAsync<bool>(new MarkNotificationAsDeletedRequest(notificationId));
         }
 
         private sealed class MarkNotificationAsDeletedRequest : DatabaseRequest
@@ -1044,7 +1078,7 @@ namespace Wearable.Common
 
         public async Task<bool> AddFindMeterResult(string appUserId, string subjPanelistId, DateTime finderStartTime, DateTime finderEndTime, string status)
         {
-            return await ExecuteRequestAsync(new AddFindMeterResultRequest(appUserId, subjPanelistId, finderStartTime,
+            return await ExecuteRequestAsync<bool>(new AddFindMeterResultRequest(appUserId, subjPanelistId, finderStartTime,
                     finderEndTime, status));
         }
 
@@ -1110,7 +1144,7 @@ namespace Wearable.Common
 
         public async Task<FindMeterResult> PurgeFindMeterResult(string appUserId, CancellationToken ct = default)
         {
-            return await ExecuteRequestAsync(new PurgeFindMeterResultRequest(appUserId), ct);
+            return await ExecuteRequestAsync<FindMeterResult>(new PurgeFindMeterResultRequest(appUserId), ct);
         }
 
         private sealed class PurgeFindMeterResultRequest : DatabaseRequest
@@ -1146,7 +1180,7 @@ namespace Wearable.Common
 
         public async Task<List<WearReminder>> GetWearReminders(string appUserId)
         {
-            return await ExecuteRequestAsync(new GetWearRemindersRequest(appUserId));
+            return await ExecuteRequestAsync<List<WearReminder>>(new GetWearRemindersRequest(appUserId));
         }
 
         private sealed class GetWearRemindersRequest : DatabaseRequest
@@ -1171,7 +1205,7 @@ namespace Wearable.Common
         public async Task<int?> AddWearReminder(string appUserId, string reminderName, TimeSpan dayOffset,
                 int daysEnabledMask)
         {
-            return await ExecuteRequestAsync(new AddWearReminderRequest(appUserId, reminderName, dayOffset,
+            return await ExecuteRequestAsync<int?>(new AddWearReminderRequest(appUserId, reminderName, dayOffset,
                     daysEnabledMask));
         }
 
@@ -1220,7 +1254,7 @@ namespace Wearable.Common
 
         public async Task<bool> DeleteWearReminder(int reminderId)
         {
-            return await ExecuteRequestAsync(new DeleteWearReminderRequest(reminderId));
+            return await ExecuteRequestAsync<bool>(new DeleteWearReminderRequest(reminderId));
         }
 
         private sealed class DeleteWearReminderRequest : DatabaseRequest
@@ -1243,7 +1277,7 @@ namespace Wearable.Common
         public async Task<bool> UpdateWearReminder(int reminderId, string reminderName, TimeSpan dayOffset,
                 int daysEnabledMask)
         {
-            return await ExecuteRequestAsync(new UpdateWearReminderRequest(reminderId, reminderName, dayOffset,
+            return await ExecuteRequestAsync<bool>(new UpdateWearReminderRequest(reminderId, reminderName, dayOffset,
                     daysEnabledMask));
         }
 
@@ -1299,7 +1333,7 @@ namespace Wearable.Common
 
         public async Task<bool> AddReminderHistory(DateTime timestamp, string eventId, string data)
         {
-            return await ExecuteRequestAsync(new AddReminderHistoryRequest(timestamp, eventId, data));
+            return await ExecuteRequestAsync<bool>(new AddReminderHistoryRequest(timestamp, eventId, data));
         }
 
         private sealed class AddReminderHistoryRequest : DatabaseRequest
@@ -1344,7 +1378,7 @@ namespace Wearable.Common
 
         public async Task<ReminderHistory> PurgeReminderHistory(CancellationToken ct = default)
         {
-            return await ExecuteRequestAsync(new PurgeReminderHistoryRequest(), ct);
+            return await ExecuteRequestAsync<ReminderHistory>(new PurgeReminderHistoryRequest(), ct);
         }
 
         private sealed class PurgeReminderHistoryRequest : DatabaseRequest
@@ -1365,6 +1399,89 @@ namespace Wearable.Common
                                 result.Timestamp);
                     }
                     return result;
+                }, false);
+        }
+
+
+        public async Task<DateTime> GetLastConnectionAttemptTime()
+        {
+            return await ExecuteRequestAsync<DateTime>(new GetLastConnectionAttemptTimeRequest());
+        }
+
+        public async Task SetLastConnectionAttemptTime(DateTime when)
+        {
+            await ExecuteRequestAsync<object>(new SetLastConnectionAttemptTimeRequest(when));
+        }
+
+        private sealed class GetLastConnectionAttemptTimeRequest : DatabaseRequest
+        {
+            /// <summary>
+            /// DateTime.MinValue when no attempt was recorded.
+            /// </summary>
+            public override object Execute(DatabaseConnection dbConnection) =>
+                dbConnection.Select<ConnectionAttempt>(
+                    @"SELECT * FROM ConnectionAttempt WHERE Id = 1;"
+                ).FirstOrDefault()?.AttemptedAt ?? DateTime.MinValue;
+        }
+
+        private sealed class SetLastConnectionAttemptTimeRequest : DatabaseRequest
+        {
+            private DateTime When
+            {
+                get;
+            }
+
+            public SetLastConnectionAttemptTimeRequest(DateTime when) => When = when;
+
+            /// <summary>
+            /// The table holds a single row, which each call replaces.
+            /// </summary>
+            public override object Execute(DatabaseConnection dbConnection)
+            {
+                dbConnection.Execute(@"INSERT OR REPLACE INTO ConnectionAttempt (Id, AttemptedAt) VALUES (1, ?1);", When);
+                return null;
+            }
+        }
+
+
+        public async Task StoreAwayFromHomeRecords(string panelistId, List<ReadOnlyAwayFromHomeRecord> records)
+        {
+            await ExecuteRequestAsync<object>(new StoreAwayFromHomeRecordsRequest(panelistId, records));
+        }
+
+        private sealed class StoreAwayFromHomeRecordsRequest : DatabaseRequest
+        {
+            private string OwnerPanelistId
+            {
+                get;
+            }
+            private List<ReadOnlyAwayFromHomeRecord> Records
+            {
+                get;
+            }
+
+            public StoreAwayFromHomeRecordsRequest(string ownerPanelistId, List<ReadOnlyAwayFromHomeRecord> records)
+            {
+                OwnerPanelistId = ownerPanelistId;
+                Records = records.ToList();
+            }
+
+            /// <summary>
+            /// Records arrive a page at a time, so each one is added or, when its ID is already
+            /// kept, replaced; records of earlier pages stay.
+            /// </summary>
+            public override object Execute(DatabaseConnection dbConnection) =>
+                DatabaseTransaction.BeginNew(dbConnection, () =>
+                {
+                    foreach (var record in Records)
+                    {
+                        dbConnection.Execute(@"INSERT OR REPLACE INTO AwayFromHomeRecord (
+                                HistoryId, OwnerPanelistId, PanelistId, Version, StartDate, EndDate
+                            ) VALUES (?1, ?2, ?3, ?4, ?5, ?6);",
+                            record.HistoryId, OwnerPanelistId, record.PanelistId, record.Version,
+                            record.StartDate, record.EndDate);
+                    }
+                    return Records.Count;
                 }, false);
         }
     }

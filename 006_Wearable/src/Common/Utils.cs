@@ -46,6 +46,16 @@ namespace Wearable.Common
 				.ToList();
 		}
 
+		/// <summary>
+		/// Key of a field's saved state, e.g. "WearableAppActivity.SignInTimeLeft".
+		/// </summary>
+		public static string ComposeClassFieldName(string className, string fieldName) => $"{className}.{fieldName}";
+
+		/// <summary>
+		/// Key of the saved state of a field of type T that belongs to no particular class.
+		/// </summary>
+		public static string ComposeClasslessFieldName<T>(string fieldName) => ComposeClassFieldName(typeof(T).FullName, fieldName);
+
 		public static int GetWeekBonusPoints(int? age)
 		{
 			// A missing age is treated as adult (18 or older), so it gets the higher value.
@@ -111,7 +121,7 @@ namespace Wearable.Common
 		/// <summary>
 		/// Same zero-fill rule as GetPointsHistory, but only for the current Monday-to-Sunday week.
 		/// </summary>
-		public static int?[] GetCurrentWeekPoints(ReadOnlyCollection<ReadOnlyProfileMotionPoint> motionPoints, TimeSpan householdUtcOffset)
+		public static int?[] GetCurrentWeekPoints(this ReadOnlyCollection<ReadOnlyProfileMotionPoint> motionPoints, TimeSpan householdUtcOffset)
 		{
 			var pointsHistory = new int?[WeekDaysCount];
 
@@ -228,9 +238,9 @@ namespace Wearable.Common
 					if (chargePoint.ParsedMediaDay < historyStartDate || chargePoint.ParsedMediaDay > historyEndDate)
 						continue;
 					// The threshold is checked before zero, so 0 minutes with a threshold of 0
-					// counts as Charged. Days with no record stay NoData.
-					var chargeValue = chargePoint.MinutesCharged >= chargePoint.Threshold ? ChargeStatus.Charged :
-						chargePoint.MinutesCharged == 0 ? ChargeStatus.NotCharged : ChargeStatus.Inconclusive;
+					// counts as Good. Days with no record stay NoData.
+					var chargeValue = chargePoint.MinutesCharged >= chargePoint.Threshold ? ChargeStatus.Good :
+						chargePoint.MinutesCharged == 0 ? ChargeStatus.Bad : ChargeStatus.Moderate;
 					var offset = (int) chargePoint.ParsedMediaDay.Subtract(historyStartDate).TotalDays;
 
 					chargeData[offset] = chargeValue;
@@ -240,7 +250,7 @@ namespace Wearable.Common
 			return chargeData;
 		}
 
-		public static List<ChargeStatus> GetCurrentWeekChargeData(ReadOnlyProfileMeterChargeData meterChargeData, TimeSpan householdUtcOffset)
+		public static List<ChargeStatus> GetCurrentWeekChargeData(this ReadOnlyProfileMeterChargeData meterChargeData, TimeSpan householdUtcOffset)
 		{
 			// Skips 21 slots to return the last 7, which are the current week.
 			return ParseChargeData(meterChargeData, householdUtcOffset).Skip(WeekDaysCount * 3).Take(WeekDaysCount)
@@ -309,12 +319,13 @@ namespace Wearable.Common
 		}
 
 		/// <summary>
-		/// Tries the requested language, then falls back to eng. The loop runs at most twice.
+		/// Tries the requested language, then falls back to English. The loop runs at most twice.
 		/// Results are cached on the notification under the language actually found, so a fallback
-		/// is cached under eng, and the requested language is looked up again on each call. If
-		/// nothing is found it returns (null, null). A null title or body stays null.
+		/// is cached under English, and the requested language is looked up again on each call. If
+		/// nothing is found it returns (null, null). A null message or title stays null; the title
+		/// is what the message list shows as the sender.
 		/// </summary>
-		public static (string, string) GetDecryptedLocalizedNotification(LocalizedNotification notification, Settings.Language language, byte[] secretKey)
+		public static (string Text, string Sender) GetDecryptedLocalizedNotification(LocalizedNotification notification, Settings.Language language, byte[] secretKey)
 		{
 			(string, string) retValue;
 
@@ -328,30 +339,30 @@ namespace Wearable.Common
 				if (notification.EncryptedLocalizations != null &&
 				    notification.EncryptedLocalizations.TryGetValue(language, out var encryptedNotification))
 				{
-					var title = encryptedNotification.Item1 != null
+					var message = encryptedNotification.Item1 != null
 						? Encoding.UTF8.GetString(SymmetricCrypto.DecryptWithRijndael(secretKey,
 							encryptedNotification.Item1, 0, encryptedNotification.Item1.Length))
 						: null;
-					var body = encryptedNotification.Item2 != null
+					var title = encryptedNotification.Item2 != null
 						? Encoding.UTF8.GetString(SymmetricCrypto.DecryptWithRijndael(secretKey,
 							encryptedNotification.Item2, 0, encryptedNotification.Item2.Length))
 						: null;
 
-					retValue = (title, body);
+					retValue = (message, title);
 					notification.DecryptedLocalizations.Add(language, retValue);
 					break;
 				}
 
-				if (language == Settings.Language.eng)
+				if (language == Settings.Language.English)
 					break;
 
-				language = Settings.Language.eng;
+				language = Settings.Language.English;
 			} while (true);
 
 			return retValue;
 		}
 
-		public static async Task<Dictionary<Settings.Language, (IEnumerable<byte>, IEnumerable<byte>)>> AddNewNotification(OfflineCacheDatabase db,
+		public static async Task<Dictionary<Settings.Language, (IEnumerable<byte> Message, IEnumerable<byte> Title)>> AddNewNotification(OfflineCacheDatabase db,
 			long? notificationId,
 			string recipientPanelistId,
 			IDictionary<Settings.Language, (string, string)> localizations,
@@ -359,22 +370,22 @@ namespace Wearable.Common
 			DateTime receivedAt,
 			DateTime? readAt = null)
 		{
-			// All languages are encrypted concurrently. A null title or body is stored as null,
+			// All languages are encrypted concurrently. A null message or title is stored as null,
 			// not encrypted.
 			var encryptedLocalizations = (await Task.WhenAll(localizations.Select(async kvp =>
 				{
-					var encryptedBody = kvp.Value.Item2 == null
+					var encryptedTitle = kvp.Value.Item2 == null
 						? null
 						: await SymmetricCrypto.EncryptWithRijndaelAsync(encryptionKey,
 							Encoding.UTF8.GetBytes(kvp.Value.Item2), 0, Encoding.UTF8.GetBytes(kvp.Value.Item2).Length)
 							.ConfigureAwait(false);
-					var encryptedTitle = kvp.Value.Item1 == null
+					var encryptedMessage = kvp.Value.Item1 == null
 						? null
 						: await SymmetricCrypto.EncryptWithRijndaelAsync(encryptionKey,
 							Encoding.UTF8.GetBytes(kvp.Value.Item1), 0, Encoding.UTF8.GetBytes(kvp.Value.Item1).Length)
 							.ConfigureAwait(false);
 					return new KeyValuePair<Settings.Language, (IEnumerable<byte>, IEnumerable<byte>)>(kvp.Key,
-						(encryptedTitle?.AsEnumerable(), encryptedBody?.AsEnumerable()));
+						(encryptedMessage?.AsEnumerable(), encryptedTitle?.AsEnumerable()));
 				})))
 				.ToDictionary(kvp => kvp.Key, kvp => kvp.Value);
 			await db.AddNewNotification(notificationId, recipientPanelistId, encryptedLocalizations,
