@@ -15,7 +15,7 @@ namespace Security.Tests.Wearable
     public class MeterFinderTests : IDisposable
     {
         public MeterFinderTests() =>
-            HcmfUxMachine.ConfigProvider = new HcmfUxMachine.Config { CmTimeoutDetecting = 0.3, CmTimeoutSearchingFirstPhase = 0.5 };
+            HcmfUxMachine.ConfigProvider = new HcmfUxMachine.Config { CmTimeoutDetecting = 1, CmTimeoutSearchingFirstPhase = 0.5 };
 
         public void Dispose() => HcmfUxMachine.ConfigProvider = new HcmfUxMachine.Config();
 
