@@ -275,7 +275,7 @@ namespace Wearable.Common
 
 			var utcDateTime = DateFormats.ApiValidUtcFormats
 				.Select(fmt => DateTime.TryParseExact(s, fmt, CultureInfo.InvariantCulture,
-					DateTimeStyles.AllowWhiteSpaces | DateTimeStyles.AssumeUniversal,
+					DateTimeStyles.AllowWhiteSpaces | DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal,
 					out var dt)
 					? DateTime.SpecifyKind(dt, DateTimeKind.Utc)
 					: DateTime.MinValue)
