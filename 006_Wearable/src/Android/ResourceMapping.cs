@@ -2,9 +2,9 @@ namespace Wearable.Android
 {
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
-    using Wearable.Common.Auth;
-    using Wearable.Common.IDs;
-    using Wearable.Common.Settings;
+    using static Wearable.Common.Auth;
+    using static Wearable.Common.IDs;
+    using static Wearable.Common.Settings;
 
     /// <summary>
     /// Maps domain values to Android resource ids. A value missing from a map makes a dictionary

@@ -7,7 +7,6 @@ namespace Wearable.Android
     using global::Android.Content.PM;
     using global::Android.OS;
 
-    using ServiceClient;
 
     using U = Utils.Common;
     using C = Wearable.Common;

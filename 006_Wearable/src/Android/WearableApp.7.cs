@@ -4,8 +4,8 @@ using System.Threading.Tasks;
 using Com.Caltavia.App.Sdk;
 using Caltavia.Android;
 using Wearable.Common;
-using Wearable.Common.EncryptionUtils;
-using Wearable.Common.Utils;
+using static Wearable.Common.EncryptionUtils;
+using static Wearable.Common.Utils;
 
 namespace Wearable.Android
 {

@@ -11,10 +11,8 @@ using System.Timers;
 using Android.App;
 using Android.Content;
 using Android.Gms.Common;
-using Android.Gms.Extensions;
 using Android.Locations;
 using Android.OS;
-using Android.Preferences;
 using Android.Provider;
 using AndroidX.AppCompat.App;
 using AndroidX.Core.Content;
@@ -33,18 +31,13 @@ using RootBeer;
 using Utils.Common;
 using Wearable.Common;
 using static Wearable.Common.Settings;
-using Wearable.Common.Utils;
-using Wearable.Droid.FindMeter;
-using Wearable.Droid.Gateway;
-using Wearable.Droid.Reminder;
-using Wearable.Droid.Utils;
+using static Wearable.Common.Utils;
 using Xamarin.Essentials;
 using AndroidUri = Android.Net.Uri;
 using HouseholdPanelistProfile = Wearable.Common.ReadOnlyHouseholdPanelistProfile;
 using Locale = System.Globalization.CultureInfo;
 using PanelistProfile = Wearable.Common.ReadOnlyPanelistProfile;
 using TraceLogImpl = Caltavia.Android.AndroidLogImpl;
-using Wearable.Common.Location.Model;
 
 namespace Wearable.Android {
 	[Application(AllowBackup = false, NetworkSecurityConfig = "@xml/network_security_config", Debuggable = false)]

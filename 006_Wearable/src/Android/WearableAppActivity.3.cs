@@ -23,7 +23,7 @@ using Caltavia.Android;
 using Caltavia.Common;
 
 using Wearable.Common;
-using Wearable.Common.Settings;
+using static Wearable.Common.Settings;
 
 using Utils.Android;
 using Utils.Common;

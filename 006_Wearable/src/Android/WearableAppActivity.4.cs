@@ -13,9 +13,8 @@ using Wearable.Common;
 using String = Java.Lang.String;
 using AndroidX.LocalBroadcastManager.Content;
 using Android.Runtime;
-using Wearable.Common.Recovery;
 using EventArgs = System.EventArgs;
-using Wearable.Common.Settings;
+using static Wearable.Common.Settings;
 using Caltavia.Android;
 using Android.Views.InputMethods;
 using Android.Views;
@@ -23,7 +22,6 @@ using Android.Graphics;
 using System.Net.Http;
 using System.IO;
 
-using static Wearable.Common.HttpCookieExtensions;
 
 namespace Wearable.Android
 {

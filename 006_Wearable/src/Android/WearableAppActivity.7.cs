@@ -13,8 +13,7 @@ using Firebase.RemoteConfig;
 using Caltavia.Android;
 using Newtonsoft.Json;
 using Wearable.Common;
-using Wearable.Common.Settings;
-using Wearable.Native.Android.Communication;
+using static Wearable.Common.Settings;
 using Xamarin.Essentials;
 using static Wearable.Android.Resource;
 

@@ -12,16 +12,14 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Microsoft.AppCenter.Analytics;
-using Wearable.Common.Settings;
+using static Wearable.Common.Settings;
 
 using System.Net;
 using AndroidX.ViewPager2.Widget;
 using Java.Lang;
-using NdwUtils;
 using Caltavia.Android;
 using Caltavia.Common;
 using Wearable.Common;
-using Wearable.Native.Android.Emy;
 using Activity = Android.App.Activity;
 
 namespace Wearable.Android
