@@ -43,7 +43,7 @@ namespace Android.Gms.Tasks
         public abstract Task AddOnCompleteListener(IExecutor executor, IOnCompleteListener listener);
     }
 
-    /// <summary>The task of a TaskCompletionSource: complete once SetResult, SetException or cancel runs.</summary>
+    /// <summary>The task of a TaskCompletionSource: complete once its result is set.</summary>
     public class TaskCompletionSource : Java.Lang.Object
     {
         private readonly SourceTask task = new SourceTask();
@@ -51,10 +51,6 @@ namespace Android.Gms.Tasks
         public Task Task => task;
 
         public void SetResult(Java.Lang.Object result) => task.Complete(true, false, null);
-
-        public void SetException(Java.Lang.Exception e) => task.Complete(false, false, e);
-
-        public bool TrySetCanceled() => task.Complete(false, true, null);
 
         private sealed class SourceTask : Task
         {

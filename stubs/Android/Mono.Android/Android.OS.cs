@@ -133,8 +133,6 @@ namespace Android.OS
             PutAll(b);
         }
 
-        public ICollection<string> KeySet() => values.Keys.ToList();
-
         public void PutAll(Bundle bundle)
         {
             foreach (var pair in bundle.values)

@@ -45,10 +45,6 @@ namespace Android.Content.Res
 
         internal static Resources System => system.Value;
 
-        /// <summary>The name of a resource of the given type (String, Layout, ...), as aapt named it.</summary>
-        public string GetResourceEntryName(string type, int id) =>
-            names.TryGetValue((type, id), out var entry) ? entry.name : throw new NotFoundException($"Resource ID #0x{id:x}");
-
         public string GetString(int id)
         {
             if (!names.TryGetValue(("String", id), out var entry))
