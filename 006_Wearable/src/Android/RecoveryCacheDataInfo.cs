@@ -3,6 +3,7 @@ using Android.Content;
 using Android.Content.PM;
 using Android.Runtime;
 using Android.OS;
+using Wearable.Common;
 
 namespace Wearable.Android;
 

@@ -19,17 +19,9 @@ using Newtonsoft.Json;
 using Caltavia.Android;
 using Utils;
 using Wearable.Common;
-using Wearable.Common.EncryptionUtils;
-using Wearable.Common.Extensions;
-using Wearable.Common.Utils;
-using Wearable.Data;
-using Wearable.Native.Android.Extensions;
-using Wearable.Native.Android.MQTT;
-using Wearable.Native.Android.Network;
-using Error = Utils.Error;
-using EventType = Wearable.Common.EventType;
+using static Wearable.Common.EncryptionUtils;
+using static Wearable.Common.Utils;
 using Exception = System.Exception;
-using Instrumentation = Wearable.Native.Android.Extensions.Instrumentation;
 using Log = Utils.Common.Log;
 using Object = Java.Lang.Object;
 
@@ -72,7 +64,9 @@ namespace Wearable.Android
                     HouseholdProfileResponse hhProfileResponse;
                     try
                     {
-                        hhProfileResponse = await RefreshTokenAndExecute(DataManager.DataService!.HouseholdGetProfileAsync);
+                        hhProfileResponse = await RefreshTokenAndExecute(async (token, apiHost) =>
+                            (await LookupFuncApiUrl(AppOwnerProfile?.PanelistId, apiHost, AuthUtils.GetHouseholdProfileUrl)).uri is Uri url
+                                ? await HttpClient.GetHouseholdProfile(url.ToString(), token) : null);
                     }
                     catch (SessionExpiredException)
                     {
@@ -144,7 +138,9 @@ namespace Wearable.Android
                         try
                         {
                             getContactInfoResponse =
-                                await RefreshTokenAndExecute(DataManager.DataService!.PanelistGetContactInfoAsync);
+                                await RefreshTokenAndExecute(async (token, apiHost) =>
+                                    (await LookupFuncApiUrl(panelistId, apiHost, AuthUtils.GetContactInfoUrl)).uri is Uri url
+                                        ? await HttpClient.GetContactInfo(url.ToString(), token) : null);
                         }
                         catch (SessionExpiredException)
                         {
@@ -204,7 +200,9 @@ namespace Wearable.Android
                         var appInstallId = installationId.ToString();
 
                         panelistProfileResponse =
-                            await RefreshTokenAndExecute(DataManager.DataService!.PanelistGetProfileAsync);
+                            await RefreshTokenAndExecute(async (token, apiHost) =>
+                                (await LookupFuncApiUrl(panelistId, apiHost, AuthUtils.GetProfileUrl)).uri is Uri url
+                                    ? await HttpClient.GetPanelistProfile(url.ToString(), token, appInstallId) : null);
                     }
                     catch (SessionExpiredException)
                     {
@@ -259,7 +257,8 @@ namespace Wearable.Android
                 if (actualValue != newValue)
                 {
                     var appInstallId = (await SettingsDB.GetGuidAsync("InstallationId")).ToString();
-                    var response = await RefreshTokenAndExecute(DataManager.DataService!.NotificationsUpdateSetting);
+                    var response = await RefreshTokenAndExecute((token, apiHost) =>
+                        UpdateAppSettingRequestBackgroundBgging(token, apiHost, appInstallId, newValue));
                     // A missing response or status code is treated as a send failure, leaving the
                     // stored value unchanged so the next call retries.
                     if (response == null || !response.StatusCode.HasValue)

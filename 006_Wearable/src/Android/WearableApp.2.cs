@@ -24,7 +24,6 @@ using Task = System.Threading.Tasks.Task;
 using Thread = System.Threading.Thread;
 using IDs = Wearable.Common.IDs;
 using static Caltavia.Common.CaltaviaAppTrace;
-using static Wearable.Android.ViewExtension;
 using System.Security.Cryptography;
 using Org.Json;
 using Com.Caltavia.App.Sdk;
@@ -171,7 +170,7 @@ namespace Wearable.Android
             {
                 try
                 {
-                    await TryUpdateLocationSettingOnServer();
+                    await SetLocationSettings();
                 }
                 catch
                 {
@@ -192,7 +191,7 @@ namespace Wearable.Android
         {
             try
             {
-                await TryUpdateLocationSettingOnServer();
+                await SetLocationSettings();
                 // Unsubscribe only after success; a failure keeps the handler so the next
                 // connection retries.
                 NetMonitor.ConnectionEstablished -= OnConnectedToUpdateLocationPermission;
@@ -212,7 +211,7 @@ namespace Wearable.Android
             {
                 try
                 {
-                    await TryUpdateNotificationSettingOnServer();
+                    await UpdateNotificationSettingsAsync();
                 }
                 catch
                 {
@@ -233,7 +232,7 @@ namespace Wearable.Android
         {
             try
             {
-               await TryUpdateNotificationSettingOnServer();
+               await UpdateNotificationSettingsAsync();
                // Unsubscribe only after success; a failure keeps the handler so the next
                // connection retries.
                NetMonitor.ConnectionEstablished -= OnConnectedToUpdateNotificationPermission;

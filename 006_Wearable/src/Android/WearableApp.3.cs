@@ -12,6 +12,7 @@ using AndroidX.LocalBroadcastManager.Content;
 using AndroidX.AppCompat.App;
 
 using Android.App;
+using Activity = Android.App.Activity;
 using Android.Content;
 using Android.OS;
 

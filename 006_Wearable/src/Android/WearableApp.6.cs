@@ -16,72 +16,6 @@ namespace Wearable.Android
         C.EncryptionUtils.IEnvLookupApiHelper, C.EncryptionUtils.IUserNameIdSaltHelper,
         Com.Caltavia.App.Sdk.IAppNotifier, C.Utils.IDcrObstructionHelper
     {
-        partial class GatewayConnection : BroadcastReceiver, IServiceConnection
-        {
-            /// <summary>
-            /// Binds to the gateway service and waits for its Messenger; true only when this call
-            /// completed setup, false if already set up, the app is gone, a bind is pending, or any
-            /// step fails.
-            /// </summary>
-            public async Task<bool> InitAndBind()
-            {
-                CheckUIThread();
-
-                if (IsInitialized)
-                    return false;
-
-                if(!wApp.TryGetTarget(out WearableApp app))
-                    return false;
-                // A non-null bindTCS means a bind is already in flight, so a second caller returns
-                // false instead of binding twice.
-                if (bindTCS != null)
-                    return false;
-
-                var intent = StartService(app);
-                if (!app.BindService(intent, this, Bind.AutoCreate))
-                {
-                    U.Log.Error("Cannot bind to gateway controller service");
-                    return false;
-                }
-
-                bindTCS = new TaskCompletionSource<Messenger>();
-                var delayTask = Task.Delay(MaxBindTime);
-                // The bind result arrives through bindTCS; if MaxBindTime elapses first, the
-                // attempt is abandoned.
-                var t = await Task.WhenAny(bindTCS.Task, delayTask);
-                if(t != bindTCS.Task)
-                {
-                    // Cancelling and clearing bindTCS lets a later call try again.
-                    bindTCS.SetCanceled();
-                    bindTCS = null;
-                    gwMessenger = null;
-
-                    return false; //timed out
-                }
-
-                // Safe to read Result here: WhenAny returned this task, so it has already
-                // completed.
-                gwMessenger = bindTCS.Task.Result;
-                Register();
-                // Receivers are registered before config is applied; on failure Release undoes the
-                // binding and registration, leaving IsInitialized false.
-                if(!InitGatewayConfig(app))
-                {
-                    Release();
-                    return false;
-                }
-                // The wake lock is taken only once the gateway is fully set up, and never twice.
-                if (!gatewayWakeLock.IsHeld)
-                    gatewayWakeLock.Acquire();
-
-                // Set last, so any earlier failure leaves the connection eligible for another
-                // InitAndBind.
-                IsInitialized = true;
-
-                return true;
-            }
-        }
-
         /// <summary>
         /// Holds the app weakly so this receiver does not keep it alive; broadcasts arriving after
         /// collection are ignored.
@@ -179,8 +113,8 @@ namespace Wearable.Android
             string token, 
             string panelApiHostName,
             string appInstallId,
-            SettingsExt.AppLocationPermission actualAppValue = SettingsExt.AppLocationPermission.APP_TO_WHOLE,
-            SettingsExt.LocationServicePermission actualSvcValue = SettingsExt.LocationServicePermission.SERVICE_TO_ACTIVITY
+            C.SettingsExt.AppLocationPermission actualAppValue = C.SettingsExt.AppLocationPermission.APP_TO_WHOLE,
+            C.SettingsExt.LocationServicePermission actualSvcValue = C.SettingsExt.LocationServicePermission.SERVICE_TO_ACTIVITY
         )
         {
             var decodes = string.IsNullOrEmpty(token) ? null : await C.AuthUtils.DecodeTokenAsync(token);

@@ -14,9 +14,6 @@ using Log = Utils.Common.Log;
 
 namespace Wearable.Android
 {
-    [Application(AllowBackup = false, NetworkSecurityConfig = "@xml/network_security_config", Debuggable = false)]
-    [UsesLibrary(Name = "org.apache.http.legacy", Required = false)]
-    [MetaData("com.google.firebase.messaging.default_notification_icon", Resource = "@drawable/notifications")]
     public sealed partial class WearableApp : Caltavia.Android.CaltaviaApp, Wearable.Common.EncryptionUtils.IEnvLookupApiHelper, Wearable.Common.EncryptionUtils.IUserNameIdSaltHelper, Com.Caltavia.App.Sdk.IAppNotifier, Wearable.Common.Utils.IDcrObstructionHelper
     {
         async Task<T> RefreshTokenAndExecute<T>(Func<string, string, string, Task<T>> continueWith, CancellationToken ct = default(CancellationToken))

@@ -13,21 +13,15 @@ using Android.Content;
 using Android.Gms.Common;
 using Android.Locations;
 using Android.OS;
-using Android.Provider;
 using AndroidX.AppCompat.App;
 using AndroidX.Core.Content;
 using AndroidX.Fragment.App;
 using AndroidX.LocalBroadcastManager.Content;
-using AndroidX.RecyclerView.Widget;
-using AndroidX.ViewPager2.Widget;
 using Com.Caltavia.App.Sdk;
 using DcrSdk.Android;
-using Google.Android.Material.BottomSheet;
-using Google.Android.Material.Snackbar;
 using Newtonsoft.Json;
 using Caltavia.Common;
 using Org.Json;
-using RootBeer;
 using Utils.Common;
 using Wearable.Common;
 using static Wearable.Common.Settings;
@@ -84,7 +78,7 @@ namespace Wearable.Android {
 				// The app owner is also a panelist, so a fresh profile for the owner's id replaces
 				// the owner profile too. Both copies then stay the same.
 				if (string.Equals (value?.PanelistId, AppOwnerProfile?.PanelistId)) AppOwnerProfile = value;
-				UpdatePanelistProfileLoop ();
+				_ = UpdatePanelistProfileAsync ();
 			}
 		}
 
@@ -146,7 +140,7 @@ namespace Wearable.Android {
 				}
 				householdProfile = value;
 				LocalBroadcastManager.GetInstance (this).SendBroadcast (new Intent (Actions.UpdateHouseholdData));
-				UpdateHouseholdProfileLoop ();
+				_ = UpdateHHProfileAsync ();
 			}
 		}
 
@@ -173,7 +167,7 @@ namespace Wearable.Android {
 				CheckUIThread ();
 				panelistContactInfo = value;
 				LocalBroadcastManager.GetInstance (this).SendBroadcast (new Intent (Actions.UpdatePanelistContactInfo));
-				UpdatePanelistContactInfoLoop ();
+				_ = UpdatePanelistContactInfoAsync ();
 			}
 		}
 

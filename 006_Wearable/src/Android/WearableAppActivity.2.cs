@@ -7,7 +7,6 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using AndroidX.LocalBroadcastManager.Content;
-using AndroidX.RecyclerView.Widget;
 using Newtonsoft.Json;
 using Caltavia.Android;
 using Caltavia.Common;
@@ -26,9 +25,6 @@ using static Wearable.Common.Utils;
 using Uri = System.Uri;
 using AlertDialog = Android.App.AlertDialog;
 using Android.OS;
-using Android.Webkit;
-using AndroidX.Activity.Result;
-using AndroidX.AppCompat.Widget;
 using Google.Android.Material.BottomNavigation;
 
 namespace Wearable.Android

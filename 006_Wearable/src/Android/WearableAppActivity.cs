@@ -15,7 +15,6 @@ using Microsoft.AppCenter.Analytics;
 using static Wearable.Common.Settings;
 
 using System.Net;
-using AndroidX.ViewPager2.Widget;
 using Java.Lang;
 using Caltavia.Android;
 using Caltavia.Common;

@@ -46,7 +46,7 @@ namespace Firebase.RemoteConfig
 
         public static FirebaseRemoteConfig Instance { get; } = new FirebaseRemoteConfig();
 
-        public Task Fetch() => Completed();
+        public Task Fetch(long minimumFetchIntervalInSeconds) => Completed();
 
         public Task Activate() => Completed();
 

@@ -31,6 +31,7 @@ namespace Android.App
         private static readonly List<(BroadcastReceiver receiver, IntentFilter filter, Context context)> receivers =
             new List<(BroadcastReceiver, IntentFilter, Context)>();
         private static readonly Dictionary<string, Java.Lang.Object> services = new Dictionary<string, Java.Lang.Object>();
+        private static readonly Dictionary<Type, Service> runningServices = new Dictionary<Type, Service>();
 
         public static Application CurrentApplication { get; private set; }
 
@@ -84,6 +85,15 @@ namespace Android.App
             });
         }
 
+        internal static void FinishAll()
+        {
+            List<Activity> all;
+            lock (activities)
+                all = activities.ToList();
+            foreach (var activity in all)
+                activity.Finish();
+        }
+
         /// <summary>Takes a finishing activity off the stack; the one below comes back on top.</summary>
         internal static void Finish(Activity activity)
         {
@@ -120,6 +130,8 @@ namespace Android.App
                         Context.LocationService => new Android.Locations.LocationManager(),
                         Context.InputMethodService => new Android.Views.InputMethods.InputMethodManager(),
                         Context.LayoutInflaterService => new LayoutInflater(context),
+                        Context.NotificationService => new NotificationManager(),
+                        Context.PowerService => new PowerManager(),
                         _ => null,
                     };
                     services[name] = service;
@@ -141,6 +153,39 @@ namespace Android.App
                 if (receivers.RemoveAll(r => r.receiver == receiver) == 0)
                     throw new ArgumentException("Receiver not registered: " + receiver);
             }
+        }
+
+        /// <summary>
+        /// Creates the service the intent names once, when the stand-in can run it (a managed class
+        /// with a public parameterless constructor); a bound Java service has no code here.
+        /// </summary>
+        internal static ComponentName StartService(Intent intent)
+        {
+            if (intent.Component == null || intent.Component.GetConstructor(Type.EmptyTypes) == null)
+                return null;
+            lock (runningServices)
+            {
+                if (!runningServices.ContainsKey(intent.Component))
+                    runningServices[intent.Component] = (Service)Activator.CreateInstance(intent.Component);
+            }
+            return new ComponentName(intent.Component);
+        }
+
+        internal static bool BindService(Intent intent, IServiceConnection connection)
+        {
+            var name = StartService(intent);
+            if (name == null)
+                return false;
+            Service service;
+            lock (runningServices)
+                service = runningServices[intent.Component];
+            Looper.MainLooper.Post(() =>
+            {
+                var binder = service.OnBind(intent);
+                if (binder != null)
+                    connection.OnServiceConnected(name, binder);
+            });
+            return true;
         }
 
         /// <summary>Hands the intent to every receiver whose filter holds its action, on the main thread.</summary>
@@ -208,6 +253,7 @@ namespace Android.App
     [Flags]
     public enum PendingIntentFlags
     {
+        OneShot = 0x40000000,
         CancelCurrent = 0x10000000,
         UpdateCurrent = 0x08000000,
         Immutable = 0x04000000,
@@ -227,10 +273,21 @@ namespace Android.App
         internal int RequestCode { get; }
         internal Intent Intent { get; }
 
+        private bool startsActivity;
+
         public static PendingIntent GetBroadcast(Context context, int requestCode, Intent intent, [GeneratedEnum] PendingIntentFlags flags) =>
             new PendingIntent(requestCode, intent);
 
-        public void Send() => ActivityThread.SendBroadcast(Intent);
+        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, [GeneratedEnum] PendingIntentFlags flags) =>
+            new PendingIntent(requestCode, intent) { startsActivity = true };
+
+        public void Send()
+        {
+            if (startsActivity)
+                ActivityThread.StartActivity(null, Intent, -1);
+            else
+                ActivityThread.SendBroadcast(Intent);
+        }
 
         internal bool Matches(PendingIntent other) => other.RequestCode == RequestCode && other.Intent.Action == Intent.Action;
     }
@@ -311,6 +368,36 @@ namespace Android.App
 
         public virtual void OnBackPressed() => Finish();
 
+        /// <summary>Affinity is the app's own task here: the whole stack finishes.</summary>
+        public virtual void FinishAffinity() => ActivityThread.FinishAll();
+
+        /// <summary>The view tree of a layout resource becomes the activity's content.</summary>
+        public virtual void SetContentView(int layoutResID) => SetContentView(LayoutInflater.From(this).Inflate(layoutResID, null));
+
+        public virtual void SetContentView(View view)
+        {
+            content.RemoveAllViews();
+            content.AddView(view);
+        }
+
+        protected virtual void AttachBaseContext(Context @base)
+        {
+        }
+
+        public virtual void ApplyOverrideConfiguration(Android.Content.Res.Configuration overrideConfiguration)
+        {
+        }
+
+        protected virtual void OnPostCreate(Bundle savedInstanceState)
+        {
+        }
+
+        protected virtual void OnRestoreInstanceState(Bundle savedInstanceState)
+        {
+        }
+
+        public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
+
         public T FindViewById<T>(int id) where T : View => content.FindViewById<T>(id);
 
         public void RunOnUiThread(Action action)
@@ -372,7 +459,9 @@ namespace Android.App
 
         internal void PerformCreate(Bundle savedInstanceState)
         {
+            AttachBaseContext(ActivityThread.CurrentApplication);
             OnCreate(savedInstanceState);
+            OnPostCreate(savedInstanceState);
             foreach (var callback in Callbacks)
                 callback.OnActivityCreated(this, savedInstanceState);
         }

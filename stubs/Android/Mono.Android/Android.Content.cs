@@ -27,6 +27,8 @@ namespace Android.Content
         public const string InputMethodService = "input_method";
         public const string LayoutInflaterService = "layout_inflater";
         public const string LocationService = "location";
+        public const string NotificationService = "notification";
+        public const string PowerService = "power";
 
         protected Context()
         {
@@ -56,7 +58,25 @@ namespace Android.Content
 
         public void SendBroadcast(Intent intent) => ActivityThread.SendBroadcast(intent);
 
+        /// <summary>
+        /// Starts the service the intent names. A service whose code lives only in Java (a bound
+        /// class with no managed implementation) cannot run here and is not found: null.
+        /// </summary>
+        public ComponentName StartService(Intent service) => ActivityThread.StartService(service);
+
+        public ComponentName StartForegroundService(Intent service) => ActivityThread.StartService(service);
+
+        public bool BindService(Intent service, IServiceConnection conn, [GeneratedEnum] Bind flags) =>
+            ActivityThread.BindService(service, conn);
+
+        public void UnbindService(IServiceConnection conn)
+        {
+        }
+
         public string GetString(int resId) => Resources.GetString(resId);
+
+        /// <summary>A context whose resources follow the given configuration (its locale).</summary>
+        public Context CreateConfigurationContext(Res.Configuration overrideConfiguration) => this;
 
         /// <summary>Started outside any activity, the new activity sends no result back.</summary>
         public virtual void StartActivity(Intent intent) => ActivityThread.StartActivity(null, intent, -1);
@@ -73,8 +93,29 @@ namespace Android.Content
         }
     }
 
-    public class Intent : Java.Lang.Object
+    public class Intent : Java.Lang.Object, IParcelable
     {
+        /// <summary>An intent is parcelled with its action and target class; its extras stay behind.</summary>
+        public static IParcelableCreator Creator { get; } = new IntentCreator();
+
+        public int DescribeContents() => 0;
+
+        public void WriteToParcel(Parcel dest, [GeneratedEnum] ParcelableWriteFlags flags)
+        {
+            dest.WriteString(Action);
+            dest.WriteString(Component?.AssemblyQualifiedName);
+        }
+
+        private sealed class IntentCreator : Java.Lang.Object, IParcelableCreator
+        {
+            public Java.Lang.Object CreateFromParcel(Parcel source)
+            {
+                var action = source.ReadString();
+                var component = source.ReadString() is string name ? Type.GetType(name) : null;
+                return new Intent(null, component).SetAction(action);
+            }
+        }
+
         public Intent()
         {
         }
@@ -99,8 +140,15 @@ namespace Android.Content
             Component = type;
         }
 
+        public const string ActionMain = "android.intent.action.MAIN";
+        public const string ActionView = "android.intent.action.VIEW";
+        public const string ActionDial = "android.intent.action.DIAL";
+        public const string CategoryDefault = "android.intent.category.DEFAULT";
+
         public string Action { get; private set; }
         public Bundle Extras { get; private set; }
+        public ActivityFlags Flags { get; private set; }
+        public Android.Net.Uri Data { get; private set; }
         internal Type Component { get; }
         internal string Package { get; private set; }
 
@@ -109,6 +157,20 @@ namespace Android.Content
             Action = action;
             return this;
         }
+
+        public Intent SetData(Android.Net.Uri data)
+        {
+            Data = data;
+            return this;
+        }
+
+        public Intent AddFlags(ActivityFlags flags)
+        {
+            Flags |= flags;
+            return this;
+        }
+
+        public Intent AddCategory(string category) => this;
 
         public Intent SetPackage(string packageName)
         {
@@ -134,6 +196,12 @@ namespace Android.Content
             return this;
         }
 
+        public Intent PutExtra(string name, string value)
+        {
+            (Extras ??= new Bundle()).PutString(name, value);
+            return this;
+        }
+
         public Intent PutExtra(string name, IParcelable value)
         {
             (Extras ??= new Bundle()).PutParcelable(name, value);
@@ -143,6 +211,40 @@ namespace Android.Content
         public int GetIntExtra(string name, int defaultValue) => Extras?.GetInt(name, defaultValue) ?? defaultValue;
 
         public Java.Lang.Object GetParcelableExtra(string name) => Extras?.GetParcelable(name) as Java.Lang.Object;
+    }
+
+    [Flags]
+    public enum Bind
+    {
+        AutoCreate = 1,
+    }
+
+    public interface IServiceConnection : IJavaObject
+    {
+        void OnServiceConnected(ComponentName name, IBinder service);
+        void OnServiceDisconnected(ComponentName name);
+    }
+
+    public sealed class ComponentName : Java.Lang.Object
+    {
+        internal ComponentName(Type type)
+        {
+            ClassName = type.FullName;
+        }
+
+        public string ClassName { get; }
+    }
+
+    [Flags]
+    public enum ActivityFlags
+    {
+        ForwardResult = 0x02000000,
+        NoAnimation = 0x00010000,
+        ClearTop = 0x04000000,
+        SingleTop = 0x20000000,
+        NewTask = 0x10000000,
+        ClearTask = 0x00008000,
+        IncludeStoppedPackages = 0x00000020,
     }
 
     public class ActivityNotFoundException : Java.Lang.Exception
@@ -210,6 +312,7 @@ namespace Android.Content
 
 namespace Android.Content.PM
 {
+    using System.Collections.Generic;
     using System.IO;
     using System.Xml.Linq;
 
@@ -218,10 +321,17 @@ namespace Android.Content.PM
         None = 0,
     }
 
+    public enum Permission
+    {
+        Denied = -1,
+        Granted = 0,
+    }
+
     public class PackageInfo : Java.Lang.Object
     {
         public string PackageName { get; internal set; }
         public string VersionName { get; internal set; }
+        internal long VersionCode { get; set; }
     }
 
     /// <summary>
@@ -241,10 +351,14 @@ namespace Android.Content.PM
             {
                 PackageName = (string)root.Attribute("package"),
                 VersionName = (string)root.Attribute(AndroidNs + "versionName"),
+                VersionCode = (long?)root.Attribute(AndroidNs + "versionCode") ?? 0,
             };
         });
 
         internal static PackageInfo Manifest => manifest.Value;
+
+        /// <summary>The runtime permissions the user has granted the app.</summary>
+        internal static HashSet<string> Granted { get; } = new HashSet<string>();
 
         public PackageInfo GetPackageInfo(string packageName, [GeneratedEnum] PackageInfoFlags flags) =>
             Manifest != null && Manifest.PackageName == packageName

@@ -9,6 +9,16 @@ namespace Android.Net
 {
     public abstract class Uri : Java.Lang.Object
     {
+        public static Uri Parse(string uriString) => new StringUri(uriString);
+
+        private sealed class StringUri : Uri
+        {
+            private readonly string text;
+
+            public StringUri(string text) => this.text = text;
+
+            public override string ToString() => text;
+        }
     }
 
     public sealed class Network : Java.Lang.Object

@@ -99,6 +99,47 @@ namespace Android.OS
         }
     }
 
+    [Flags]
+    public enum WakeLockFlags
+    {
+        Partial = 1,
+    }
+
+    /// <summary>Keeps no CPU awake (there is no sleep here); a lock only counts whether it is held.</summary>
+    public sealed class PowerManager : Java.Lang.Object
+    {
+        public WakeLock NewWakeLock([GeneratedEnum] WakeLockFlags levelAndFlags, string tag) => new WakeLock();
+
+        public sealed class WakeLock : Java.Lang.Object
+        {
+            public bool IsHeld { get; private set; }
+
+            public void Acquire() => IsHeld = true;
+
+            public void Release() => IsHeld = false;
+        }
+    }
+
+    public sealed class Message : Java.Lang.Object
+    {
+        public int What { get; private set; }
+        public Java.Lang.Object Obj { get; private set; }
+
+        public static Message Obtain(Handler h, int what, Java.Lang.Object obj) => new Message { What = what, Obj = obj };
+    }
+
+    /// <summary>Sends messages to the service behind a binder; with no Java service, nothing receives them.</summary>
+    public sealed class Messenger : Java.Lang.Object
+    {
+        public Messenger(IBinder target)
+        {
+        }
+
+        public void Send(Message message)
+        {
+        }
+    }
+
     public class Handler : Java.Lang.Object
     {
         private readonly Looper looper;
@@ -117,6 +158,8 @@ namespace Android.OS
             looper.Post(action);
             return true;
         }
+
+        public bool Post(Java.Lang.IRunnable r) => Post(r.Run);
     }
 
     /// <summary>Named values carried by intents and saved screen state.</summary>
@@ -141,6 +184,10 @@ namespace Android.OS
 
         public void PutInt(string key, int value) => values[key] = value;
 
+        public void PutString(string key, string value) => values[key] = value;
+
+        public string GetString(string key) => values.TryGetValue(key, out var v) ? v as string : null;
+
         public int GetInt(string key, int defaultValue) => values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
 
         public void PutParcelable(string key, IParcelable value) => values[key] = value;
@@ -152,12 +199,27 @@ namespace Android.OS
         public IList<string> GetStringArrayList(string key) => values.TryGetValue(key, out var v) ? v as IList<string> : null;
     }
 
+    public sealed class LocaleList : Java.Lang.Object
+    {
+        public LocaleList(params Java.Util.Locale[] list)
+        {
+            Locales = list;
+        }
+
+        public static LocaleList Default { get; set; }
+
+        internal Java.Util.Locale[] Locales { get; }
+    }
+
     public enum BuildVersionCodes
     {
         JellyBeanMr2 = 18,
         Kitkat = 19,
         Lollipop = 21,
         M = 23,
+        N = 24,
+        O = 26,
+        P = 28,
         Q = 29,
         R = 30,
     }
@@ -243,5 +305,23 @@ namespace Android.OS
         public void WriteDouble(double value) => new BinaryWriter(data).Write(value);
 
         public double ReadDouble() => new BinaryReader(data).ReadDouble();
+
+        /// <summary>Writes the object's class, then the object; null is written as an empty class name.</summary>
+        public void WriteParcelable(IParcelable p, [GeneratedEnum] ParcelableWriteFlags parcelableFlags)
+        {
+            WriteString(p?.GetType().AssemblyQualifiedName);
+            p?.WriteToParcel(this, parcelableFlags);
+        }
+
+        /// <summary>Reads an object written by WriteParcelable through its class's CREATOR.</summary>
+        public Java.Lang.Object ReadParcelable(Java.Lang.ClassLoader loader)
+        {
+            var type = ReadString() is string name ? Type.GetType(name) : null;
+            var creator = type?.GetMethods(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static)
+                .FirstOrDefault(m => m.GetCustomAttributes(typeof(Java.Interop.ExportFieldAttribute), false)
+                    .OfType<Java.Interop.ExportFieldAttribute>().Any(a => a.Name == "CREATOR"))?.Invoke(null, null) as IParcelableCreator
+                ?? type?.GetProperty("Creator", System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Static)?.GetValue(null) as IParcelableCreator;
+            return creator?.CreateFromParcel(this);
+        }
     }
 }

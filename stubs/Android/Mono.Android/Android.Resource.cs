@@ -16,6 +16,12 @@ namespace Android
         public partial class Id
         {
             public const int Content = 16908290;
+            public const int Home = 16908332;
+        }
+
+        public partial class Color
+        {
+            public const int Transparent = 17170445;
         }
     }
 }
@@ -45,15 +51,39 @@ namespace Android.Content.Res
 
         internal static Resources System => system.Value;
 
-        public string GetString(int id)
+        public Configuration Configuration { get; } = new Configuration();
+
+        public string GetString(int id) =>
+            Value("String", "string", id).Replace("\\'", "'").Replace("\\\"", "\"").Replace("\\n", "\n");
+
+        internal static readonly XNamespace AndroidNs = "http://schemas.android.com/apk/res/android";
+
+        /// <summary>The id of a resource by its type ("id", "string", "layout", ...) and name.</summary>
+        public int GetIdentifier(string name, string defType) =>
+            names.Where(n => n.Value.name == name && string.Equals(n.Key.type, defType, StringComparison.OrdinalIgnoreCase))
+                .Select(n => n.Key.id).FirstOrDefault();
+
+        /// <summary>The XML of a layout resource, from the layout folder of the part that names it.</summary>
+        public XDocument GetLayout(int id)
         {
-            if (!names.TryGetValue(("String", id), out var entry))
-                throw new NotFoundException($"String resource ID #0x{id:x}");
+            if (!names.TryGetValue(("Layout", id), out var entry))
+                throw new NotFoundException($"Layout resource ID #0x{id:x}");
+            return XDocument.Load(Path.Combine(AppContext.BaseDirectory, "AndroidResources", entry.assembly.GetName().Name, "layout", entry.name + ".xml"));
+        }
+
+        /// <summary>A colour as ARGB; the framework's transparent is 0.</summary>
+        public int GetColor(int id) =>
+            id == Android.Resource.Color.Transparent ? 0 : (int)Convert.ToUInt32(Value("Color", "color", id).TrimStart('#').PadLeft(8, 'F'), 16);
+
+        /// <summary>The text of a value resource, from the values/*.xml files of the part that names it.</summary>
+        private string Value(string type, string element, int id)
+        {
+            if (!names.TryGetValue((type, id), out var entry))
+                throw new NotFoundException($"{type} resource ID #0x{id:x}");
             var values = Path.Combine(AppContext.BaseDirectory, "AndroidResources", entry.assembly.GetName().Name, "values");
-            var text = Directory.EnumerateFiles(values, "*.xml")
-                .SelectMany(file => XDocument.Load(file).Root.Elements("string"))
+            return Directory.EnumerateFiles(values, "*.xml")
+                .SelectMany(file => XDocument.Load(file).Root.Elements(element))
                 .First(e => (string)e.Attribute("name") == entry.name).Value;
-            return text.Replace("\\'", "'").Replace("\\\"", "\"").Replace("\\n", "\n");
         }
 
         public class NotFoundException : Java.Lang.Exception
@@ -62,5 +92,37 @@ namespace Android.Content.Res
             {
             }
         }
+    }
+}
+
+namespace Android.Content.Res
+{
+    [Flags]
+    public enum UiMode
+    {
+        NightUndefined = 0x00,
+        NightNo = 0x10,
+        NightYes = 0x20,
+        NightMask = 0x30,
+    }
+
+    /// <summary>The device configuration: night mode and locales.</summary>
+    public sealed class Configuration : Java.Lang.Object
+    {
+        public Configuration()
+        {
+            UiMode = UiMode.NightNo;
+        }
+
+        public Configuration(Configuration o)
+        {
+            UiMode = o.UiMode;
+            Locales = o.Locales;
+        }
+
+        public UiMode UiMode { get; set; }
+        public Android.OS.LocaleList Locales { get; set; }
+
+        public void SetLocale(Java.Util.Locale loc) => Locales = new Android.OS.LocaleList(loc);
     }
 }

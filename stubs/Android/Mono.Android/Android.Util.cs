@@ -51,6 +51,22 @@ namespace Android.Graphics
         public int Y { get; }
     }
 
+    /// <summary>An image; nothing is drawn here, so it keeps only the resource it came from.</summary>
+    public sealed class Bitmap : Java.Lang.Object
+    {
+        internal Bitmap(int resourceId)
+        {
+            ResourceId = resourceId;
+        }
+
+        public int ResourceId { get; }
+    }
+
+    public static class BitmapFactory
+    {
+        public static Bitmap DecodeResource(Android.Content.Res.Resources res, int id) => new Bitmap(id);
+    }
+
     public sealed class Rect : Java.Lang.Object
     {
         public Rect(int left, int top, int right, int bottom)

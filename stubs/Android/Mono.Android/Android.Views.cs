@@ -3,6 +3,7 @@
 // manager, which do nothing here.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 
 namespace Android.Views
@@ -27,6 +28,11 @@ namespace Android.Views
 
     public class ContextThemeWrapper : ContextWrapper
     {
+    }
+
+    public interface IMenuItem : Android.Runtime.IJavaObject
+    {
+        int ItemId { get; }
     }
 
     public interface IViewParent : Android.Runtime.IJavaObject
@@ -83,6 +89,13 @@ namespace Android.Views
 
         public void AddView(View child) => AddView(child, null);
 
+        public void RemoveAllViews()
+        {
+            foreach (var child in children)
+                child.Parent = null;
+            children.Clear();
+        }
+
         public void AddView(View child, LayoutParams @params)
         {
             children.Add(child);
@@ -118,6 +131,11 @@ namespace Android.Views
         }
     }
 
+    /// <summary>
+    /// Builds a view tree from a layout resource: each element becomes the view class it names (a
+    /// widget of Android.Widget or Android.Views, or a class by its full name), and android:id
+    /// "@+id/x" becomes the id Resource.Id.x.
+    /// </summary>
     public class LayoutInflater : Java.Lang.Object
     {
         public LayoutInflater(Context context)
@@ -126,6 +144,37 @@ namespace Android.Views
         }
 
         public Context Context { get; }
+
+        public static LayoutInflater From(Context context) => new LayoutInflater(context);
+
+        public View Inflate(int resource, ViewGroup root)
+        {
+            var view = Build(Context.Resources.GetLayout(resource).Root);
+            root?.AddView(view);
+            return view;
+        }
+
+        private View Build(System.Xml.Linq.XElement element)
+        {
+            var typeName = element.Name.LocalName;
+            var type = Type.GetType(typeName) ?? AppDomain.CurrentDomain.GetAssemblies()
+                .Select(a => a.GetType(typeName) ?? a.GetType("Android.Widget." + typeName) ?? a.GetType("Android.Views." + typeName))
+                .FirstOrDefault(t => t != null)
+                ?? throw new InvalidOperationException("Binary XML file: error inflating class " + typeName);
+            var view = (View)Activator.CreateInstance(type, Context);
+            var id = (string)element.Attribute(Android.Content.Res.Resources.AndroidNs + "id");
+            if (id != null)
+                view.Id = Context.Resources.GetIdentifier(id.Substring(id.IndexOf('/') + 1), "id");
+            var text = (string)element.Attribute(Android.Content.Res.Resources.AndroidNs + "text");
+            if (view is Android.Widget.TextView textView && text != null)
+                textView.Text = text.StartsWith("@string/") ? Context.Resources.GetString(Context.Resources.GetIdentifier(text.Substring(8), "string")) : text;
+            if (view is ViewGroup group)
+            {
+                foreach (var child in element.Elements())
+                    group.AddView(Build(child));
+            }
+            return view;
+        }
     }
 
     public interface IWindowManager : Android.Runtime.IJavaObject

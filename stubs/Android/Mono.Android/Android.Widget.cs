@@ -38,6 +38,8 @@ namespace Android.Widget
 
         public string Text { get; set; }
         public int TextAppearance { get; private set; }
+        public int SelectionStart { get; protected set; } = -1;
+        public int SelectionEnd { get; protected set; } = -1;
 
         public void SetText(int resid) => Text = Context.GetString(resid);
 
@@ -53,11 +55,10 @@ namespace Android.Widget
         }
 
         public InputTypes InputType { get; set; }
-        public int SelectionStart { get; private set; }
 
         public int Length() => Text?.Length ?? 0;
 
-        public void SetSelection(int index) => SelectionStart = index;
+        public void SetSelection(int index) => SelectionStart = SelectionEnd = index;
     }
 
     public class Button : TextView
@@ -86,6 +87,14 @@ namespace Android.Widget
 
 namespace Android.Text
 {
+    /// <summary>The paint a span draws its text with.</summary>
+    public class TextPaint : Java.Lang.Object
+    {
+        public bool UnderlineText { get; set; }
+        public int LinkColor { get; set; }
+        public int BgColor { get; set; }
+    }
+
     [System.Flags]
     public enum InputTypes
     {
@@ -93,5 +102,16 @@ namespace Android.Text
         TextVariationPassword = 0x80,
         TextVariationVisiblePassword = 0x90,
         TextFlagNoSuggestions = 0x80000,
+    }
+}
+
+namespace Android.Text.Style
+{
+    /// <summary>A piece of text that reacts to a tap; links are underlined unless a span says otherwise.</summary>
+    public abstract class ClickableSpan : Java.Lang.Object
+    {
+        public abstract void OnClick(Android.Views.View widget);
+
+        public virtual void UpdateDrawState(TextPaint ds) => ds.UnderlineText = true;
     }
 }

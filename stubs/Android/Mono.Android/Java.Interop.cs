@@ -214,3 +214,18 @@ namespace Java.Interop
         }
     }
 }
+
+namespace Java.Interop
+{
+    /// <summary>Marks a method whose result Java reads as a static field (a Parcelable's CREATOR).</summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class ExportFieldAttribute : Attribute
+    {
+        public ExportFieldAttribute(string name)
+        {
+            Name = name;
+        }
+
+        public string Name { get; }
+    }
+}

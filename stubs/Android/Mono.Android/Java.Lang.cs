@@ -137,7 +137,16 @@ namespace Java.Lang
         {
         }
 
+        /// <summary>The Java class of a managed type; its class loader is the one of this process.</summary>
+        public static Class FromType(Type type) => new Class();
+
+        public ClassLoader ClassLoader { get; } = new ClassLoader();
+
         public Reflect.Method GetMethod(string name, params Class[] parameterTypes) => null;
+    }
+
+    public class ClassLoader : Object
+    {
     }
 
     /// <summary>A java.lang.String: the text it was made with.</summary>

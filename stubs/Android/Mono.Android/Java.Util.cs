@@ -72,6 +72,41 @@ namespace Java.Util
     }
 }
 
+namespace Java.Util
+{
+    public sealed class Locale : Java.Lang.Object
+    {
+        public Locale(string language)
+        {
+            Language = language;
+        }
+
+        public static Locale Default { get; set; } = new Locale(System.Globalization.CultureInfo.CurrentCulture.TwoLetterISOLanguageName);
+
+        public string Language { get; }
+    }
+
+    /// <summary>A time zone of this machine, by its IANA id.</summary>
+    public class TimeZone : Java.Lang.Object
+    {
+        private readonly TimeZoneInfo zone;
+
+        private TimeZone(TimeZoneInfo zone)
+        {
+            this.zone = zone;
+        }
+
+        public static TimeZone Default => new TimeZone(TimeZoneInfo.Local);
+
+        public string ID => zone.Id;
+
+        public int RawOffset => (int)zone.BaseUtcOffset.TotalMilliseconds;
+
+        public static TimeZone GetTimeZone(string id) =>
+            new TimeZone(TimeZoneInfo.TryFindSystemTimeZoneById(id, out var zone) ? zone : TimeZoneInfo.Utc);
+    }
+}
+
 namespace Java.Util.Concurrent
 {
     public interface IExecutor : IJavaObject, IJavaPeerable

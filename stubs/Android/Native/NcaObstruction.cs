@@ -8,6 +8,8 @@
 //   WEARABLE_USERID_SALT    salt of the user ID hash
 //   WEARABLE_PRS_PHONE      default phone number of Panel Relations
 //   WEARABLE_DCR_URL        DCR data collection URL, e.g. http://127.0.0.1:5080/dcr
+//   WEARABLE_PINNING_MAP    certificate pinning map, JSON host pattern -> CA key fingerprints;
+//                           default {} (no host pinned)
 // A URL or phone number that is not set is handed out empty.
 using System;
 using System.Runtime.InteropServices;
@@ -33,6 +35,10 @@ namespace Wearable.Native.Android
         public static void GetUserIdHashingSalt(out IntPtr salt) => salt = Setting("WEARABLE_USERID_SALT", DefaultUserIdSalt);
 
         public static void FreeUserIdHashingSalt(IntPtr salt) => Marshal.FreeCoTaskMem(salt);
+
+        public static void GetProtectedDomainMap(out IntPtr jsonMap) => jsonMap = Setting("WEARABLE_PINNING_MAP", "{}");
+
+        public static void FreeProtectedDomainMap(IntPtr jsonMap) => Marshal.FreeCoTaskMem(jsonMap);
 
         public static void GetDcrDataCollectionUrl(out IntPtr url) => url = Setting("WEARABLE_DCR_URL", string.Empty);
 

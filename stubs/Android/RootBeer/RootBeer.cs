@@ -2,7 +2,7 @@
 using System;
 using Android.Content;
 
-namespace RootBeer
+namespace Com.Scottyab.Rootbeer
 {
     public class RootBeer : Java.Lang.Object
     {
