@@ -171,6 +171,12 @@ namespace Android.App
             return new ComponentName(intent.Component);
         }
 
+        internal static bool StopService(Intent intent)
+        {
+            lock (runningServices)
+                return intent.Component != null && runningServices.Remove(intent.Component);
+        }
+
         internal static bool BindService(Intent intent, IServiceConnection connection)
         {
             var name = StartService(intent);
@@ -351,6 +357,11 @@ namespace Android.App
         public bool IsFinishing { get; private set; }
         public bool IsDestroyed { get; private set; }
         public IWindowManager WindowManager { get; } = new WindowManagerImpl();
+        public Window Window { get; } = new Window();
+        public Context BaseContext { get; private set; }
+
+        /// <summary>True while this activity is the one on top.</summary>
+        public bool HasWindowFocus => ActivityThread.TopActivity == this;
 
         internal (Activity caller, int requestCode) ResultTo { get; set; }
         internal Result ResultCode { get; private set; } = Result.Canceled;
@@ -380,7 +391,10 @@ namespace Android.App
             content.AddView(view);
         }
 
-        protected virtual void AttachBaseContext(Context @base)
+        protected virtual void AttachBaseContext(Context @base) => BaseContext = @base;
+
+        /// <summary>Transitions are not animated here.</summary>
+        public void OverridePendingTransition(int enterAnim, int exitAnim)
         {
         }
 
@@ -562,6 +576,7 @@ namespace Android.App
         }
 
         public string Message => builder.Message;
+        public string Title => builder.Title;
 
         /// <summary>Null until the dialog has been shown, as on Android.</summary>
         public Button GetButton(int whichButton)
@@ -613,6 +628,16 @@ namespace Android.App
                 Cancelable = cancelable;
                 return this;
             }
+
+            internal string Title { get; private set; }
+
+            public Builder SetTitle(string title)
+            {
+                Title = title;
+                return this;
+            }
+
+            public Builder SetTitle(int titleId) => SetTitle(context.GetString(titleId));
 
             public Builder SetMessage(string message)
             {

@@ -2,6 +2,8 @@
 // broadcast receivers and the dialog interfaces. A context's system services, receivers and
 // broadcasts are kept by the process host (Android.App.ActivityThread).
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using Android.App;
 using Android.OS;
 using Android.Runtime;
@@ -75,6 +77,14 @@ namespace Android.Content
 
         public string GetString(int resId) => Resources.GetString(resId);
 
+        public string GetString(int resId, params Java.Lang.Object[] formatArgs) => Resources.GetString(resId, formatArgs);
+
+        public int Theme { get; private set; }
+
+        public void SetTheme(int resid) => Theme = resid;
+
+        public bool StopService(Intent name) => ActivityThread.StopService(name);
+
         /// <summary>A context whose resources follow the given configuration (its locale).</summary>
         public Context CreateConfigurationContext(Res.Configuration overrideConfiguration) => this;
 
@@ -143,13 +153,15 @@ namespace Android.Content
         public const string ActionMain = "android.intent.action.MAIN";
         public const string ActionView = "android.intent.action.VIEW";
         public const string ActionDial = "android.intent.action.DIAL";
+        public const string ActionTimeChanged = "android.intent.action.TIME_SET";
+        public const string ActionTimezoneChanged = "android.intent.action.TIMEZONE_CHANGED";
         public const string CategoryDefault = "android.intent.category.DEFAULT";
 
         public string Action { get; private set; }
         public Bundle Extras { get; private set; }
         public ActivityFlags Flags { get; private set; }
         public Android.Net.Uri Data { get; private set; }
-        internal Type Component { get; }
+        internal Type Component { get; private set; }
         internal string Package { get; private set; }
 
         public Intent SetAction(string action)
@@ -190,27 +202,53 @@ namespace Android.Content
             return this;
         }
 
-        public Intent PutExtra(string name, int value)
+        private Intent Put(string name, object value)
         {
-            (Extras ??= new Bundle()).PutInt(name, value);
+            (Extras ??= new Bundle()).Put(name, value);
             return this;
         }
 
-        public Intent PutExtra(string name, string value)
-        {
-            (Extras ??= new Bundle()).PutString(name, value);
-            return this;
-        }
+        public Intent PutExtra(string name, int value) => Put(name, value);
 
-        public Intent PutExtra(string name, IParcelable value)
-        {
-            (Extras ??= new Bundle()).PutParcelable(name, value);
-            return this;
-        }
+        public Intent PutExtra(string name, long value) => Put(name, value);
+
+        public Intent PutExtra(string name, bool value) => Put(name, value);
+
+        public Intent PutExtra(string name, string value) => Put(name, value);
+
+        public Intent PutExtra(string name, Bundle value) => Put(name, value);
+
+        public Intent PutExtra(string name, IParcelable value) => Put(name, value);
+
+        public Intent PutExtra(string name, IParcelable[] value) => Put(name, value);
+
+        public Intent PutIntegerArrayListExtra(string name, IList<Java.Lang.Integer> value) => Put(name, value?.ToList());
+
+        public bool HasExtra(string name) => Extras?.ContainsKey(name) == true;
+
+        public void RemoveExtra(string name) => Extras?.Remove(name);
 
         public int GetIntExtra(string name, int defaultValue) => Extras?.GetInt(name, defaultValue) ?? defaultValue;
 
+        public long GetLongExtra(string name, long defaultValue) => Extras?.GetLong(name, defaultValue) ?? defaultValue;
+
+        public bool GetBooleanExtra(string name, bool defaultValue) => Extras?.GetBoolean(name, defaultValue) ?? defaultValue;
+
+        public string GetStringExtra(string name) => Extras?.GetString(name);
+
+        public Bundle GetBundleExtra(string name) => Extras?.GetBundle(name);
+
         public Java.Lang.Object GetParcelableExtra(string name) => Extras?.GetParcelable(name) as Java.Lang.Object;
+
+        public IParcelable[] GetParcelableArrayExtra(string name) => Extras?.GetParcelableArray(name);
+
+        public IList<Java.Lang.Integer> GetIntegerArrayListExtra(string name) => Extras?.GetIntegerArrayList(name);
+
+        public Intent SetClass(Context packageContext, Type cls)
+        {
+            Component = cls;
+            return this;
+        }
     }
 
     [Flags]
@@ -314,6 +352,7 @@ namespace Android.Content.PM
 {
     using System.Collections.Generic;
     using System.IO;
+    using System.Linq;
     using System.Xml.Linq;
 
     public enum PackageInfoFlags
@@ -359,6 +398,14 @@ namespace Android.Content.PM
 
         /// <summary>The runtime permissions the user has granted the app.</summary>
         internal static HashSet<string> Granted { get; } = new HashSet<string>();
+
+        /// <summary>An intent for the app's launcher activity (the one marked MainLauncher).</summary>
+        public Intent GetLaunchIntentForPackage(string packageName)
+        {
+            var launcher = AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => a.GetTypes())
+                .FirstOrDefault(t => (t.GetCustomAttributes(typeof(Android.App.ActivityAttribute), false).FirstOrDefault() as Android.App.ActivityAttribute)?.MainLauncher == true);
+            return Manifest?.PackageName == packageName && launcher != null ? new Intent(null, launcher).SetAction(Intent.ActionMain) : null;
+        }
 
         public PackageInfo GetPackageInfo(string packageName, [GeneratedEnum] PackageInfoFlags flags) =>
             Manifest != null && Manifest.PackageName == packageName

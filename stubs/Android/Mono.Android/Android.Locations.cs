@@ -43,8 +43,12 @@ namespace Android.Locations
 
 namespace Android.Locations
 {
-    /// <summary>There is no location provider here.</summary>
+    /// <summary>There is no location provider here: every provider is off.</summary>
     public class LocationManager : Java.Lang.Object
     {
+        public const string GpsProvider = "gps";
+        public const string NetworkProvider = "network";
+
+        public bool IsProviderEnabled(string provider) => false;
     }
 }

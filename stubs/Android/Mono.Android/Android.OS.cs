@@ -120,6 +120,13 @@ namespace Android.OS
         }
     }
 
+    public class RemoteException : Android.Util.AndroidException
+    {
+        public RemoteException(string message) : base(message)
+        {
+        }
+    }
+
     public sealed class Message : Java.Lang.Object
     {
         public int What { get; private set; }
@@ -182,21 +189,59 @@ namespace Android.OS
                 values[pair.Key] = pair.Value;
         }
 
+        public bool ContainsKey(string key) => values.ContainsKey(key);
+
+        public void Remove(string key) => values.Remove(key);
+
+        internal void Put(string key, object value) => values[key] = value;
+
+        private T Get<T>(string key, T defaultValue) => values.TryGetValue(key, out var v) && v is T t ? t : defaultValue;
+
         public void PutInt(string key, int value) => values[key] = value;
+
+        public int GetInt(string key) => Get(key, 0);
+
+        public int GetInt(string key, int defaultValue) => Get(key, defaultValue);
+
+        public void PutLong(string key, long value) => values[key] = value;
+
+        public long GetLong(string key) => Get(key, 0L);
+
+        public long GetLong(string key, long defaultValue) => Get(key, defaultValue);
+
+        public void PutBoolean(string key, bool value) => values[key] = value;
+
+        public bool GetBoolean(string key) => Get(key, false);
+
+        public bool GetBoolean(string key, bool defaultValue) => Get(key, defaultValue);
 
         public void PutString(string key, string value) => values[key] = value;
 
-        public string GetString(string key) => values.TryGetValue(key, out var v) ? v as string : null;
+        public string GetString(string key) => Get<string>(key, null);
 
-        public int GetInt(string key, int defaultValue) => values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
+        public void PutByteArray(string key, byte[] value) => values[key] = value;
+
+        public byte[] GetByteArray(string key) => Get<byte[]>(key, null);
+
+        public void PutBundle(string key, Bundle value) => values[key] = value;
+
+        public Bundle GetBundle(string key) => Get<Bundle>(key, null);
 
         public void PutParcelable(string key, IParcelable value) => values[key] = value;
 
-        public IParcelable GetParcelable(string key) => values.TryGetValue(key, out var v) ? v as IParcelable : null;
+        public IParcelable GetParcelable(string key) => Get<IParcelable>(key, null);
+
+        public void PutParcelableArray(string key, IParcelable[] value) => values[key] = value;
+
+        public IParcelable[] GetParcelableArray(string key) => Get<IParcelable[]>(key, null);
+
+        public void PutIntegerArrayList(string key, IList<Java.Lang.Integer> value) => values[key] = value?.ToList();
+
+        public IList<Java.Lang.Integer> GetIntegerArrayList(string key) => Get<IList<Java.Lang.Integer>>(key, null);
 
         public void PutStringArrayList(string key, IList<string> value) => values[key] = value?.ToList();
 
-        public IList<string> GetStringArrayList(string key) => values.TryGetValue(key, out var v) ? v as IList<string> : null;
+        public IList<string> GetStringArrayList(string key) => Get<IList<string>>(key, null);
     }
 
     public sealed class LocaleList : Java.Lang.Object
@@ -228,6 +273,11 @@ namespace Android.OS
     public static class Build
     {
         public static string Model => Environment.MachineName;
+        public static string Manufacturer => "stand-in";
+        public static string Brand => "stand-in";
+        public static string Device => Environment.MachineName;
+        public static string Product => "stand-in";
+        public static string Fingerprint => $"stand-in/{Product}/{Device}:{VERSION.Release}/host/1:user/release-keys";
 
         public static class VERSION
         {

@@ -53,6 +53,31 @@ namespace Android.Content.Res
 
         public Configuration Configuration { get; } = new Configuration();
 
+        public string GetString(int id, params Java.Lang.Object[] formatArgs) =>
+            string.Format(global::System.Globalization.CultureInfo.CurrentCulture, JavaFormat(GetString(id)), formatArgs.Select(a => (object)a?.ToString()).ToArray());
+
+        /// <summary>The plural form of a quantity (one or other, as English has), formatted with the arguments.</summary>
+        public string GetQuantityString(int id, int quantity, params Java.Lang.Object[] formatArgs)
+        {
+            if (!names.TryGetValue(("Plurals", id), out var entry))
+                throw new NotFoundException($"Plurals resource ID #0x{id:x}");
+            var plurals = Directory.EnumerateFiles(ValuesFolder(entry.assembly), "*.xml")
+                .SelectMany(file => XDocument.Load(file).Root.Elements("plurals"))
+                .First(e => (string)e.Attribute("name") == entry.name).Elements("item").ToList();
+            var item = plurals.FirstOrDefault(i => (string)i.Attribute("quantity") == (quantity == 1 ? "one" : "other")) ?? plurals.Last();
+            return string.Format(global::System.Globalization.CultureInfo.CurrentCulture, JavaFormat(item.Value), formatArgs.Select(a => (object)a?.ToString()).ToArray());
+        }
+
+        /// <summary>Java's %1$s, %d and %s placeholders as .NET's {0}.</summary>
+        private static string JavaFormat(string format)
+        {
+            int next = 0;
+            return global::System.Text.RegularExpressions.Regex.Replace(format.Replace("{", "{{").Replace("}", "}}"), @"%(?:(\d+)\$)?[sd]",
+                m => "{" + (m.Groups[1].Success ? int.Parse(m.Groups[1].Value) - 1 : next++) + "}");
+        }
+
+        public int GetIdentifier(string name, string defType, string defPackage) => GetIdentifier(name, defType);
+
         public string GetString(int id) =>
             Value("String", "string", id).Replace("\\'", "'").Replace("\\\"", "\"").Replace("\\n", "\n");
 
@@ -62,6 +87,9 @@ namespace Android.Content.Res
         public int GetIdentifier(string name, string defType) =>
             names.Where(n => n.Value.name == name && string.Equals(n.Key.type, defType, StringComparison.OrdinalIgnoreCase))
                 .Select(n => n.Key.id).FirstOrDefault();
+
+        private static string ValuesFolder(Assembly assembly) =>
+            Path.Combine(AppContext.BaseDirectory, "AndroidResources", assembly.GetName().Name, "values");
 
         /// <summary>The XML of a layout resource, from the layout folder of the part that names it.</summary>
         public XDocument GetLayout(int id)
@@ -80,8 +108,7 @@ namespace Android.Content.Res
         {
             if (!names.TryGetValue((type, id), out var entry))
                 throw new NotFoundException($"{type} resource ID #0x{id:x}");
-            var values = Path.Combine(AppContext.BaseDirectory, "AndroidResources", entry.assembly.GetName().Name, "values");
-            return Directory.EnumerateFiles(values, "*.xml")
+            return Directory.EnumerateFiles(ValuesFolder(entry.assembly), "*.xml")
                 .SelectMany(file => XDocument.Load(file).Root.Elements(element))
                 .First(e => (string)e.Attribute("name") == entry.name).Value;
         }
@@ -124,5 +151,11 @@ namespace Android.Content.Res
         public Android.OS.LocaleList Locales { get; set; }
 
         public void SetLocale(Java.Util.Locale loc) => Locales = new Android.OS.LocaleList(loc);
+
+        public void SetTo(Configuration o)
+        {
+            UiMode = o.UiMode;
+            Locales = o.Locales;
+        }
     }
 }

@@ -21,6 +21,13 @@ namespace Android.Util
         }
     }
 
+    public class AndroidException : Java.Lang.Exception
+    {
+        public AndroidException(string message) : base(message)
+        {
+        }
+    }
+
     public class DisplayMetrics : Java.Lang.Object
     {
         public int WidthPixels { get; set; }
@@ -49,6 +56,19 @@ namespace Android.Graphics
 
         public int X { get; }
         public int Y { get; }
+    }
+
+    /// <summary>A colour as ARGB.</summary>
+    public struct Color
+    {
+        private readonly int argb;
+
+        public Color(int argb)
+        {
+            this.argb = argb;
+        }
+
+        public int ToArgb() => argb;
     }
 
     /// <summary>An image; nothing is drawn here, so it keeps only the resource it came from.</summary>

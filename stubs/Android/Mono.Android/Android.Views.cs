@@ -30,6 +30,23 @@ namespace Android.Views
     {
     }
 
+    [Flags]
+    public enum WindowManagerFlags
+    {
+        DrawsSystemBarBackgrounds = unchecked((int)0x80000000),
+    }
+
+    /// <summary>The activity's window: its flags and the status bar colour it asks for.</summary>
+    public class Window : Java.Lang.Object
+    {
+        public WindowManagerFlags Flags { get; private set; }
+        public int StatusBarColor { get; private set; }
+
+        public void AddFlags(WindowManagerFlags flags) => Flags |= flags;
+
+        public void SetStatusBarColor(Android.Graphics.Color color) => StatusBarColor = color.ToArgb();
+    }
+
     public interface IMenuItem : Android.Runtime.IJavaObject
     {
         int ItemId { get; }
@@ -50,6 +67,9 @@ namespace Android.Views
         public int Id { get; set; }
         public ViewStates Visibility { get; set; }
         public IViewParent Parent { get; internal set; }
+
+        /// <summary>The token of the window the view is in (its activity's, through the context).</summary>
+        public Android.OS.IBinder WindowToken => null;
         public int BackgroundResource { get; private set; }
         public Animations.Animation Animation { get; private set; }
 
@@ -147,6 +167,14 @@ namespace Android.Views
 
         public static LayoutInflater From(Context context) => new LayoutInflater(context);
 
+        public View Inflate(int resource, ViewGroup root, bool attachToRoot)
+        {
+            var view = Build(Context.Resources.GetLayout(resource).Root);
+            if (attachToRoot)
+                root?.AddView(view);
+            return view;
+        }
+
         public View Inflate(int resource, ViewGroup root)
         {
             var view = Build(Context.Resources.GetLayout(resource).Root);
@@ -222,7 +250,28 @@ namespace Android.Views.Animations
 
 namespace Android.Views.InputMethods
 {
+    [Flags]
+    public enum ShowFlags
+    {
+        Implicit = 1,
+        Forced = 2,
+    }
+
+    /// <summary>The soft keyboard: shown for a view until hidden; the device types into views directly.</summary>
     public class InputMethodManager : Java.Lang.Object
     {
+        public View ShownFor { get; private set; }
+
+        public bool ShowSoftInput(View view, ShowFlags flags)
+        {
+            ShownFor = view;
+            return true;
+        }
+
+        public bool HideSoftInputFromWindow(Android.OS.IBinder windowToken, int flags)
+        {
+            ShownFor = null;
+            return true;
+        }
     }
 }

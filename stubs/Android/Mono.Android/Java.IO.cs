@@ -8,3 +8,13 @@ namespace Java.IO
     {
     }
 }
+
+namespace Java.IO
+{
+    public class IOException : Java.Lang.Exception
+    {
+        public IOException(string detailMessage) : base(detailMessage)
+        {
+        }
+    }
+}

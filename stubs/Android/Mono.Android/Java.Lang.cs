@@ -42,6 +42,13 @@ namespace Java.Lang
 
         public static T GetObject<T>(IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject => null;
 
+        /// <summary>Boxes a .NET value as the Java object Mono.Android converts it to.</summary>
+        public static implicit operator Object(string value) => value == null ? null : new String(value);
+
+        public static implicit operator Object(int value) => new Integer(value);
+
+        public static implicit operator Object(bool value) => new Boolean(value);
+
         /// <summary>Unwraps a Java byte[]; only a Java array converts, so any object here gives null.</summary>
         public static explicit operator byte[](Object value) => null;
 
@@ -112,6 +119,59 @@ namespace Java.Lang
         }
     }
 
+    public class RuntimeException : Exception
+    {
+        public RuntimeException(string detailMessage) : base(detailMessage)
+        {
+        }
+    }
+
+    public class IllegalArgumentException : RuntimeException
+    {
+        public IllegalArgumentException(string detailMessage) : base(detailMessage)
+        {
+        }
+    }
+
+    /// <summary>The process runtime: Exec runs a program of this machine.</summary>
+    public sealed class Runtime : Object
+    {
+        private static readonly Runtime runtime = new Runtime();
+
+        public static Runtime GetRuntime() => runtime;
+
+        public Process Exec(string[] cmdarray)
+        {
+            var info = new global::System.Diagnostics.ProcessStartInfo(cmdarray[0]) { RedirectStandardOutput = true };
+            foreach (var arg in cmdarray[1..])
+                info.ArgumentList.Add(arg);
+            try
+            {
+                return new Process(global::System.Diagnostics.Process.Start(info));
+            }
+            catch (global::System.ComponentModel.Win32Exception e)
+            {
+                throw new Java.IO.IOException($"Cannot run program \"{cmdarray[0]}\": {e.Message}");
+            }
+        }
+    }
+
+    public sealed class Process : Object
+    {
+        private readonly global::System.Diagnostics.Process process;
+
+        internal Process(global::System.Diagnostics.Process process) => this.process = process;
+
+        public global::System.IO.Stream InputStream => process.StandardOutput.BaseStream;
+
+        public void Destroy()
+        {
+            if (!process.HasExited)
+                process.Kill();
+            process.Dispose();
+        }
+    }
+
     public class UnsupportedClassVersionError : Throwable
     {
         public UnsupportedClassVersionError()
@@ -172,10 +232,23 @@ namespace Java.Lang
         }
 
         public bool BooleanValue() => value;
+
+        public override string ToString() => value ? "true" : "false";
     }
 
+    /// <summary>A boxed java.lang.Integer.</summary>
     public sealed class Integer : Object
     {
+        private readonly int value;
+
+        public Integer(int value)
+        {
+            this.value = value;
+        }
+
+        public int IntValue() => value;
+
+        public override string ToString() => value.ToString(global::System.Globalization.CultureInfo.InvariantCulture);
     }
 
     public sealed class Long : Object

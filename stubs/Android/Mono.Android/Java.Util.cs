@@ -2,6 +2,7 @@
 // collection types the bindings name. UUID does its real work in C#: it parses and prints the
 // Java text form and compares by value.
 using System;
+using System.Linq;
 using Android.Runtime;
 using Java.Interop;
 
@@ -74,6 +75,17 @@ namespace Java.Util
 
 namespace Java.Util
 {
+    public class Date : Java.Lang.Object
+    {
+        public Date(long date)
+        {
+            Time = date;
+        }
+
+        /// <summary>Milliseconds since 1970-01-01 UTC.</summary>
+        public long Time { get; }
+    }
+
     public sealed class Locale : Java.Lang.Object
     {
         public Locale(string language)
@@ -101,6 +113,12 @@ namespace Java.Util
         public string ID => zone.Id;
 
         public int RawOffset => (int)zone.BaseUtcOffset.TotalMilliseconds;
+
+        public int DSTSavings => (int)(zone.GetAdjustmentRules().LastOrDefault()?.DaylightDelta.TotalMilliseconds ?? 0);
+
+        public bool UseDaylightTime() => zone.SupportsDaylightSavingTime;
+
+        public bool InDaylightTime(Date date) => zone.IsDaylightSavingTime(DateTimeOffset.FromUnixTimeMilliseconds(date.Time));
 
         public static TimeZone GetTimeZone(string id) =>
             new TimeZone(TimeZoneInfo.TryFindSystemTimeZoneById(id, out var zone) ? zone : TimeZoneInfo.Utc);
