@@ -30,7 +30,7 @@ namespace Wearable.Android
                     throw new OperationCanceledException();
             }
 
-            TraceDB?.AddSystemTrace(CaltaviaAppTrace.SystemEvent.TokenRefreshBegin, "Try get tokens.", makeUIN: false);
+            TraceDB?.AddSystemTrace(CaltaviaAppTrace.SystemEvent.TokenRefreshBegin, "Try get tokens.", sync: false);
 
             (string idToken, string accessToken, string refreshToken, long expiryTime) at;
             try
@@ -64,7 +64,7 @@ namespace Wearable.Android
                     return default(T);
                 }
             }
-            TraceDB?.AddSystemTrace(CaltaviaAppTrace.SystemEvent.TokenRefreshBegin, "refreshing tokens", makeUIN: false);
+            TraceDB?.AddSystemTrace(CaltaviaAppTrace.SystemEvent.TokenRefreshBegin, "refreshing tokens", sync: false);
 
             var tokenInfo = await AuthUtils.DecodeTokenAsync(at.idToken);
 

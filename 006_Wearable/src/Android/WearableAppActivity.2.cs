@@ -461,12 +461,12 @@ namespace Wearable.Android
 			CancellationToken ct = default)
 		{
 			CheckUIThread();
-			// A cached profile is reported as Loaded without a network call. Listeners are still
+			// A cached profile is reported as Success without a network call. Listeners are still
 			// notified, so screens refresh the same way in both paths.
 			if (PanelistProfile != null)
 			{
 				OnPanelistProfileUpdated();
-				return CachedDataLoadStatus.Loaded;
+				return CachedDataLoadStatus.Success;
 			}
 
 			// Not awaited, and it runs only when no cached profile exists. Without an app owner
@@ -486,7 +486,7 @@ namespace Wearable.Android
 					PanelistProfile = JsonConvert.DeserializeObject<PanelistProfile>(response!) ??
 						throw new ArgumentException("Invalid panelist profile");
 					OnPanelistProfileUpdated();
-					return CachedDataLoadStatus.Loaded;
+					return CachedDataLoadStatus.Success;
 				});
 		}
 		private async Task SetupWelcomeNotifications(string panelistId)
@@ -555,7 +555,7 @@ namespace Wearable.Android
 					PanelistProfile = JsonConvert.DeserializeObject<PanelistProfile>(panelistResponseJson) ??
 						throw new ArgumentException("Invalid panelist profile");
 					OnPanelistProfileUpdated();
-					return CachedDataLoadStatus.Loaded;
+					return CachedDataLoadStatus.Success;
 				});
 		}
 
@@ -579,7 +579,7 @@ namespace Wearable.Android
 			if (HouseholdProfile != null)
 			{
 				OnHouseholdProfileUpdated();
-				return CachedDataLoadStatus.Loaded;
+				return CachedDataLoadStatus.Success;
 			}
 
 			return await CallAndHandleNetworkErrors(
@@ -599,7 +599,7 @@ namespace Wearable.Android
 					HouseholdProfile = JsonConvert.DeserializeObject<HouseholdProfile>(response) ??
 						throw new ArgumentException("Invalid household profile");
 					OnHouseholdProfileUpdated();
-					return CachedDataLoadStatus.Loaded;
+					return CachedDataLoadStatus.Success;
 				});
 		}
 		protected async Task<IEnumerable<ReadOnlyHouseholdPanelistProfile>> GetPanelistPermissionsForHousehold()
@@ -609,11 +609,11 @@ namespace Wearable.Android
 			// The household result comes first and the panelist's own permissions second. A source
 			// that fails to load is simply left out, and the ids are then de-duplicated.
 			CachedDataLoadStatus status = await FetchHouseholdProfile();
-			if (status == CachedDataLoadStatus.Loaded)
+			if (status == CachedDataLoadStatus.Success)
 				profiles = profiles.Concat(HouseholdProfile!.Permissions);
 
 			status = await FetchPanelistProfile();
-			if (status == CachedDataLoadStatus.Loaded)
+			if (status == CachedDataLoadStatus.Success)
 				profiles = profiles.Concat(PanelistProfile!.Permissions!.Select(p => p.AsReadOnly()).ToArray());
 
 			AuthorizedPanelists = profiles.Select(p => p.PanelistId!).Distinct().ToArray().AsReadOnly();
@@ -629,7 +629,7 @@ namespace Wearable.Android
 			if (PanelistContactInfo!.HasValidEmailAddress && PanelistContactInfo!.HasValidPhoneNumber)
 			{
 				OnPanelistContactInfoUpdated();
-				return CachedDataLoadStatus.Loaded;
+				return CachedDataLoadStatus.Success;
 			}
 
 			return await CallAndHandleNetworkErrors(
@@ -647,10 +647,10 @@ namespace Wearable.Android
 						return CachedDataLoadStatus.LoadFailed;
 
 					// An unparsable or null body stores ReadOnlyContactInfo.Empty and still
-					// reports Loaded.
+					// reports Success.
 					PanelistContactInfo = JsonConvert.DeserializeObject<ContactInfoResponse>(response)?.AsReadOnly() ?? ReadOnlyContactInfo.Empty;
 					OnPanelistContactInfoUpdated();
-					return CachedDataLoadStatus.Loaded;
+					return CachedDataLoadStatus.Success;
 				});
 		}
 

@@ -25,11 +25,11 @@ namespace Wearable.Android
 {
     public abstract partial class WearableAppActivity : CaltaviaAppActivity<WearableApp>
     {
-        private static readonly string StateCantLoadDataPopupId      = Utils.ComposeClasslessFieldName<Guid>(nameof(cantLoadDataPopupId));
-        private static readonly string StateCantLoadDataType         = Utils.ComposeClasslessFieldName<RecoveryCacheDataType>(nameof(cantLoadDataType));
-        private static readonly string StateSignInTimeLeft           = Utils.ComposeClassFieldName(nameof(WearableAppActivity), nameof(SignInTimeLeft));
-        private static readonly string StateRequiredCacheData        = Utils.ComposeClassFieldName(nameof(WearableAppActivity), "ExtraRequiredCacheData");
-        private static readonly string StateViewedPanelistId         = Utils.ComposeClassFieldName(nameof(WearableAppActivity), "ExtraViewedPanelistId");
+        private static readonly string StateCantLoadDataPopupId      = Common.Utils.ComposeClasslessFieldName<Guid>(nameof(cantLoadDataPopupId));
+        private static readonly string StateCantLoadDataType         = Common.Utils.ComposeClasslessFieldName<RecoveryCacheDataType>(nameof(cantLoadDataType));
+        private static readonly string StateSignInTimeLeft           = Common.Utils.ComposeClassFieldName(nameof(WearableAppActivity), nameof(SignInTimeLeft));
+        private static readonly string StateRequiredCacheData        = Common.Utils.ComposeClassFieldName(nameof(WearableAppActivity), "ExtraRequiredCacheData");
+        private static readonly string StateViewedPanelistId         = Common.Utils.ComposeClassFieldName(nameof(WearableAppActivity), "ExtraViewedPanelistId");
         private                  AlertDialog confirmLogoutPopup      = null;
         private                  Guid cantLoadDataPopupId            = Guid.Empty;
         private                  RecoveryCacheDataType? cantLoadDataType;
@@ -53,12 +53,12 @@ namespace Wearable.Android
         private CancellationTokenSource checkAppUpdateCts = null;
         private bool                    isCacheDataLoaded = false;
 
-        private static readonly string SessionExpiredPopupShownState    = Utils.ComposeClassFieldName(nameof(WearableAppActivity), nameof(SessionExpiredPopupShownState   ));
-        private static readonly string EchoCallsResultState             = Utils.ComposeClassFieldName(nameof(WearableAppActivity), nameof(EchoCallsResultState            ));
-        private static readonly string CantConnectToServerPopupIdState  = Utils.ComposeClassFieldName(nameof(WearableAppActivity), nameof(CantConnectToServerPopupIdState ));
-        private static readonly string TempNetworkErrorPopupIdState     = Utils.ComposeClassFieldName(nameof(WearableAppActivity), nameof(TempNetworkErrorPopupIdState    ));
-        private static readonly string StateLoginDestinationActivity    = Utils.ComposeClassFieldName(nameof(WearableAppActivity), nameof(StateLoginDestinationActivity   ));
-        private static readonly string StateUnsupportedDevicePopupShown = Utils.ComposeClassFieldName(nameof(WearableAppActivity), nameof(StateUnsupportedDevicePopupShown));
+        private static readonly string SessionExpiredPopupShownState    = Common.Utils.ComposeClassFieldName(nameof(WearableAppActivity), nameof(SessionExpiredPopupShownState   ));
+        private static readonly string EchoCallsResultState             = Common.Utils.ComposeClassFieldName(nameof(WearableAppActivity), nameof(EchoCallsResultState            ));
+        private static readonly string CantConnectToServerPopupIdState  = Common.Utils.ComposeClassFieldName(nameof(WearableAppActivity), nameof(CantConnectToServerPopupIdState ));
+        private static readonly string TempNetworkErrorPopupIdState     = Common.Utils.ComposeClassFieldName(nameof(WearableAppActivity), nameof(TempNetworkErrorPopupIdState    ));
+        private static readonly string StateLoginDestinationActivity    = Common.Utils.ComposeClassFieldName(nameof(WearableAppActivity), nameof(StateLoginDestinationActivity   ));
+        private static readonly string StateUnsupportedDevicePopupShown = Common.Utils.ComposeClassFieldName(nameof(WearableAppActivity), nameof(StateUnsupportedDevicePopupShown));
 
         private          Lazy<LayoutInflater> lightModeLayoutInflater;
 
