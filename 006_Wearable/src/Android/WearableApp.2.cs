@@ -256,6 +256,60 @@ namespace Wearable.Android
             return AppInstallInfo;
         }
 
+        private int runningNetworkTasks;
+        private int indeterminateProgressNetworkTasks;
+
+        /// <summary>
+        /// Network tasks started through RunTrackedNetworkTask that have not finished yet.
+        /// </summary>
+        public int RunningNetworkTasks
+        {
+            get
+            {
+                CheckUIThread();
+                return runningNetworkTasks;
+            }
+        }
+
+        /// <summary>
+        /// True while a running tracked task asked for an indeterminate progress bar.
+        /// </summary>
+        public bool IsIndeterminateNetworkProgressRequested
+        {
+            get
+            {
+                CheckUIThread();
+                return indeterminateProgressNetworkTasks > 0;
+            }
+        }
+
+        /// <summary>
+        /// Runs a network task on the UI thread and keeps count of it while it runs. A request that
+        /// fails for want of a connection (an HTTP, web or I/O error) yields false.
+        /// </summary>
+        public async Task<bool> RunTrackedNetworkTask(Func<Task<bool>> task, bool useIndeterminateProgressBar = false)
+        {
+            CheckUIThread();
+            ++runningNetworkTasks;
+            if (useIndeterminateProgressBar)
+                ++indeterminateProgressNetworkTasks;
+            try
+            {
+                return await task();
+            }
+            catch (Exception e) when (e is System.Net.Http.HttpRequestException || e is System.Net.WebException || e is System.IO.IOException)
+            {
+                Log.Warning("Tracked network task failed: {0}", e.Message);
+                return false;
+            }
+            finally
+            {
+                --runningNetworkTasks;
+                if (useIndeterminateProgressBar)
+                    --indeterminateProgressNetworkTasks;
+            }
+        }
+
         public void RunOnUiThread(Action a)
             => uiHandler.Post(a);
 
@@ -531,6 +585,21 @@ namespace Wearable.Android
     }
 
     string GetString(int resid) => WrapLanguage(this).GetString(resid);
+
+    /// <summary>
+    /// Asks for a wakefulness check-up every WakefulnessCheckUpInterval, first one interval from
+    /// now; setting it again replaces the pending alarm.
+    /// </summary>
+    void SetupWakefulnessCheckUpAlarm()
+    {
+        CheckUIThread();
+        if (GetSystemService(AlarmService) is AlarmManager am)
+        {
+            var interval = (long)WakefulnessCheckUpInterval.TotalMilliseconds;
+            am.SetRepeating(AlarmType.ElapsedRealtimeWakeup, SystemClock.ElapsedRealtime() + interval, interval,
+                CreateWakefulnessCheckUpAlarmIntent());
+        }
+    }
 
     void CancelWakefulnessCheckUpAlarm()
     {

@@ -196,7 +196,7 @@ namespace Wearable.Android
         {
             CheckUIThread();
 
-            var connectionAvailable = NetworkMonitor.IsConnectionAvailable(this);
+            var connectionAvailable = NetMonitor.IsConnected;
 
             var lastConnectionAttemptTime = await OfflineCacheDB.GetLastConnectionAttemptTime();
             var currentServerTimeApprox = DateTimeProvider.Now;
@@ -219,8 +219,7 @@ namespace Wearable.Android
                 {
                     // Unsubscribing here stops the handler added after an earlier failure from
                     // re-running once a send has succeeded.
-                    if (NetMonitor.ConnectionEstablished != null)
-                        NetMonitor.ConnectionEstablished -= OnConnectedToCheckFindMeterCache;
+                    NetMonitor.ConnectionEstablished -= OnConnectedToCheckFindMeterCache;
                 }
                 else
                 {
@@ -509,7 +508,7 @@ namespace Wearable.Android
         {
             CheckUIThread();
             
-            var connectionAvailable = NetworkMonitor.IsConnectionAvailable(this);
+            var connectionAvailable = NetMonitor.IsConnected;
 
             var lastConnectionAttemptTime = await OfflineCacheDB.GetLastConnectionAttemptTime();
             var currentServerTimeApprox = DateTimeProvider.Now;
@@ -528,8 +527,7 @@ namespace Wearable.Android
                 var resultsSentOk = await SendReminderHistoryRecords();
                 if (resultsSentOk)
                 {
-                    if (NetMonitor.ConnectionEstablished != null)
-                        NetMonitor.ConnectionEstablished -= OnConnectedToCheckReminderHistoryCache;
+                    NetMonitor.ConnectionEstablished -= OnConnectedToCheckReminderHistoryCache;
                 }
                 else
                 {
@@ -559,6 +557,80 @@ namespace Wearable.Android
             NetMonitor.ConnectionEstablished -= OnConnectedToCheckReminderHistoryCache;
 
             CheckReminderHistoryCache();
+        }
+
+        /// <summary>
+        /// Sends the signed-in user's cached find-meter results, oldest first. A result the server
+        /// took, or refused for good (error 210, 136 or 115), is dropped; any other outcome puts it
+        /// back and returns false, so the cache check tries again later.
+        /// </summary>
+        private async Task<bool> SendFindMeterResults()
+        {
+            CheckUIThread();
+            var token = await GetIdToken();
+            var tokenInfo = string.IsNullOrEmpty(token) ? null : await AuthUtils.DecodeTokenAsync(token);
+            var userNameId = tokenInfo?.UserName ?? AppOwnerProfile?.PanelistId;
+            if (string.IsNullOrEmpty(userNameId))
+                return false;
+
+            await OfflineCacheDB.SetLastConnectionAttemptTime(DateTimeProvider.Now);
+            FindMeterResult result;
+            while ((result = await OfflineCacheDB.PurgeFindMeterResult(userNameId)) != null)
+            {
+                var response = await RefreshTokenAndExecute((idToken, panelApiHostName) =>
+                    SendFindMeterResult(result, idToken, panelApiHostName, default));
+                if (response?.StatusCode != System.Net.HttpStatusCode.OK
+                    && response?.ErrorCode is not (210 or 136 or 115))
+                {
+                    await OfflineCacheDB.AddFindMeterResult(result);
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Sends the cached wear-reminder events as DCR pings, oldest first. A ping the server took
+        /// or rejected as a bad request (4xx) is dropped; any other outcome puts it back and returns
+        /// false.
+        /// </summary>
+        private async Task<bool> SendReminderHistoryRecords()
+        {
+            CheckUIThread();
+            await OfflineCacheDB.SetLastConnectionAttemptTime(DateTimeProvider.Now);
+            ReminderHistory record;
+            while ((record = await OfflineCacheDB.PurgeReminderHistory()) != null)
+            {
+                var data = string.IsNullOrEmpty(record.Data) ? null
+                    : JsonConvert.DeserializeObject(record.Data, Dcr.ReminderEventTypeMapping[record.EventId]) as DcrReminderAbstractData;
+                var response = await Wearable.Common.Utils.SendDcrReminderPingRequest(HttpClient, this, record.EventId, data);
+                if (response?.StatusCode != System.Net.HttpStatusCode.OK
+                    && !(response?.StatusCode >= System.Net.HttpStatusCode.BadRequest && response?.StatusCode < System.Net.HttpStatusCode.InternalServerError))
+                {
+                    await OfflineCacheDB.AddReminderHistory(record.Timestamp, record.EventId, record.Data);
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Runs the action on the UI thread once delayMs milliseconds have passed.
+        /// </summary>
+        private void ScheduleExecution(double delayMs, Func<Task> action) =>
+            uiHandler.PostDelayed(() => _ = action(), (long)delayMs);
+
+        /// <summary>
+        /// Asks for a notifications reload every AutoReloadNotificationsInterval; the broadcast
+        /// goes to AutoReloadNotificationsListener. Setting it again replaces the pending alarm.
+        /// </summary>
+        private void SetupReloadNotificationsAlarm()
+        {
+            CheckUIThread();
+            if (GetSystemService(AlarmService) is AlarmManager alarmManager)
+                alarmManager.Set(AlarmType.ElapsedRealtimeWakeup,
+                    SystemClock.ElapsedRealtime() + (long)AutoReloadNotificationsInterval.TotalMilliseconds,
+                    CreateAutoReloadNotificationsAlarmIntent());
         }
 
         private void SetupNotificationChannels()
@@ -609,8 +681,8 @@ namespace Wearable.Android
         protected override void OnDatabaseFaulted<TVersionModel>(AbstractDatabase<TVersionModel> db, Exception e)
         {
             base.OnDatabaseFaulted(db, e);
-            // This walks the InnerException chain to find the first DatabaseException. If there is
-            // none, e ends up null and the state is FileError.
+            // This walks the InnerException chain to find the first DatabaseException. A full disk
+            // means NotEnoughDiskSpace; any other fault, or none found (e ends up null), Corrupted.
             for (; e != null; e = e.InnerException)
             {
                 if (e is DatabaseException) break;
@@ -620,8 +692,8 @@ namespace Wearable.Android
             {
                 Sqlite3Res: SQLite3Result.Full
             }
-            ? DatabaseIntegrityState.Corrupt
-            : DatabaseIntegrityState.FileError;
+            ? DatabaseIntegrityState.NotEnoughDiskSpace
+            : DatabaseIntegrityState.Corrupted;
             var previousValue = Convert.ToInt32(DatabaseIntegrityState.Valid);
             var newValue = Convert.ToInt32(dbState);
             // Only the first fault, moving from Valid, sends the broadcast. Later faults find the

@@ -18,6 +18,14 @@ namespace Wearable.Android
 {
     public sealed partial class WearableApp : Caltavia.Android.CaltaviaApp, IEnvLookupApiHelper
     {
+        private GatewayConnection gatewayConnection;
+        // Set while InitializeGatewayIf runs, so concurrent callers await the one run in progress.
+        private TaskCompletionSource<object> gwInitializationTcs;
+        // Set while the app owner / household profile is being fetched, so concurrent callers
+        // await the single query.
+        private TaskCompletionSource<ReadOnlyPanelistProfile> appOwnerProfileTcs;
+        private TaskCompletionSource<ReadOnlyHouseholdProfile> hhProfileTcs;
+
         private async Task<GatewayExtendedConfiguration> LoadGatewayConfiguration()
         {
             var gwConfigEncrypted = await SettingsDB.GetByteArrayAsync("GWConfig");
@@ -92,6 +100,7 @@ namespace Wearable.Android
             IntentFilter intentFilter = new IntentFilter();
             intentFilter.AddAction("com.caltavia.companionapp.ACTION_REFRESH_GATEWAY_CERTIFICATE");
             intentFilter.AddAction("com.caltavia.mqttsn.config");
+            intentFilter.AddAction("com.caltavia.companionapp.ACTION_RETRY_INIT_GATEWAY");
             RegisterReceiver(new CertificateRenewalListener(this), intentFilter);
 
             // Fire and forget: OnCreate cannot await, and errors in the cold start are not
@@ -352,9 +361,9 @@ namespace Wearable.Android
             if (t == gwInitializationTcs.Task)
                 return; // aborted by gw restart
 
-            // A faulted or cancelled fetch (for example, a profile request that threw) schedules a
-            // retry with SetGatewayInitAlarm(false); missing data or a failed start below uses
-            // true instead.
+            // A faulted or cancelled fetch (for example, a profile request that threw) cancels the
+            // retry alarm with SetGatewayInitAlarm(false); missing data or a failed start below
+            // sets it with true.
             if (!fetchTask.IsCompletedSuccessfully)
             {
                 Log.Debug("gw init aborted");
@@ -499,6 +508,28 @@ namespace Wearable.Android
         }
 
         /// <summary>
+        /// With set, arms the alarm that retries the gateway initialization after
+        /// GatewayInitializationWaitInterval (replacing a pending one); without, cancels it.
+        /// </summary>
+        void SetGatewayInitAlarm(bool set)
+        {
+            CheckUIThread();
+
+            if (GetSystemService(AlarmService) is AlarmManager service)
+            {
+                var intent = new Intent("com.caltavia.companionapp.ACTION_RETRY_INIT_GATEWAY").SetPackage(PackageName)
+                    .AddFlags(ActivityFlags.IncludeStoppedPackages);
+                var pendingIntent = PendingIntent.GetBroadcast(this, 5009, intent, PendingIntentFlags.CancelCurrent);
+
+                if (set)
+                    service.Set(AlarmType.ElapsedRealtimeWakeup,
+                        SystemClock.ElapsedRealtime() + (long)GatewayInitializationWaitInterval.TotalMilliseconds, pendingIntent);
+                else
+                    service.Cancel(pendingIntent);
+            }
+        }
+
+        /// <summary>
         /// Sets the gateway certificate refresh alarm relative to expirationDateTime. Cancels the alarm if expirationDateTime is absent.
         /// </summary>
         /// <param name="expirationDateTime"></param>
@@ -558,7 +589,7 @@ namespace Wearable.Android
             if (gwInitializationTcs != null)
             {
                 // A running InitializeGatewayIf sees its task completed and returns; its retry
-                // alarm is rescheduled here on its behalf.
+                // alarm is cancelled here on its behalf, since this refresh restarts the gateway.
                 gwInitializationTcs.TrySetResult(null);
                 SetGatewayInitAlarm(false);
             }

@@ -42,6 +42,8 @@ namespace Wearable.Android
         private static readonly TimeSpan GatewayCertificateExpirationThreshold = TimeSpan.FromMinutes(65);
         private static readonly TimeSpan GatewayCertificateRenewalInterval = TimeSpan.FromHours(1);
         private static readonly TimeSpan GatewayRestartFinderAbortTimeout = TimeSpan.FromMilliseconds(500);
+        // Certificate renewal attempts before the user is told that the gateway cannot connect.
+        private const int CertRenewalMaxRetriesToNotify = 10;
 
         private async Task OnGatewayConfigUpdatedViaMqcp(GatewayConfigParams gwParams)
         {

@@ -40,6 +40,11 @@ namespace Wearable.Android
                     // the count.
                     app.RefreshGatewayCertificates(intent.GetIntExtra("ExtraRetryCounter", CertRenewalMaxRetriesToNotify));
                 }
+                else if (string.Equals(intent.Action, "com.caltavia.companionapp.ACTION_RETRY_INIT_GATEWAY"))
+                {
+                    // The retry alarm of SetGatewayInitAlarm(true).
+                    _ = app.InitializeGatewayIf();
+                }
                 else if (string.Equals(intent.Action, "com.caltavia.mqttsn.config"))
                 {
                     var s = intent.GetStringExtra("com.caltavia.mqttsn.config");
@@ -68,6 +73,45 @@ namespace Wearable.Android
                 }
             }
         }
+
+        /// <summary>
+        /// Posts this installation's info (install id, app version, FCM registration token) through
+        /// GetInstallInfo and keeps the server's data in AppInstallInfo. A post already in flight
+        /// is awaited instead of starting a second one. True when the server answered OK with data.
+        /// </summary>
+        public async Task<bool> PostAppInstallInfo()
+        {
+            CheckUIThread();
+
+            if (appInstallInfoTcs != null)
+                return IsInstallInfoPosted(await appInstallInfoTcs.Task);
+
+            appInstallInfoTcs = new TaskCompletionSource<C.AppInstallInfoResponse>();
+            C.AppInstallInfoResponse response = null;
+            try
+            {
+                var appInstallId = (await SettingsDB.GetGuidAsync("InstallationId")).ToString();
+                var registrationToken = await SettingsDB.GetStringAsync("KeyRegistrationToken") ?? string.Empty;
+                var pi = PackageManager.GetPackageInfo(PackageName, 0);
+                response = await RefreshTokenAndExecute((idToken, panelApiHostName) =>
+                    GetInstallInfo(idToken, panelApiHostName, appInstallId, registrationToken, pi));
+
+                SetRealDateTimeProviderFromHttpResponseIf(response);
+                if (IsInstallInfoPosted(response))
+                    AppInstallInfo = new C.ReadOnlyAppInstallInfoResponseData(response.Body);
+            }
+            finally
+            {
+                // Waiters get the response (null after a failure); the next call posts anew.
+                appInstallInfoTcs.TrySetResult(response);
+                appInstallInfoTcs = null;
+            }
+
+            return IsInstallInfoPosted(response);
+        }
+
+        static bool IsInstallInfoPosted(C.AppInstallInfoResponse response) =>
+            response?.StatusCode == System.Net.HttpStatusCode.OK && response.Body != null;
 
         /// <summary>
         /// Returns null when no user name can be found from the token or owner profile, or when no

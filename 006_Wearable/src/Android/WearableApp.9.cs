@@ -16,6 +16,9 @@ namespace Wearable.Android
 {
     public sealed partial class WearableApp : Caltavia.Android.CaltaviaApp, Wearable.Common.EncryptionUtils.IEnvLookupApiHelper, Wearable.Common.EncryptionUtils.IUserNameIdSaltHelper, Com.Caltavia.App.Sdk.IAppNotifier, Wearable.Common.Utils.IDcrObstructionHelper
     {
+        // Lives as long as the app: the server updates sent from here are not tied to a screen.
+        private readonly CancellationTokenSource cancellationSource = new CancellationTokenSource();
+
         async Task<T> RefreshTokenAndExecute<T>(Func<string, string, string, Task<T>> continueWith, CancellationToken ct = default(CancellationToken))
         {
             Caltavia.Android.CaltaviaApp.CheckUIThread();

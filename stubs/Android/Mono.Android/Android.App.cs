@@ -311,7 +311,21 @@ namespace Android.App
     {
         private readonly List<(PendingIntent operation, Timer timer)> alarms = new List<(PendingIntent, Timer)>();
 
-        public void Set([GeneratedEnum] AlarmType type, long triggerAtMillis, PendingIntent operation)
+        public void Set([GeneratedEnum] AlarmType type, long triggerAtMillis, PendingIntent operation) =>
+            Schedule(type, triggerAtMillis, Timeout.Infinite, operation);
+
+        /// <summary>Here every alarm is exact, as Set is.</summary>
+        public void SetExact([GeneratedEnum] AlarmType type, long triggerAtMillis, PendingIntent operation) =>
+            Schedule(type, triggerAtMillis, Timeout.Infinite, operation);
+
+        public void SetExactAndAllowWhileIdle([GeneratedEnum] AlarmType type, long triggerAtMillis, PendingIntent operation) =>
+            Schedule(type, triggerAtMillis, Timeout.Infinite, operation);
+
+        /// <summary>Sends the intent at triggerAtMillis and then every intervalMillis until cancelled.</summary>
+        public void SetRepeating([GeneratedEnum] AlarmType type, long triggerAtMillis, long intervalMillis, PendingIntent operation) =>
+            Schedule(type, triggerAtMillis, intervalMillis, operation);
+
+        private void Schedule(AlarmType type, long triggerAtMillis, long intervalMillis, PendingIntent operation)
         {
             var now = type == AlarmType.ElapsedRealtime || type == AlarmType.ElapsedRealtimeWakeup
                 ? SystemClock.ElapsedRealtime()
@@ -322,12 +336,15 @@ namespace Android.App
                 Timer timer = null;
                 timer = new Timer(_ =>
                 {
-                    lock (alarms)
-                        alarms.RemoveAll(a => a.timer == timer);
+                    if (intervalMillis == Timeout.Infinite)
+                    {
+                        lock (alarms)
+                            alarms.RemoveAll(a => a.timer == timer);
+                    }
                     operation.Send();
                 });
                 alarms.Add((operation, timer));
-                timer.Change(Math.Max(0, triggerAtMillis - now), Timeout.Infinite);
+                timer.Change(Math.Max(0, triggerAtMillis - now), intervalMillis);
             }
         }
 

@@ -167,6 +167,19 @@ namespace Android.OS
         }
 
         public bool Post(Java.Lang.IRunnable r) => Post(r.Run);
+
+        /// <summary>Queues the action on the looper once delayMillis have passed.</summary>
+        public bool PostDelayed(Action action, long delayMillis)
+        {
+            Timer timer = null;
+            timer = new Timer(_ =>
+            {
+                timer.Dispose();
+                looper.Post(action);
+            });
+            timer.Change(Math.Max(0, delayMillis), Timeout.Infinite);
+            return true;
+        }
     }
 
     /// <summary>Named values carried by intents and saved screen state.</summary>
