@@ -93,7 +93,7 @@ namespace Wearable.Android
                             // All panelist icons are fetched in parallel before the profile is
                             // replaced, so the new profile is published with its icons already
                             // loaded.
-                            await Task.WhenAll(body.Panelists.Select(GetIcon));
+                            await Task.WhenAll(body.Panelists.Select(loadAvatar));
                         }
 
                         // Checked again because icon fetching can take long enough for a restart

@@ -27,6 +27,7 @@ using static Caltavia.Common.CaltaviaAppTrace;
 using System.Security.Cryptography;
 using Org.Json;
 using Com.Caltavia.App.Sdk;
+using DcrSdk.Android;
 
 namespace Wearable.Android
 {

@@ -457,6 +457,29 @@ namespace Wearable.Android
 			languagePopup.Show();
 		}
 
+		/// <summary>
+		/// Runs a data load and turns its failures into a status: an expired session into
+		/// SessionExpired, any other error (no connection, a bad answer) into GenericFailure, logged
+		/// under the caller's name. Cancellation is passed on to the caller.
+		/// </summary>
+		protected async Task<CachedDataLoadStatus> CallAndHandleNetworkErrors(string callerName, Func<Task<CachedDataLoadStatus>> load)
+		{
+			CheckUIThread();
+			try
+			{
+				return await load();
+			}
+			catch (SessionExpiredException)
+			{
+				return CachedDataLoadStatus.SessionExpired;
+			}
+			catch (Exception e) when (!(e is OperationCanceledException))
+			{
+				Utils.Common.Log.Error("{0} failed: {1}", callerName, e.Message);
+				return CachedDataLoadStatus.GenericFailure;
+			}
+		}
+
 		protected async Task<CachedDataLoadStatus> FetchPanelistProfile(
 			CancellationToken ct = default)
 		{
@@ -479,12 +502,12 @@ namespace Wearable.Android
 					string? idToken = await (ApplicationContext as WearableApp)!.GetIdToken();
 					string? response = await PanelistLookup.Get(OfflineCacheDB, HttpClient, BeiApis.PanelistLookupApiUrl, idToken, ct);
 					if (response == null)
-						return CachedDataLoadStatus.LoadFailed;
+						return CachedDataLoadStatus.GenericFailure;
 					
 					// A JSON "null" body is turned into an exception rather than a null profile.
 					// The exception is handled by CallAndHandleNetworkErrors.
-					PanelistProfile = JsonConvert.DeserializeObject<PanelistProfile>(response!) ??
-						throw new ArgumentException("Invalid panelist profile");
+					PanelistProfile = new ReadOnlyPanelistProfile(JsonConvert.DeserializeObject<PanelistProfile>(response!) ??
+						throw new ArgumentException("Invalid panelist profile"));
 					OnPanelistProfileUpdated();
 					return CachedDataLoadStatus.Success;
 				});
@@ -548,12 +571,12 @@ namespace Wearable.Android
 						panelistIdToken ?? string.Empty,
 						ct);
 					if (panelistResponseJson == null)
-						return CachedDataLoadStatus.LoadFailed;
+						return CachedDataLoadStatus.GenericFailure;
 
 					// The viewed panelist replaces the shared PanelistProfile. Later
 					// FetchPanelistProfile calls will then return this profile from the cache.
-					PanelistProfile = JsonConvert.DeserializeObject<PanelistProfile>(panelistResponseJson) ??
-						throw new ArgumentException("Invalid panelist profile");
+					PanelistProfile = new ReadOnlyPanelistProfile(JsonConvert.DeserializeObject<PanelistProfile>(panelistResponseJson) ??
+						throw new ArgumentException("Invalid panelist profile"));
 					OnPanelistProfileUpdated();
 					return CachedDataLoadStatus.Success;
 				});
@@ -594,10 +617,10 @@ namespace Wearable.Android
 						idToken,
 						ct);
 					if (response == null)
-						return CachedDataLoadStatus.LoadFailed;
+						return CachedDataLoadStatus.GenericFailure;
 
-					HouseholdProfile = JsonConvert.DeserializeObject<HouseholdProfile>(response) ??
-						throw new ArgumentException("Invalid household profile");
+					HouseholdProfile = new ReadOnlyHouseholdProfile(JsonConvert.DeserializeObject<HouseholdProfile>(response) ??
+						throw new ArgumentException("Invalid household profile"));
 					OnHouseholdProfileUpdated();
 					return CachedDataLoadStatus.Success;
 				});
@@ -644,7 +667,7 @@ namespace Wearable.Android
 						idToken ?? string.Empty,
 						ct);
 					if (response == null)
-						return CachedDataLoadStatus.LoadFailed;
+						return CachedDataLoadStatus.GenericFailure;
 
 					// An unparsable or null body stores ReadOnlyContactInfo.Empty and still
 					// reports Success.

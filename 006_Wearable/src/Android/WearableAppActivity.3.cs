@@ -254,12 +254,12 @@ namespace Wearable.Android
                 )
                 .Create();
             popup.SetCanceledOnTouchOutside(false);
-            this.ShowPopup(popup, ErrorMessages.DemoModeNotImplemented);
+            this.ShowPopup(popup, DefaultPopupShowPriority);
         }
 
         protected async Task SaveTokens(string userName, string idToken, string accessToken, string refreshToken, long expiresInSec, bool rememberMe)
         {
-            this.CheckUIThread();
+            CheckUIThread();
 
             var app = this.ApplicationContext as WearableApp;
             if (app != null)
@@ -271,7 +271,7 @@ namespace Wearable.Android
 
         protected async Task DeleteTokens(bool deleteUserName = false)
         {
-            this.CheckUIThread();
+            CheckUIThread();
 
             var app = this.ApplicationContext as WearableApp;
             if (app != null)
@@ -283,7 +283,7 @@ namespace Wearable.Android
 
         protected async Task<string> GetLogin()
         {
-            this.CheckUIThread();
+            CheckUIThread();
 
             var app = this.ApplicationContext as WearableApp;
             // Only the second account returned for the service is used; the first entry is always
@@ -294,7 +294,7 @@ namespace Wearable.Android
 
         protected async Task<bool> IsLoginRemembered()
         {
-            this.CheckUIThread();
+            CheckUIThread();
 
             var app = this.ApplicationContext as WearableApp;
             var acc = app != null ? (await app.FindAccountsForService()).Skip(1).FirstOrDefault() : null;
@@ -402,7 +402,7 @@ namespace Wearable.Android
                 )
                 .Create();
             sessionExpiredPopup.SetCanceledOnTouchOutside(false);
-            this.ShowPopup(sessionExpiredPopup, ErrorMessages.SessionExpired);
+            this.ShowPopup(sessionExpiredPopup, DefaultPopupShowPriority);
         }
 
         protected virtual void OnSessionExpiredPopupConfirmed()
@@ -595,7 +595,7 @@ namespace Wearable.Android
             if (IsResumed)
                 cantConnectToServerPopupContactUsLink.Click += OnContactUsClicked;
 
-            ShowPopup(cantConnectToServerPopup);
+            ShowPopup(cantConnectToServerPopup, DefaultPopupShowPriority);
 
             return cantConnectToServerPopupId;
         }
@@ -633,7 +633,7 @@ namespace Wearable.Android
             if (IsResumed)
                 tempNetworkErrorPopupLink.Click += this.OnContactUsClicked;
 
-            ShowPopup(tempNetworkErrorPopup);
+            ShowPopup(tempNetworkErrorPopup, DefaultPopupShowPriority);
 
             return tempNetworkErrorPopupId;
         }
@@ -736,6 +736,34 @@ namespace Wearable.Android
             }
         }
 
+        /// <summary>
+        /// Shows the update popup and waits: its store button opens the Play Store and gives
+        /// OutOfDate; cancelling ct closes the popup and gives CheckCancelled.
+        /// </summary>
+        private async Task<VersionCheckStatus> ShowAndWaitUpdatePopup(CancellationToken ct)
+        {
+            CheckUIThread();
+
+            var tcs = new TaskCompletionSource<VersionCheckStatus>();
+            var latestVersionName = FirebaseRemoteConfig.Instance.GetString("latest_app_version_name");
+            var popup = new WearableAlertBuilder(this)
+                .SetCancelable(false)
+                .SetTitle(Resource.String.dialog_update_fail_title)
+                .SetMessage(GetString(Resource.String.dialog_update_fail_new_message, GetString(Resource.String.dialog_update_fail_go_to_home), latestVersionName))
+                .SetPositiveButton(Resource.String.go_to_playstore, (_1, _2) => OnUpdatePopupConfirmed(tcs))
+                .Create();
+            popup.SetCanceledOnTouchOutside(false);
+            ShowPopup(popup, DefaultPopupShowPriority);
+
+            using (ct.Register(() => tcs.TrySetResult(VersionCheckStatus.CheckCancelled)))
+            {
+                var status = await tcs.Task;
+                if (status == VersionCheckStatus.CheckCancelled && popup.Handle != IntPtr.Zero)
+                    popup.Dismiss();
+                return status;
+            }
+        }
+
         private void OnUpdatePopupConfirmed(TaskCompletionSource<VersionCheckStatus> tcs)
         {
             CheckUIThread();
@@ -770,7 +798,7 @@ namespace Wearable.Android
                     })
                 .Create();
             setPasswordLengthLimitExceededPopup.SetCanceledOnTouchOutside(false);
-            this.ShowPopup(setPasswordLengthLimitExceededPopup);
+            this.ShowPopup(setPasswordLengthLimitExceededPopup, DefaultPopupShowPriority);
             // The keyboard is hidden while the dialog shows and brought back on OK for the same
             // field.
             if (editText != null)

@@ -169,7 +169,7 @@ namespace Wearable.Android
             // A finishing or destroyed activity never shows the popup and reports no failure.
             if (IsDestroyed || IsFinishing) return false;
 
-            if (await PersistentSettings.GetAsync("SecureStorageIOFailed", false))
+            if (await PersistentSettings.GetBoolAsync("SecureStorageIOFailed") == true)
             {
                 // Bug 63730: Something went wrong with the encryption key; the database is pretty much
                 // corrupted and can't be restored. The quickest fix is to uninstall and reinstall the
@@ -325,7 +325,7 @@ namespace Wearable.Android
                 unsupportedDevicePopup.SetCanceledOnTouchOutside(false);
             }
 
-            ShowPopup(unsupportedDevicePopup, 1);
+            ShowPopup(unsupportedDevicePopup, PopupManager<WearableApp>.Priority.Normal);
             return unsupportedDevicePopup;
         }
 

@@ -51,6 +51,14 @@ namespace Wearable.Android
         }
 
         /// <summary>
+        /// Request code of the authorization grant screens ValidateUser starts for a result.
+        /// </summary>
+        protected enum GrantCarouselRequestCode
+        {
+            RequestCode = 5015,
+        }
+
+        /// <summary>
         /// Result of confirming if we need to load personal data at this time.
         /// </summary>
         protected enum CachedDataLoadStatus
@@ -105,7 +113,7 @@ namespace Wearable.Android
             }
             else
             {
-                ShowWaitingAnimation(false);
+                ShowWaitingAnimation(false, Resource.String.wait_please);
                 string userName = await GetPanelistIdUserName(profile.PanelistId);
                 (EnvironmentLookupResponse r, Uri u) = await LookupAuthApiUrl(Intent.GetStringExtra("ExtraUserNameId") ?? AppOwnerProfile?.PanelistId, AuthUtils.GetValidateUserUrl);
 
@@ -223,7 +231,7 @@ namespace Wearable.Android
 
             popup.SetCanceledOnTouchOutside(false);
 
-            ShowPopup(popup);
+            ShowPopup(popup, DefaultPopupShowPriority);
 
             // Yield until a decision has been made.
             using (ct.Register(() => tcs.TrySetCanceled()))
@@ -245,7 +253,7 @@ namespace Wearable.Android
             await GetLanguage();
             // The language list is loaded before the popup is shown so that it opens with its
             // entries filled.
-            ShowPopup(languagePopup, (int)DecorationStatus.Invisible);
+            ShowPopup(languagePopup, DefaultPopupShowPriority);
         }
 
         /// <summary>
@@ -259,7 +267,7 @@ namespace Wearable.Android
             // holds the waiting reference count, since it may have dropped to zero during the
             // wait.
             if (await WaitForResumedStateAsync() && waitingPopupRefCount > 0)
-                ShowPopup(waitingPopup);
+                ShowPopup(waitingPopup, DefaultPopupShowPriority);
         }
     }
 }

@@ -83,6 +83,11 @@ namespace Wearable.Android
         private          Guid cantConnectToServerPopupId                         = Guid.Empty;
         private          Guid tempNetworkErrorPopupId                            = Guid.Empty;
 
+        /// <summary>
+        /// Priority of the screen's ordinary popups, shown in the order they come.
+        /// </summary>
+        protected const PopupManager<WearableApp>.Priority DefaultPopupShowPriority = PopupManager<WearableApp>.Priority.Normal;
+
         protected        abstract WearableAppTrace.Screen                                      ScreenId                    { get; }
 
         protected          bool IsLoggedInAsAdmin    => Intent.GetBooleanExtra(Extras.IsAdmin              , false         );
@@ -268,7 +273,7 @@ namespace Wearable.Android
                 // entries rather than reset for each one. With 10 s left and two loads of 6 s
                 // each, the second load loses the race at the 10 s mark.
                 var watchdogTask = Task.Delay(SignInTimeLeft, loadCts.Token);
-                ShowWaitingAnimation(false);
+                ShowWaitingAnimation(false, Resource.String.common_loadingMessage);
                 // ReSharper disable once LoopCanBeConvertedToQuery
                 foreach (var cacheDataPoint in cacheData)
                 {   
@@ -551,7 +556,7 @@ namespace Wearable.Android
                     return await FetchPanelistContactInfo(ct);
 
                 case RecoveryCacheDataType.ViewedPanelistProfile:
-                    return await FetchViewedPanelistProfile(ct);
+                    return await FetchViewedPanelistProfile(Intent.GetStringExtra(Extras.ViewedPanelistId), ct);
 
                 case RecoveryCacheDataType.TravelPlans:
                     return await FetchTravelPlans(ct);
@@ -631,6 +636,41 @@ namespace Wearable.Android
                 pp.ProfileIcon = hhProfile.ProfileIcon;
 
             return response;
+        }
+
+        /// <summary>
+        /// Loads the household's travel plans into TravelPlans, each trip's members in household
+        /// order. A 301 from the server is reported as the backend being down, like
+        /// FetchNotifications does.
+        /// </summary>
+        protected async Task<CachedDataLoadStatus> FetchTravelPlans(CancellationToken ct = default)
+        {
+            CheckUIThread();
+
+            try
+            {
+                var response = await RefreshTokenAndExecute(async (token, panelApiHostName) =>
+                {
+                    string url = await LookupFuncApiUrl(panelApiHostName, AuthUtils.GetAwayFromHomeUrl);
+                    return await HttpClient.GetAwayFromHomeInfo(url, token, ct);
+                });
+
+                SetRealDateTimeProviderFromHttpResponseIf(response);
+                AddEchoCallResultExtra(response);
+
+                if (response?.StatusCode == HttpStatusCode.OK)
+                {
+                    TravelPlans = Common.Utils.ConvertTravelPlanList(response.Body?.Payloads ?? new List<GetAwayFromHomeRecord>(),
+                        new TravelPlanBaseActivity.PanelistIdComparer(ApplicationContext as WearableApp)).AsReadOnly();
+                    return CachedDataLoadStatus.Success;
+                }
+
+                return response?.ErrorCode == (int)HttpStatusCode.MovedPermanently ? CachedDataLoadStatus.BackendDown : CachedDataLoadStatus.GenericFailure;
+            }
+            catch (SessionExpiredException)
+            {
+                return CachedDataLoadStatus.SessionExpired;
+            }
         }
 
         protected async Task<CachedDataLoadStatus> FetchNotifications(CancellationToken ct = default)

@@ -150,6 +150,8 @@ namespace AndroidX.Fragment.App
         public Context Context => Activity;
         public FragmentActivity Activity { get; internal set; }
         public bool IsAdded => Activity != null;
+        /// <summary>The fragment's root view, null until it is created.</summary>
+        public Android.Views.View View { get; internal set; }
         public bool IsResumed { get; internal set; }
         public bool IsDetached { get; internal set; }
         public bool IsRemoving { get; internal set; }
@@ -187,6 +189,15 @@ namespace AndroidX.AppCompat.App
     public class ActionBar : Java.Lang.Object
     {
         public string Title { get; set; }
+        public bool DisplayHomeAsUpEnabled { get; private set; }
+        public bool HomeButtonEnabled { get; private set; }
+
+        public void SetDisplayHomeAsUpEnabled(bool showHomeAsUp) => DisplayHomeAsUpEnabled = showHomeAsUp;
+
+        public void SetHomeButtonEnabled(bool enabled) => HomeButtonEnabled = enabled;
+
+        /// <summary>The toolbar standing in for the action bar, if the activity set one.</summary>
+        internal AndroidX.AppCompat.Widget.Toolbar Toolbar { get; set; }
     }
 
     public class AppCompatDelegate : Java.Lang.Object
@@ -201,6 +212,8 @@ namespace AndroidX.AppCompat.App
     public class AppCompatActivity : AndroidX.Fragment.App.FragmentActivity
     {
         public ActionBar SupportActionBar { get; } = new ActionBar();
+
+        public void SetSupportActionBar(AndroidX.AppCompat.Widget.Toolbar toolbar) => SupportActionBar.Toolbar = toolbar;
     }
 }
 

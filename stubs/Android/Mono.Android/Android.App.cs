@@ -376,6 +376,7 @@ namespace Android.App
         public IWindowManager WindowManager { get; } = new WindowManagerImpl();
         public Window Window { get; } = new Window();
         public Context BaseContext { get; private set; }
+        public LayoutInflater LayoutInflater => LayoutInflater.From(this);
 
         /// <summary>True while this activity is the one on top.</summary>
         public bool HasWindowFocus => ActivityThread.TopActivity == this;
@@ -577,6 +578,22 @@ namespace Android.App
         {
         }
 
+        /// <summary>Whether back may cancel the dialog.</summary>
+        internal bool Cancelable { get; private set; } = true;
+
+        private IDialogInterfaceOnCancelListener cancelListener;
+
+        public void SetCancelable(bool flag) => Cancelable = flag;
+
+        public void SetOnCancelListener(IDialogInterfaceOnCancelListener listener) => cancelListener = listener;
+
+        /// <summary>Tells the cancel listener, then dismisses the dialog.</summary>
+        public void Cancel()
+        {
+            cancelListener?.OnCancel(this);
+            Dismiss();
+        }
+
         protected virtual void OnCreate()
         {
         }
@@ -624,7 +641,21 @@ namespace Android.App
                 };
                 buttonBar.AddView(view);
             }
+            if (builder.ChoiceItems is var (items, checkedItem, choiceHandler))
+            {
+                ChoiceList = new LinearLayout(Context) { Orientation = Orientation.Vertical };
+                for (int i = 0; i < items.Length; i++)
+                {
+                    int which = i;
+                    var item = new CompoundButton(Context) { Text = items[i], Checked = i == checkedItem };
+                    item.Click += (s, e) => choiceHandler?.Invoke(this, new DialogClickEventArgs(which));
+                    ChoiceList.AddView(item);
+                }
+            }
         }
+
+        /// <summary>The single-choice items, one checkable row each; null without items or before Show.</summary>
+        internal LinearLayout ChoiceList { get; private set; }
 
         public class Builder
         {
@@ -671,7 +702,39 @@ namespace Android.App
             public Builder SetPositiveButton(int textId, EventHandler<DialogClickEventArgs> handler) =>
                 SetPositiveButton(context.GetString(textId), handler);
 
-            public AlertDialog Create() => new AlertDialog(context, this);
+                public Builder SetMessage(int messageId) => SetMessage(context.GetString(messageId));
+
+            public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler)
+            {
+                Buttons[(int)DialogButtonType.Negative] = (text, handler);
+                return this;
+            }
+
+            public Builder SetNegativeButton(int textId, EventHandler<DialogClickEventArgs> handler) =>
+                SetNegativeButton(context.GetString(textId), handler);
+
+            internal View View { get; private set; }
+
+            public Builder SetView(View view)
+            {
+                View = view;
+                return this;
+            }
+
+            internal (string[] items, int checkedItem, EventHandler<DialogClickEventArgs> handler)? ChoiceItems { get; private set; }
+
+            public Builder SetSingleChoiceItems(string[] items, int checkedItem, EventHandler<DialogClickEventArgs> handler)
+            {
+                ChoiceItems = (items, checkedItem, handler);
+                return this;
+            }
+
+            public AlertDialog Create()
+            {
+                var dialog = new AlertDialog(context, this);
+                dialog.SetCancelable(Cancelable);
+                return dialog;
+            }
         }
     }
 

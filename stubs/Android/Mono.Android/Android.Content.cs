@@ -135,6 +135,12 @@ namespace Android.Content
             Action = action;
         }
 
+        public Intent(string action, Android.Net.Uri uri)
+        {
+            Action = action;
+            Data = uri;
+        }
+
         /// <summary>A copy with its own extras.</summary>
         public Intent(Intent o)
         {

@@ -290,6 +290,8 @@ namespace Android.OS
         public static string Brand => "stand-in";
         public static string Device => Environment.MachineName;
         public static string Product => "stand-in";
+        public static string Board => "stand-in";
+        public static string Host => Environment.MachineName;
         public static string Fingerprint => $"stand-in/{Product}/{Device}:{VERSION.Release}/host/1:user/release-keys";
 
         public static class VERSION

@@ -1,4 +1,5 @@
-// Stand-in of Mono.Android's Android.Widget: widgets keep the state the app sets on them.
+// Stand-in of Mono.Android's Android.Widget: widgets keep the state the app sets on them. Also the
+// bits of Android.Text they use: spanned text, tappable links, input types.
 using Android.Content;
 using Android.Text;
 using Android.Views;
@@ -38,6 +39,22 @@ namespace Android.Widget
 
         public string Text { get; set; }
         public int TextAppearance { get; private set; }
+
+        private Java.Lang.ICharSequence textFormatted;
+
+        /// <summary>The text with its spans; Text then holds the same characters.</summary>
+        public Java.Lang.ICharSequence TextFormatted
+        {
+            get => textFormatted;
+            set
+            {
+                textFormatted = value;
+                Text = value?.ToString();
+            }
+        }
+
+        /// <summary>How taps and keys move through the text; LinkMovementMethod makes links tappable.</summary>
+        public Android.Text.Method.IMovementMethod MovementMethod { get; set; }
         public int SelectionStart { get; protected set; } = -1;
         public int SelectionEnd { get; protected set; } = -1;
 
@@ -96,12 +113,58 @@ namespace Android.Text
     }
 
     [System.Flags]
+    public enum SpanTypes
+    {
+        ExclusiveExclusive = 33,
+    }
+
+    /// <summary>Fixed text with spans laid over ranges of it.</summary>
+    public class SpannableString : Java.Lang.Object, Java.Lang.ICharSequence
+    {
+        private readonly string text;
+        private readonly System.Collections.Generic.List<(Java.Lang.Object what, int start, int end, SpanTypes flags)> spans =
+            new System.Collections.Generic.List<(Java.Lang.Object, int, int, SpanTypes)>();
+
+        public SpannableString(string source)
+        {
+            text = source;
+        }
+
+        public int Length() => text.Length;
+
+        public void SetSpan(Java.Lang.Object what, int start, int end, [Android.Runtime.GeneratedEnum] SpanTypes flags)
+        {
+            if (start < 0 || end > text.Length || start > end)
+                throw new System.IndexOutOfRangeException($"setSpan ({start} ... {end}) ends beyond length {text.Length}");
+            spans.RemoveAll(s => s.what == what);
+            spans.Add((what, start, end, flags));
+        }
+
+        public override string ToString() => text;
+    }
+
+    [System.Flags]
     public enum InputTypes
     {
         ClassText = 0x1,
         TextVariationPassword = 0x80,
         TextVariationVisiblePassword = 0x90,
         TextFlagNoSuggestions = 0x80000,
+    }
+}
+
+namespace Android.Text.Method
+{
+    public interface IMovementMethod : Android.Runtime.IJavaObject
+    {
+    }
+
+    /// <summary>Moves through the links of a text; a tap on a link runs its ClickableSpan.</summary>
+    public class LinkMovementMethod : Java.Lang.Object, IMovementMethod
+    {
+        private static readonly LinkMovementMethod instance = new LinkMovementMethod();
+
+        public static IMovementMethod Instance => instance;
     }
 }
 

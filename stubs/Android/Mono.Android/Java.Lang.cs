@@ -126,6 +126,13 @@ namespace Java.Lang
         }
     }
 
+    public class ClassNotFoundException : Exception
+    {
+        public ClassNotFoundException(string detailMessage) : base(detailMessage)
+        {
+        }
+    }
+
     public class IllegalArgumentException : RuntimeException
     {
         public IllegalArgumentException(string detailMessage) : base(detailMessage)
@@ -200,6 +207,9 @@ namespace Java.Lang
         /// <summary>The Java class of a managed type; its class loader is the one of this process.</summary>
         public static Class FromType(Type type) => new Class();
 
+        /// <summary>There is no Java class to find by name here.</summary>
+        public static Class ForName(string className) => throw new ClassNotFoundException(className);
+
         public ClassLoader ClassLoader { get; } = new ClassLoader();
 
         public Reflect.Method GetMethod(string name, params Class[] parameterTypes) => null;
@@ -207,6 +217,12 @@ namespace Java.Lang
 
     public class ClassLoader : Object
     {
+    }
+
+    /// <summary>java.lang.CharSequence: readable text, plain or with spans.</summary>
+    public interface ICharSequence : Android.Runtime.IJavaObject
+    {
+        int Length();
     }
 
     /// <summary>A java.lang.String: the text it was made with.</summary>
