@@ -546,10 +546,33 @@ namespace Android.App
 
     public class Dialog : Java.Lang.Object, IDialogInterface
     {
-        public Dialog(Context context)
+        private readonly FrameLayout content;
+
+        public Dialog(Context context) : this(context, 0)
+        {
+        }
+
+        public Dialog(Context context, int themeResId)
         {
             Context = context;
+            ThemeResId = themeResId;
+            content = new FrameLayout(context) { Id = Android.Resource.Id.Content };
         }
+
+        /// <summary>The theme the dialog's window is drawn in; 0 for the context's default dialog theme.</summary>
+        internal int ThemeResId { get; }
+
+        public void SetContentView(View view)
+        {
+            content.RemoveAllViews();
+            content.AddView(view);
+        }
+
+        public void SetContentView(int layoutResID) => SetContentView(LayoutInflater.From(Context).Inflate(layoutResID, null));
+
+        public View FindViewById(int id) => content.FindViewById<View>(id);
+
+        public T FindViewById<T>(int id) where T : View => content.FindViewById<T>(id);
 
         public Context Context { get; }
         public bool IsShowing { get; private set; }

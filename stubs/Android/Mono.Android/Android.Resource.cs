@@ -23,6 +23,11 @@ namespace Android
         {
             public const int Transparent = 17170445;
         }
+
+        public partial class Style
+        {
+            public const int ThemeDeviceDefaultNoActionBarFullscreen = 16974122;
+        }
     }
 }
 
