@@ -673,6 +673,45 @@ namespace Wearable.Android
             }
         }
 
+        /// <summary>
+        /// Asks the server how many of the panelist's notifications are unread and keeps the count
+        /// in UnreadNotificationsCount. A 301 from the server is reported as the backend being down.
+        /// </summary>
+        protected async Task<CachedDataLoadStatus> FetchUnreadNotificationsCount(CancellationToken ct = default)
+        {
+            CheckUIThread();
+
+            try
+            {
+                string panelistId = PanelistProfile?.PanelistId ?? AppOwnerProfile?.PanelistId;
+                var response = await RefreshTokenAndExecute(async (token, panelApiHostName) =>
+                {
+                    string url = await LookupFuncApiUrl(panelApiHostName, AuthUtils.GetNotificationsUrl);
+                    return await HttpClient.GetUnreadNotificationsCount(url, token, new GetNotificationsUrlRequest
+                    {
+                        Action = GetNotificationsUrlRequest.ActionCount,
+                        IsRead = false,
+                        PanelistId = panelistId
+                    }, ct);
+                });
+
+                SetRealDateTimeProviderFromHttpResponseIf(response);
+                AddEchoCallResultExtra(response);
+
+                if (response?.StatusCode == HttpStatusCode.OK && response.Body != null)
+                {
+                    UnreadNotificationsCount = response.Body.UnreadCount;
+                    return CachedDataLoadStatus.Success;
+                }
+
+                return response?.ErrorCode == (int)HttpStatusCode.MovedPermanently ? CachedDataLoadStatus.BackendDown : CachedDataLoadStatus.GenericFailure;
+            }
+            catch (SessionExpiredException)
+            {
+                return CachedDataLoadStatus.SessionExpired;
+            }
+        }
+
         protected async Task<CachedDataLoadStatus> FetchNotifications(CancellationToken ct = default)
         {
             CheckUIThread();
