@@ -405,12 +405,12 @@ namespace Wearable.Android
         // Coarse permission is the gate. Above API 28 background location is checked too: without
         // it the result is a foreground-only variant; fine permission picks precise versus coarse.
         return ContextCompat.CheckSelfPermission(this, global::Android.Manifest.Permission.AccessCoarseLocation) != Permission.Granted ?
-            AppLocationPermission.PermissionDenied :
+            AppLocationPermission.Disallow :
             (Build.VERSION.SdkInt > BuildVersionCodes.P && ContextCompat.CheckSelfPermission(this, global::Android.Manifest.Permission.AccessBackgroundLocation) != Permission.Granted ?
                 ContextCompat.CheckSelfPermission(this, global::Android.Manifest.Permission.AccessFineLocation) == Permission.Granted ?
-                    AppLocationPermission.PermissionForegroundOnly : AppLocationPermission.PermissionCoarseLocationForegroundOnly
+                    AppLocationPermission.AllowWhenActivePrecise : AppLocationPermission.AllowWhenActiveApproximate
                 : ContextCompat.CheckSelfPermission(this, global::Android.Manifest.Permission.AccessFineLocation) == Permission.Granted ?
-                    AppLocationPermission.PermissionGranted : AppLocationPermission.PermissionCoarseLocationGranted);
+                    AppLocationPermission.AllowAlwaysPrecise : AppLocationPermission.AllowAlwaysApproximate);
     }
 
     public LocationServicePermission GetCurrentLocationServiceStatus()
