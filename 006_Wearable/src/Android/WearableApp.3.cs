@@ -577,8 +577,18 @@ namespace Wearable.Android
             FindMeterResult result;
             while ((result = await OfflineCacheDB.PurgeFindMeterResult(userNameId)) != null)
             {
-                var response = await RefreshTokenAndExecute((idToken, panelApiHostName) =>
-                    SendFindMeterResult(result, idToken, panelApiHostName, default));
+                SendFindMeterResultResponse response;
+                try
+                {
+                    response = await RefreshTokenAndExecute((idToken, panelApiHostName) =>
+                        SendFindMeterResult(result, idToken, panelApiHostName, default));
+                }
+                catch
+                {
+                    // The purge already took the result out of the cache; it goes back first.
+                    await OfflineCacheDB.AddFindMeterResult(result);
+                    throw;
+                }
                 if (response?.StatusCode != System.Net.HttpStatusCode.OK
                     && response?.ErrorCode is not (210 or 136 or 115))
                 {
@@ -603,7 +613,16 @@ namespace Wearable.Android
             {
                 var data = string.IsNullOrEmpty(record.Data) ? null
                     : JsonConvert.DeserializeObject(record.Data, Dcr.ReminderEventTypeMapping[record.EventId]) as DcrReminderAbstractData;
-                var response = await Wearable.Common.Utils.SendDcrReminderPingRequest(HttpClient, this, record.EventId, data);
+                NestingHttpResponse response;
+                try
+                {
+                    response = await Wearable.Common.Utils.SendDcrReminderPingRequest(HttpClient, this, record.EventId, data);
+                }
+                catch
+                {
+                    await OfflineCacheDB.AddReminderHistory(record.Timestamp, record.EventId, record.Data);
+                    throw;
+                }
                 if (response?.StatusCode != System.Net.HttpStatusCode.OK
                     && !(response?.StatusCode >= System.Net.HttpStatusCode.BadRequest && response?.StatusCode < System.Net.HttpStatusCode.InternalServerError))
                 {
