@@ -568,8 +568,6 @@ namespace Android.App
             content.AddView(view);
         }
 
-        public void SetContentView(int layoutResID) => SetContentView(LayoutInflater.From(Context).Inflate(layoutResID, null));
-
         public View FindViewById(int id) => content.FindViewById<View>(id);
 
         public T FindViewById<T>(int id) where T : View => content.FindViewById<T>(id);
