@@ -212,11 +212,11 @@ namespace Caltavia.Android
                                 pendingCertRequests[i].PreChecked = true;
                                 var authorityName = pendingCertRequests[i].CaName;
                                 var fingerprint = pendingCertRequests[i].CaPubKeyFingerprint;
-                                // This match compares only the name, not the fingerprint, so a
-                                // request with a fingerprint can be served by any converted entry
-                                // with that issuer name.
+                                // A converted entry serves the request when its issuer name and,
+                                // if the request pins one, its key fingerprint match.
                                 var cached = cachedTrustedRootCertificates.FirstOrDefault(cacheEntry =>
-                                    authorityName.Equals(cacheEntry?.Certificate?.IssuerDN));
+                                    authorityName.Equals(cacheEntry?.Certificate?.IssuerDN) &&
+                                    (string.IsNullOrEmpty(fingerprint) || string.Equals(fingerprint, cacheEntry.PublicKeyFingerprint)));
                                 if (cached != null)
                                 {
                                     pendingCertRequests[i].RequestTcs.SetResult(cached.Certificate);
