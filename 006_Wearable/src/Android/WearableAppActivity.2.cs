@@ -11,6 +11,7 @@ using Newtonsoft.Json;
 using Caltavia.Android;
 using Caltavia.Common;
 using System;
+using System.Net;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics.CodeAnalysis;
@@ -499,14 +500,15 @@ namespace Wearable.Android
 				$"{nameof(WearableAppActivity)}.{nameof(FetchPanelistProfile)}",
 				async () =>
 				{
-					string? idToken = await (ApplicationContext as WearableApp)!.GetIdToken();
-					string? response = await PanelistLookup.Get(OfflineCacheDB, HttpClient, BeiApis.PanelistLookupApiUrl, idToken, ct);
-					if (response == null)
+					string appInstallId = (await PersistentSettings.GetGuidAsync("InstallationId")).ToString();
+					var response = await RefreshTokenAndExecute(async (idToken, apiHost) =>
+						await HttpClient.GetPanelistProfile(await LookupFuncApiUrl(apiHost, AuthUtils.GetProfileUrl), idToken, appInstallId, ct));
+					if (response?.StatusCode != HttpStatusCode.OK)
 						return CachedDataLoadStatus.GenericFailure;
 					
-					// A JSON "null" body is turned into an exception rather than a null profile.
+					// A reply without a body is turned into an exception rather than a null profile.
 					// The exception is handled by CallAndHandleNetworkErrors.
-					PanelistProfile = new ReadOnlyPanelistProfile(JsonConvert.DeserializeObject<PanelistProfile>(response!) ??
+					PanelistProfile = new ReadOnlyPanelistProfile(response.Body ??
 						throw new ArgumentException("Invalid panelist profile"));
 					OnPanelistProfileUpdated();
 					return CachedDataLoadStatus.Success;
@@ -563,19 +565,16 @@ namespace Wearable.Android
 				$"{nameof(WearableAppActivity)}.{nameof(FetchViewedPanelistProfile)}",
 				async () =>
 				{
-					string? panelistIdToken = await (ApplicationContext as WearableApp)!.GetPanelistToken(panelistId);
-					string? panelistResponseJson = await PanelistLookup.Get(
-						OfflineCacheDB,
-						HttpClient,
-						BeiApis.PanelistLookupApiUrl,
-						panelistIdToken ?? string.Empty,
-						ct);
-					if (panelistResponseJson == null)
+					string appInstallId = (await PersistentSettings.GetGuidAsync("InstallationId")).ToString();
+					var response = await RefreshTokenAndExecute(async (idToken, apiHost) =>
+						await HttpClient.GetPanelistProfile(await LookupFuncApiUrl(apiHost, AuthUtils.GetProfileUrl), idToken,
+							new PanelistProfileRequest { PanelistId = panelistId, DeviceId = appInstallId }, ct));
+					if (response?.StatusCode != HttpStatusCode.OK)
 						return CachedDataLoadStatus.GenericFailure;
 
 					// The viewed panelist replaces the shared PanelistProfile. Later
 					// FetchPanelistProfile calls will then return this profile from the cache.
-					PanelistProfile = new ReadOnlyPanelistProfile(JsonConvert.DeserializeObject<PanelistProfile>(panelistResponseJson) ??
+					PanelistProfile = new ReadOnlyPanelistProfile(response.Body ??
 						throw new ArgumentException("Invalid panelist profile"));
 					OnPanelistProfileUpdated();
 					return CachedDataLoadStatus.Success;
@@ -609,17 +608,11 @@ namespace Wearable.Android
 				$"{nameof(WearableAppActivity)}.{nameof(FetchHouseholdProfile)}",
 				async () =>
 				{
-					string? idToken = await (ApplicationContext as WearableApp)!.GetIdToken();
-					string? response = await HouseholdLookup.Get(
-						OfflineCacheDB,
-						HttpClient,
-						BeiApis.HouseholdLookupApiUrl,
-						idToken,
-						ct);
-					if (response == null)
+					var response = await GetPanelistProfiles(ct);
+					if (response?.StatusCode != HttpStatusCode.OK)
 						return CachedDataLoadStatus.GenericFailure;
 
-					HouseholdProfile = new ReadOnlyHouseholdProfile(JsonConvert.DeserializeObject<HouseholdProfile>(response) ??
+					HouseholdProfile = new ReadOnlyHouseholdProfile(response.Body ??
 						throw new ArgumentException("Invalid household profile"));
 					OnHouseholdProfileUpdated();
 					return CachedDataLoadStatus.Success;
@@ -659,19 +652,14 @@ namespace Wearable.Android
 				$"{nameof(WearableAppActivity)}.{nameof(FetchPanelistContactInfo)}",
 				async () =>
 				{
-					string? idToken = await (ApplicationContext as WearableApp)!.GetIdToken();
-					string? response = await ContactLookup.GetPanelistAccountV2(
-						OfflineCacheDB,
-						HttpClient,
-						BeiApis.PanelistContactLookupApiUrl,
-						idToken ?? string.Empty,
-						ct);
-					if (response == null)
+					var response = await RefreshTokenAndExecute(async (idToken, apiHost) =>
+						await HttpClient.GetContactInfo(await LookupFuncApiUrl(apiHost, AuthUtils.GetContactInfoUrl), idToken, ct));
+					if (response?.StatusCode != HttpStatusCode.OK)
 						return CachedDataLoadStatus.GenericFailure;
 
-					// An unparsable or null body stores ReadOnlyContactInfo.Empty and still
-					// reports Success.
-					PanelistContactInfo = JsonConvert.DeserializeObject<ContactInfoResponse>(response)?.AsReadOnly() ?? ReadOnlyContactInfo.Empty;
+					// A reply without a body stores ReadOnlyContactInfo.Empty and still reports
+					// Success.
+					PanelistContactInfo = response.Body is ContactInfo info ? new ReadOnlyContactInfo(info) : ReadOnlyContactInfo.Empty;
 					OnPanelistContactInfoUpdated();
 					return CachedDataLoadStatus.Success;
 				});
