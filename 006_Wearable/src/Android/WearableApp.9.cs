@@ -16,9 +16,6 @@ namespace Wearable.Android
 {
     public sealed partial class WearableApp : Caltavia.Android.CaltaviaApp, Wearable.Common.EncryptionUtils.IEnvLookupApiHelper, Wearable.Common.EncryptionUtils.IUserNameIdSaltHelper, Com.Caltavia.App.Sdk.IAppNotifier, Wearable.Common.Utils.IDcrObstructionHelper
     {
-        // Lives as long as the app: the server updates sent from here are not tied to a screen.
-        private readonly CancellationTokenSource cancellationSource = new CancellationTokenSource();
-
         async Task<T> RefreshTokenAndExecute<T>(Func<string, string, string, Task<T>> continueWith, CancellationToken ct = default(CancellationToken))
         {
             Caltavia.Android.CaltaviaApp.CheckUIThread();
@@ -160,15 +157,15 @@ namespace Wearable.Android
                 SettingsExt.AppLocationPermission? settingAppValue = await SettingsDB.GetIntAsync("AppLocation") is int appLocationPermissionInt ? (SettingsExt.AppLocationPermission?)Enum.ToObject(typeof(SettingsExt.AppLocationPermission), appLocationPermissionInt) : null;
                 SettingsExt.AppLocationPermission actualAppValue = GetCurrentAppLocationPermissionStatus();
 
-                // A change in either the service or the app permission triggers a send. Only the
-                // service value is sent, but both are stored afterwards.
+                // A change in either the service or the app permission triggers a send of both, and
+                // both are stored afterwards.
                 if (settingSvcValue != actualSvcValue || settingAppValue != actualAppValue)
                 {
                     string appInstallId = (await SettingsDB.GetGuidAsync("InstallationId")).ToString();
 
                     var wlsResponse = await RefreshTokenAndExecute(
                         async (id, access, panelApiHostName) =>
-                            await HttpClient.UpdateLocationSetting(panelApiHostName, id, access, appInstallId, actualSvcValue, cancellationSource.Token));
+                            await UpdateAppSettingRequestLocationPermission(id, panelApiHostName, appInstallId, actualAppValue, actualSvcValue));
 
                     // A null response means RefreshTokenAndExecute returned default after a token
                     // or host failure. It is turned into an IOException, so nothing is stored and

@@ -28,7 +28,29 @@ namespace Wearable.Common
         public enum LocationServicePermission
         {
             [String("DISABLED")] Disabled,
+            [String("ENABLED")] Enabled,
             [String("SERVICE_TO_ACTIVITY")] SERVICE_TO_ACTIVITY
+        }
+
+        /// <summary>
+        ///     Device services whose state is kept in the settings under "{name}_{profile}"
+        /// </summary>
+        public enum SvcLocationSettings
+        {
+            LocationService
+        }
+
+        public enum SvcNotificationSettings
+        {
+            PushNotifications
+        }
+
+        /// <summary>
+        ///     App permissions whose state is kept in the settings under their name
+        /// </summary>
+        public enum AppLocationSettings
+        {
+            AppLocation
         }
 
         /// <summary>
