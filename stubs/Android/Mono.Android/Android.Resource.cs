@@ -70,7 +70,7 @@ namespace Android.Content.Res
                 .SelectMany(file => XDocument.Load(file).Root.Elements("plurals"))
                 .First(e => (string)e.Attribute("name") == entry.name).Elements("item").ToList();
             var item = plurals.FirstOrDefault(i => (string)i.Attribute("quantity") == (quantity == 1 ? "one" : "other")) ?? plurals.Last();
-            return string.Format(global::System.Globalization.CultureInfo.CurrentCulture, JavaFormat(item.Value), formatArgs.Select(a => (object)a?.ToString()).ToArray());
+            return string.Format(global::System.Globalization.CultureInfo.CurrentCulture, JavaFormat(Unescape(item.Value)), formatArgs.Select(a => (object)a?.ToString()).ToArray());
         }
 
         /// <summary>Java's %1$s, %d and %s placeholders as .NET's {0}.</summary>
@@ -83,8 +83,10 @@ namespace Android.Content.Res
 
         public int GetIdentifier(string name, string defType, string defPackage) => GetIdentifier(name, defType);
 
-        public string GetString(int id) =>
-            Value("String", "string", id).Replace("\\'", "'").Replace("\\\"", "\"").Replace("\\n", "\n");
+        public string GetString(int id) => Unescape(Value("String", "string", id));
+
+        /// <summary>Android's escapes in resource text: \' \" and \n.</summary>
+        private static string Unescape(string text) => text.Replace("\\'", "'").Replace("\\\"", "\"").Replace("\\n", "\n");
 
         internal static readonly XNamespace AndroidNs = "http://schemas.android.com/apk/res/android";
 
