@@ -622,15 +622,17 @@ namespace Wearable.Android
 		{
 			CheckUIThread();
 			IEnumerable<ReadOnlyHouseholdPanelistProfile> profiles = Enumerable.Empty<ReadOnlyHouseholdPanelistProfile>();
-			// The household result comes first and the panelist's own permissions second. A source
-			// that fails to load is simply left out, and the ids are then de-duplicated.
+			// The household's members come from the household profile and the panelists the app
+			// owner may view from the server's permission list; the owner is always among them. A
+			// source that fails to load leaves the list empty, and the ids are then de-duplicated.
 			CachedDataLoadStatus status = await FetchHouseholdProfile();
 			if (status == CachedDataLoadStatus.Success)
-				profiles = profiles.Concat(HouseholdProfile!.Permissions);
-
-			status = await FetchPanelistProfile();
-			if (status == CachedDataLoadStatus.Success)
-				profiles = profiles.Concat(PanelistProfile!.Permissions!.Select(p => p.AsReadOnly()).ToArray());
+			{
+				var response = await RefreshTokenAndExecute(async (idToken, apiHost) =>
+					await HttpClient.GetAuthorizedPanelistProfiles(await LookupFuncApiUrl(apiHost, AuthUtils.GetProfilePermissionUrl), idToken));
+				if (response?.StatusCode == HttpStatusCode.OK && response.Body != null)
+					profiles = HouseholdProfile!.Panelists?.Where(p => p.PanelistId == AppOwnerProfile?.PanelistId || response.Body.Contains(p.PanelistId)).ToArray() ?? profiles;
+			}
 
 			AuthorizedPanelists = profiles.Select(p => p.PanelistId!).Distinct().ToArray().AsReadOnly();
 			OnAuthorizedPanelistsUpdated();
@@ -712,16 +714,18 @@ namespace Wearable.Android
 			CheckUIThread();
 			var app = ApplicationContext as WearableApp;
 			// The boolean result of the tracked task is discarded. The call is made only for its
-			// side effects and progress display.
+			// side effects and progress display: a granted link (or one the server already has)
+			// adds the panelist to AuthorizedPanelists.
 			_ = await app!.RunTrackedNetworkTask(async () =>
 			{
-				string? idToken = await app.GetIdToken();
+				AuthorizeViewProfileResponse response = await RefreshTokenAndExecute(async (idToken, apiHost) =>
+					await HttpClient.AuthorizeViewPanelistProfile(await LookupFuncApiUrl(apiHost, AuthUtils.GetProfilePermissionUrl),
+						new AuthorizeViewProfileRequest { PanelistId = profile.PanelistId }, idToken));
 				CheckUIThread();
-				await ProfileLinker.GetLinkStatus(
-					OfflineCacheDB,
-					HttpClient,
-					profile.LinkUrl!,
-					idToken!);
+				if (response?.StatusCode != HttpStatusCode.OK && response?.ErrorCode != AuthorizeViewProfileResponse.ProfileAlreadyAddedErrorCode)
+					return false;
+				AuthorizedPanelists = (AuthorizedPanelists ?? Enumerable.Empty<string>()).Append(profile.PanelistId).Distinct().ToArray().AsReadOnly();
+				OnAuthorizedPanelistsUpdated();
 				return true;
 			}, useIndeterminateProgressBar: true);
 		}
