@@ -73,12 +73,28 @@ namespace Android.Views
         public int BackgroundResource { get; private set; }
         public Animations.Animation Animation { get; private set; }
 
+        public bool Enabled { get; set; } = true;
+
         public event EventHandler Click;
 
-        public bool PerformClick()
+        /// <summary>The listener set with SetOnClickListener; it is told of each click after the Click handlers.</summary>
+        private IOnClickListener onClickListener;
+
+        public void SetOnClickListener(IOnClickListener l) => onClickListener = l;
+
+        /// <summary>Calls the click handlers and the click listener; a disabled view takes no click.</summary>
+        public virtual bool PerformClick()
         {
+            if (!Enabled)
+                return false;
             Click?.Invoke(this, EventArgs.Empty);
-            return Click != null;
+            onClickListener?.OnClick(this);
+            return Click != null || onClickListener != null;
+        }
+
+        public interface IOnClickListener : Android.Runtime.IJavaObject
+        {
+            void OnClick(View v);
         }
 
         public void SetBackgroundResource(int resid) => BackgroundResource = resid;

@@ -166,6 +166,11 @@ namespace Android.Text.Method
 
         public static IMovementMethod Instance => instance;
     }
+
+    /// <summary>Scrolls a text that is longer than its view; the whole text stays readable here.</summary>
+    public class ScrollingMovementMethod : Java.Lang.Object, IMovementMethod
+    {
+    }
 }
 
 namespace Android.Text.Style
