@@ -12,7 +12,7 @@ using global::Android.OS;
 using AndroidX.LocalBroadcastManager.Content;
 using global::Android.Views;
 using Wearable.Common;
-using Wearable.Common.Settings;
+using static Wearable.Common.Settings;
 using WearableResources = global::Wearable.Android.Resource;
 using Microsoft.AppCenter;
 using Utils;
@@ -146,7 +146,7 @@ namespace Wearable.Android
                 if (Intent!.GetBooleanExtra("ExtraRelogin", false))
                 {
                     // Clean up unused tokens before moving onto LoginActivity.
-                    await DeleteTokens(rememberUser: await IsLoginRemembered() is false);
+                    await DeleteTokens(deleteUserName: await IsLoginRemembered() is false);
                     StartActivity(new Intent(this, typeof(LoginActivity)).SetAction(Actions.AutoLoginExpired).PutExtra("ExtraRelogin", false));
                     return;
                 }
@@ -337,7 +337,7 @@ namespace Wearable.Android
                                                                                .Create();
                 googlePlaySvcUnavailablePopup.SetCanceledOnTouchOutside(false);
             }
-            ShowPopup(googlePlaySvcUnavailablePopup, 1);
+            ShowPopup(googlePlaySvcUnavailablePopup, DefaultPopupShowPriority);
         }
 
         bool CheckDeviceStat()
@@ -407,7 +407,7 @@ namespace Wearable.Android
                 HttpClient.UserId = "N/A";
                 // Tokens are deleted before the user-name id so a remembered user can still be
                 // filled in on the login screen.
-                await DeleteTokens(rememberUser: await IsLoginRemembered() is false);
+                await DeleteTokens(deleteUserName: await IsLoginRemembered() is false);
                 await PersistentSettings.RemoveAsync("KeyLoggedInUserNameId");
                 return AutoLoginStatus.SessionExpired;
             }

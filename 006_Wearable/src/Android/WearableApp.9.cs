@@ -16,7 +16,7 @@ namespace Wearable.Android
 {
     public sealed partial class WearableApp : Caltavia.Android.CaltaviaApp, Wearable.Common.EncryptionUtils.IEnvLookupApiHelper, Wearable.Common.EncryptionUtils.IUserNameIdSaltHelper, Com.Caltavia.App.Sdk.IAppNotifier, Wearable.Common.Utils.IDcrObstructionHelper
     {
-        async Task<T> RefreshTokenAndExecute<T>(Func<string, string, string, Task<T>> continueWith, CancellationToken ct = default(CancellationToken))
+        public async Task<T> RefreshTokenAndExecute<T>(Func<string, string, string, Task<T>> continueWith, CancellationToken ct = default(CancellationToken))
         {
             Caltavia.Android.CaltaviaApp.CheckUIThread();
             // Every exit below, including returns and throws, sets tokensMayRefreshEv again. A new

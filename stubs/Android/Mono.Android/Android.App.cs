@@ -85,6 +85,13 @@ namespace Android.App
             });
         }
 
+        /// <summary>Whether the activity is the first of the app's one task (the bottom of the stack).</summary>
+        internal static bool IsTaskRoot(Activity activity)
+        {
+            lock (activities)
+                return activities.FirstOrDefault() == activity;
+        }
+
         internal static void FinishAll()
         {
             List<Activity> all;
@@ -431,6 +438,11 @@ namespace Android.App
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
 
         public T FindViewById<T>(int id) where T : View => content.FindViewById<T>(id);
+
+        public View FindViewById(int id) => content.FindViewById<View>(id);
+
+        /// <summary>Whether this activity is the root of its task (the app has one task here).</summary>
+        public bool IsTaskRoot => ActivityThread.IsTaskRoot(this);
 
         public void RunOnUiThread(Action action)
         {

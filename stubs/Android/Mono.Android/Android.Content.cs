@@ -289,6 +289,7 @@ namespace Android.Content
         NewTask = 0x10000000,
         ClearTask = 0x00008000,
         IncludeStoppedPackages = 0x00000020,
+        LaunchedFromHistory = 0x00100000,
     }
 
     public class ActivityNotFoundException : Java.Lang.Exception

@@ -280,6 +280,7 @@ namespace Android.OS
         P = 28,
         Q = 29,
         R = 30,
+        S = 31,
     }
 
     /// <summary>The device this stand-in plays: Android 11 (API 30) on this machine.</summary>

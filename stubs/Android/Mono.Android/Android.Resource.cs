@@ -110,6 +110,22 @@ namespace Android.Content.Res
         public int GetColor(int id) =>
             id == Android.Resource.Color.Transparent ? 0 : (int)Convert.ToUInt32(Value("Color", "color", id).TrimStart('#').PadLeft(8, 'F'), 16);
 
+        public int GetInteger(int id) =>
+            int.Parse(Value("Integer", "integer", id), global::System.Globalization.CultureInfo.InvariantCulture);
+
+        /// <summary>The display's pixels per dp (a 420 dpi screen, as its 1080 pixels' width).</summary>
+        internal const float Density = 2.625f;
+
+        /// <summary>A dimension in pixels: dp and sp scaled by the density, px as written.</summary>
+        public float GetDimension(int id)
+        {
+            var m = global::System.Text.RegularExpressions.Regex.Match(Value("Dimension", "dimen", id).Trim(), @"^(-?[\d.]+)\s*(dp|dip|sp|px)$");
+            if (!m.Success)
+                throw new NotFoundException($"Dimension resource ID #0x{id:x}");
+            var value = float.Parse(m.Groups[1].Value, global::System.Globalization.CultureInfo.InvariantCulture);
+            return m.Groups[2].Value == "px" ? value : value * Density;
+        }
+
         /// <summary>The text of a value resource, from the values/*.xml files of the part that names it.</summary>
         private string Value(string type, string element, int id)
         {
@@ -140,21 +156,35 @@ namespace Android.Content.Res
         NightMask = 0x30,
     }
 
-    /// <summary>The device configuration: night mode and locales.</summary>
+    [Flags]
+    public enum ScreenLayout
+    {
+        SizeUndefined = 0x00,
+        SizeSmall = 0x01,
+        SizeNormal = 0x02,
+        SizeLarge = 0x03,
+        SizeXlarge = 0x04,
+        SizeMask = 0x0f,
+    }
+
+    /// <summary>The device configuration: night mode, locales and the screen size class (a normal phone screen).</summary>
     public sealed class Configuration : Java.Lang.Object
     {
         public Configuration()
         {
             UiMode = UiMode.NightNo;
+            ScreenLayout = ScreenLayout.SizeNormal;
         }
 
         public Configuration(Configuration o)
         {
             UiMode = o.UiMode;
             Locales = o.Locales;
+            ScreenLayout = o.ScreenLayout;
         }
 
         public UiMode UiMode { get; set; }
+        public ScreenLayout ScreenLayout { get; set; }
         public Android.OS.LocaleList Locales { get; set; }
 
         public void SetLocale(Java.Util.Locale loc) => Locales = new Android.OS.LocaleList(loc);

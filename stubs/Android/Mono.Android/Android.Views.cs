@@ -75,6 +75,50 @@ namespace Android.Views
 
         public bool Enabled { get; set; } = true;
 
+        /// <summary>The layout parameters the parent places the view by.</summary>
+        public virtual ViewGroup.LayoutParams LayoutParameters { get; set; }
+
+        /// <summary>The view's edges in its parent, in pixels; no layout pass runs here, so they stay 0.</summary>
+        public int Top { get; set; }
+        public int Bottom { get; set; }
+        public int Height => Bottom - Top;
+
+        /// <summary>Raised when a layout pass moves the view's edges; none runs here.</summary>
+        public event EventHandler<LayoutChangeEventArgs> LayoutChange;
+
+        /// <summary>Queues the action on the main thread's looper.</summary>
+        public bool Post(Action action)
+        {
+            Android.OS.Looper.MainLooper.Post(action);
+            return true;
+        }
+
+        public class LayoutChangeEventArgs : EventArgs
+        {
+            public LayoutChangeEventArgs(View v, int left, int top, int right, int bottom, int oldLeft, int oldTop, int oldRight, int oldBottom)
+            {
+                V = v;
+                Left = left;
+                Top = top;
+                Right = right;
+                Bottom = bottom;
+                OldLeft = oldLeft;
+                OldTop = oldTop;
+                OldRight = oldRight;
+                OldBottom = oldBottom;
+            }
+
+            public View V { get; }
+            public int Left { get; }
+            public int Top { get; }
+            public int Right { get; }
+            public int Bottom { get; }
+            public int OldLeft { get; }
+            public int OldTop { get; }
+            public int OldRight { get; }
+            public int OldBottom { get; }
+        }
+
         public event EventHandler Click;
 
         /// <summary>The listener set with SetOnClickListener; it is told of each click after the Click handlers.</summary>
@@ -108,7 +152,30 @@ namespace Android.Views
 
         public T FindViewById<T>(int id) where T : View => (T)FindViewTraversal(id);
 
+        private ViewTreeObserver viewTreeObserver;
+
+        /// <summary>The observer of the tree the view is in; each view keeps its own here.</summary>
+        public ViewTreeObserver ViewTreeObserver => viewTreeObserver ??= new ViewTreeObserver();
+
         internal virtual View FindViewTraversal(int id) => Id == id ? this : null;
+    }
+
+    /// <summary>
+    /// Holds the listeners told before the tree is drawn. Nothing is drawn here, so the pre-draw
+    /// listeners are kept but never asked.
+    /// </summary>
+    public sealed class ViewTreeObserver : Java.Lang.Object
+    {
+        private readonly List<IOnPreDrawListener> preDrawListeners = new List<IOnPreDrawListener>();
+
+        public void AddOnPreDrawListener(IOnPreDrawListener listener) => preDrawListeners.Add(listener);
+
+        public void RemoveOnPreDrawListener(IOnPreDrawListener victim) => preDrawListeners.Remove(victim);
+
+        public interface IOnPreDrawListener : Android.Runtime.IJavaObject
+        {
+            bool OnPreDraw();
+        }
     }
 
     public class ViewGroup : View, IViewParent
@@ -164,6 +231,26 @@ namespace Android.Views
 
             public int Width { get; }
             public int Height { get; }
+        }
+
+        public class MarginLayoutParams : LayoutParams
+        {
+            public MarginLayoutParams(int width, int height) : base(width, height)
+            {
+            }
+
+            public int LeftMargin { get; set; }
+            public int TopMargin { get; set; }
+            public int RightMargin { get; set; }
+            public int BottomMargin { get; set; }
+
+            public void SetMargins(int left, int top, int right, int bottom)
+            {
+                LeftMargin = left;
+                TopMargin = top;
+                RightMargin = right;
+                BottomMargin = bottom;
+            }
         }
     }
 
