@@ -6,7 +6,7 @@ using Android.OS;
 using Android.Views;
 using Caltavia.Android;
 using Wearable.Common;
-using Wearable.Common.Settings;
+using static Wearable.Common.Settings;
 
 namespace Wearable.Android
 {
