@@ -78,13 +78,34 @@ namespace Android.Views
         /// <summary>The layout parameters the parent places the view by.</summary>
         public virtual ViewGroup.LayoutParams LayoutParameters { get; set; }
 
-        /// <summary>The view's edges in its parent, in pixels; no layout pass runs here, so they stay 0.</summary>
+        /// <summary>The view's edges in its parent, in pixels, as the last Layout call set them (0 until one runs).</summary>
+        public int Left { get; set; }
         public int Top { get; set; }
+        public int Right { get; set; }
         public int Bottom { get; set; }
+        public int Width => Right - Left;
         public int Height => Bottom - Top;
 
-        /// <summary>Raised when a layout pass moves the view's edges; none runs here.</summary>
+        /// <summary>Raised when a layout pass moves the view's edges.</summary>
         public event EventHandler<LayoutChangeEventArgs> LayoutChange;
+
+        /// <summary>Places the view at the given edges, lays out its content and reports a move to LayoutChange.</summary>
+        public virtual void Layout(int l, int t, int r, int b)
+        {
+            int oldLeft = Left, oldTop = Top, oldRight = Right, oldBottom = Bottom;
+            bool changed = l != oldLeft || t != oldTop || r != oldRight || b != oldBottom;
+            Left = l;
+            Top = t;
+            Right = r;
+            Bottom = b;
+            OnLayout(changed, l, t, r, b);
+            if (changed)
+                LayoutChange?.Invoke(this, new LayoutChangeEventArgs(this, l, t, r, b, oldLeft, oldTop, oldRight, oldBottom));
+        }
+
+        protected virtual void OnLayout(bool changed, int left, int top, int right, int bottom)
+        {
+        }
 
         /// <summary>Queues the action on the main thread's looper.</summary>
         public bool Post(Action action)
@@ -189,6 +210,12 @@ namespace Android.Views
         public int ChildCount => children.Count;
 
         public View GetChildAt(int index) => children[index];
+
+        public void RemoveViewAt(int index)
+        {
+            children[index].Parent = null;
+            children.RemoveAt(index);
+        }
 
         public void AddView(View child) => AddView(child, null);
 
