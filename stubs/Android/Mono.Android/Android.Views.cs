@@ -75,6 +75,9 @@ namespace Android.Views
 
         public bool Enabled { get; set; } = true;
 
+        /// <summary>Whether the view's content is clipped to its outline (its background's shape).</summary>
+        public bool ClipToOutline { get; set; }
+
         /// <summary>The layout parameters the parent places the view by.</summary>
         public virtual ViewGroup.LayoutParams LayoutParameters { get; set; }
 

@@ -65,6 +65,19 @@ namespace Android.Widget
         public void SetTextAppearance(Context context, int resId) => TextAppearance = resId;
     }
 
+    /// <summary>Shows an image; here the drawable resource it was given stands for the picture.</summary>
+    public class ImageView : View
+    {
+        public ImageView(Context context) : base(context)
+        {
+        }
+
+        /// <summary>The drawable resource shown, 0 for none.</summary>
+        public int ImageResource { get; private set; }
+
+        public virtual void SetImageResource(int resId) => ImageResource = resId;
+    }
+
     public class EditText : TextView
     {
         public EditText(Context context) : base(context)
@@ -149,6 +162,7 @@ namespace Android.Text
         ClassText = 0x1,
         TextVariationPassword = 0x80,
         TextVariationVisiblePassword = 0x90,
+        TextFlagCapCharacters = 0x1000,
         TextFlagNoSuggestions = 0x80000,
     }
 }
