@@ -43,7 +43,7 @@ namespace Wearable.Android
         };
 
         protected override WearableAppTrace.Screen ScreenId => WearableAppTrace.Screen.Dashboard;
-        protected override int? PreSelectedMenuItemId => Resource.Id.tabbarBtnDashboard;
+        protected override int? PreSelectedMenuItemId => Resource.Id.nav_dashboard;
 
         LocalBroadcastManager localBcMgr;
         LinearLayout statusBarExpandCollapseLinearLayout;

@@ -29,7 +29,7 @@ namespace Wearable.Android
         private AndroidX.SwipeRefreshLayout.Widget.SwipeRefreshLayout refreshContainer;
 
         protected override Screen ScreenId => Screen.Messages;
-        protected override int? PreSelectedMenuItemId => Resource.Id.MessagesMenuItem;
+        protected override int? PreSelectedMenuItemId => Resource.Id.nav_messages;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {

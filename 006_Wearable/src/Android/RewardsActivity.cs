@@ -31,7 +31,7 @@ namespace Wearable.Android
 
         protected override WearableAppTrace.Screen ScreenId => WearableAppTrace.Screen.Rewards;
 
-        protected override int? PreSelectedMenuItemId => Resource.Id.navigation_rewards;
+        protected override int? PreSelectedMenuItemId => Resource.Id.nav_rewards;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
