@@ -8,6 +8,16 @@ using Android.Content;
 
 namespace Android.Views
 {
+    public enum FocusSearchDirection
+    {
+        Backward = 1,
+        Forward = 2,
+        Left = 17,
+        Up = 33,
+        Right = 66,
+        Down = 130,
+    }
+
     public enum ViewStates
     {
         Visible = 0,
@@ -88,6 +98,42 @@ namespace Android.Views
         public int Bottom { get; set; }
         public int Width => Right - Left;
         public int Height => Bottom - Top;
+
+        /// <summary>Raised when the view gains or loses the focus.</summary>
+        public event EventHandler<FocusChangeEventArgs> FocusChange;
+
+        public bool IsFocused { get; private set; }
+
+        /// <summary>Gives the view the focus and tells FocusChange.</summary>
+        public bool RequestFocus()
+        {
+            if (!IsFocused)
+            {
+                IsFocused = true;
+                FocusChange?.Invoke(this, new FocusChangeEventArgs(true));
+            }
+            return true;
+        }
+
+        /// <summary>Takes the focus from the view and tells FocusChange.</summary>
+        public void ClearFocus()
+        {
+            if (IsFocused)
+            {
+                IsFocused = false;
+                FocusChange?.Invoke(this, new FocusChangeEventArgs(false));
+            }
+        }
+
+        public class FocusChangeEventArgs : EventArgs
+        {
+            public FocusChangeEventArgs(bool hasFocus)
+            {
+                HasFocus = hasFocus;
+            }
+
+            public bool HasFocus { get; }
+        }
 
         /// <summary>Raised when a layout pass moves the view's edges.</summary>
         public event EventHandler<LayoutChangeEventArgs> LayoutChange;
@@ -390,6 +436,14 @@ namespace Android.Views.InputMethods
         Forced = 2,
     }
 
+    [Flags]
+    public enum HideSoftInputFlags
+    {
+        None = 0,
+        ImplicitOnly = 1,
+        NotAlways = 2,
+    }
+
     /// <summary>The soft keyboard: shown for a view until hidden; the device types into views directly.</summary>
     public class InputMethodManager : Java.Lang.Object
     {
@@ -401,7 +455,7 @@ namespace Android.Views.InputMethods
             return true;
         }
 
-        public bool HideSoftInputFromWindow(Android.OS.IBinder windowToken, int flags)
+        public bool HideSoftInputFromWindow(Android.OS.IBinder windowToken, HideSoftInputFlags flags)
         {
             ShownFor = null;
             return true;

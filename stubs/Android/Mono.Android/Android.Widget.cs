@@ -65,6 +65,25 @@ namespace Android.Widget
         public void SetTextAppearance(Context context, int resId) => TextAppearance = resId;
     }
 
+    /// <summary>A frame whose one child scrolls vertically; the scroll position is kept, nothing is drawn.</summary>
+    public class ScrollView : FrameLayout
+    {
+        public ScrollView(Context context) : base(context)
+        {
+        }
+
+        public int ScrollY { get; private set; }
+
+        /// <summary>Scrolls to the top (Up) or the bottom (Down) of the child.</summary>
+        public bool FullScroll([Android.Runtime.GeneratedEnum] FocusSearchDirection direction)
+        {
+            int target = direction == FocusSearchDirection.Down && ChildCount > 0 ? System.Math.Max(0, GetChildAt(0).Height - Height) : 0;
+            bool moved = target != ScrollY;
+            ScrollY = target;
+            return moved;
+        }
+    }
+
     /// <summary>Shows an image; here the drawable resource it was given stands for the picture.</summary>
     public class ImageView : View
     {
