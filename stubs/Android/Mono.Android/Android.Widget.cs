@@ -37,7 +37,23 @@ namespace Android.Widget
         {
         }
 
-        public string Text { get; set; }
+        private string text;
+
+        /// <summary>The text; a change is told to AfterTextChanged, as typing or setting it does.</summary>
+        public string Text
+        {
+            get => text;
+            set
+            {
+                if (value == text)
+                    return;
+                text = value;
+                AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(new SpannableStringBuilder(value ?? string.Empty)));
+            }
+        }
+
+        public event System.EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
+
         public int TextAppearance { get; private set; }
 
         private Java.Lang.ICharSequence textFormatted;
@@ -148,6 +164,35 @@ namespace Android.Text
     public enum SpanTypes
     {
         ExclusiveExclusive = 33,
+    }
+
+    /// <summary>Text that can be changed; here the text a view holds after a change.</summary>
+    public interface IEditable : Java.Lang.ICharSequence
+    {
+    }
+
+    public class SpannableStringBuilder : Java.Lang.Object, IEditable
+    {
+        private readonly string text;
+
+        public SpannableStringBuilder(string text)
+        {
+            this.text = text;
+        }
+
+        public int Length() => text.Length;
+
+        public override string ToString() => text;
+    }
+
+    public class AfterTextChangedEventArgs : System.EventArgs
+    {
+        public AfterTextChangedEventArgs(IEditable editable)
+        {
+            Editable = editable;
+        }
+
+        public IEditable Editable { get; }
     }
 
     /// <summary>Fixed text with spans laid over ranges of it.</summary>
