@@ -1,7 +1,6 @@
 using System;
 using Android.Content;
 using Android.Graphics;
-using Android.Icu.Text;
 using Android.Text;
 using Android.Text.Style;
 using Android.Views;
@@ -9,7 +8,7 @@ using Android.Widget;
 using AndroidX.AppCompat.Widget;
 using Java.Lang;
 using Caltavia.Android;
-using Wearable.Common.IDs;
+using static Wearable.Common.IDs;
 
 namespace Wearable.Android
 {

@@ -224,5 +224,15 @@ namespace AndroidX.AppCompat.Widget
         public Toolbar(Context context) : base(context)
         {
         }
+
+        /// <summary>The drawable of the navigation button (the back arrow), 0 for none.</summary>
+        public int NavigationIconResource { get; private set; }
+
+        /// <summary>The listener a tap on the navigation button goes to.</summary>
+        internal Android.Views.View.IOnClickListener NavigationOnClickListener { get; private set; }
+
+        public void SetNavigationIcon(int resId) => NavigationIconResource = resId;
+
+        public void SetNavigationOnClickListener(Android.Views.View.IOnClickListener listener) => NavigationOnClickListener = listener;
     }
 }

@@ -580,6 +580,9 @@ namespace Android.App
             content.AddView(view);
         }
 
+        /// <summary>Inflates the layout in the dialog's context and makes it the content.</summary>
+        public void SetContentView(int layoutResID) => SetContentView(LayoutInflater.From(Context).Inflate(layoutResID, null, false));
+
         public View FindViewById(int id) => content.FindViewById<View>(id);
 
         public T FindViewById<T>(int id) where T : View => content.FindViewById<T>(id);
@@ -621,7 +624,7 @@ namespace Android.App
         public void SetOnCancelListener(IDialogInterfaceOnCancelListener listener) => cancelListener = listener;
 
         /// <summary>Tells the cancel listener, then dismisses the dialog.</summary>
-        public void Cancel()
+        public virtual void Cancel()
         {
             cancelListener?.OnCancel(this);
             Dismiss();

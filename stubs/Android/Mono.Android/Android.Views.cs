@@ -74,6 +74,7 @@ namespace Android.Views
         }
 
         public Context Context { get; }
+        public Android.Content.Res.Resources Resources => Context.Resources;
         public int Id { get; set; }
         public ViewStates Visibility { get; set; }
         public IViewParent Parent { get; internal set; }
@@ -149,7 +150,22 @@ namespace Android.Views
             Bottom = b;
             OnLayout(changed, l, t, r, b);
             if (changed)
+            {
                 LayoutChange?.Invoke(this, new LayoutChangeEventArgs(this, l, t, r, b, oldLeft, oldTop, oldRight, oldBottom));
+                foreach (var listener in layoutChangeListeners.ToArray())
+                    listener.OnLayoutChange(this, l, t, r, b, oldLeft, oldTop, oldRight, oldBottom);
+            }
+        }
+
+        private readonly List<IOnLayoutChangeListener> layoutChangeListeners = new List<IOnLayoutChangeListener>();
+
+        public void AddOnLayoutChangeListener(IOnLayoutChangeListener listener) => layoutChangeListeners.Add(listener);
+
+        public void RemoveOnLayoutChangeListener(IOnLayoutChangeListener listener) => layoutChangeListeners.Remove(listener);
+
+        public interface IOnLayoutChangeListener : Android.Runtime.IJavaObject
+        {
+            void OnLayoutChange(View v, int left, int top, int right, int bottom, int oldLeft, int oldTop, int oldRight, int oldBottom);
         }
 
         protected virtual void OnLayout(bool changed, int left, int top, int right, int bottom)

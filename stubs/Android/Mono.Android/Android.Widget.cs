@@ -47,10 +47,26 @@ namespace Android.Widget
             {
                 if (value == text)
                     return;
+                var old = text ?? string.Empty;
+                var now = value ?? string.Empty;
+                foreach (var watcher in textWatchers.ToArray())
+                    watcher.BeforeTextChanged(new SpannableStringBuilder(old), 0, old.Length, now.Length);
                 text = value;
-                AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(new SpannableStringBuilder(value ?? string.Empty)));
+                var editable = new SpannableStringBuilder(now);
+                foreach (var watcher in textWatchers.ToArray())
+                    watcher.OnTextChanged(editable, 0, old.Length, now.Length);
+                foreach (var watcher in textWatchers.ToArray())
+                    watcher.AfterTextChanged(editable);
+                AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(editable));
             }
         }
+
+        /// <summary>The watchers told of each change of the text: the whole text is replaced.</summary>
+        private readonly System.Collections.Generic.List<ITextWatcher> textWatchers = new System.Collections.Generic.List<ITextWatcher>();
+
+        public void AddTextChangedListener(ITextWatcher watcher) => textWatchers.Add(watcher);
+
+        public void RemoveTextChangedListener(ITextWatcher watcher) => textWatchers.Remove(watcher);
 
         public event System.EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
 
@@ -183,6 +199,15 @@ namespace Android.Text
         public int Length() => text.Length;
 
         public override string ToString() => text;
+    }
+
+    public interface ITextWatcher : Android.Runtime.IJavaObject
+    {
+        void AfterTextChanged(IEditable s);
+
+        void BeforeTextChanged(Java.Lang.ICharSequence s, int start, int count, int after);
+
+        void OnTextChanged(Java.Lang.ICharSequence s, int start, int before, int count);
     }
 
     public class AfterTextChangedEventArgs : System.EventArgs
