@@ -259,6 +259,21 @@ namespace Wearable.Android
         }
 
         /// <summary>
+        /// A tap on a month's header (its Tag is the month's holder) opens or closes the month's
+        /// payments, turning the chevron with it.
+        /// </summary>
+        void View.IOnClickListener.OnClick(View v)
+        {
+            CaltaviaApp.CheckUIThread();
+            if (v?.Tag is not RewardsMonthViewHolder vhM)
+                return;
+
+            vhM.IsExpanded = !vhM.IsExpanded;
+            vhM.Chevron.Animate().SetDuration(300).ScaleY(vhM.IsExpanded ? -1f : 1f);
+            vhM.ExpandableArea.Visibility = vhM.IsExpanded ? ViewStates.Visible : ViewStates.Gone;
+        }
+
+        /// <summary>
         /// Update the underlying data of this adapter and to redraw the associated
         /// <see cref="RecyclerView"/>.
         /// </summary>

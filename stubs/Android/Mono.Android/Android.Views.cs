@@ -86,6 +86,15 @@ namespace Android.Views
 
         public bool Enabled { get; set; } = true;
 
+        /// <summary>An object the app keeps with the view.</summary>
+        public Java.Lang.Object Tag { get; set; }
+
+        public float ScaleX { get; set; } = 1f;
+        public float ScaleY { get; set; } = 1f;
+
+        /// <summary>Animates the view's properties; nothing is drawn here, so each reaches its end value at once.</summary>
+        public ViewPropertyAnimator Animate() => new ViewPropertyAnimator(this);
+
         /// <summary>Whether the view's content is clipped to its outline (its background's shape).</summary>
         public bool ClipToOutline { get; set; }
 
@@ -261,6 +270,36 @@ namespace Android.Views
         public interface IOnPreDrawListener : Android.Runtime.IJavaObject
         {
             bool OnPreDraw();
+        }
+    }
+
+    public sealed class ViewPropertyAnimator : Java.Lang.Object
+    {
+        private readonly View view;
+
+        internal ViewPropertyAnimator(View view)
+        {
+            this.view = view;
+        }
+
+        public long Duration { get; private set; }
+
+        public ViewPropertyAnimator SetDuration(long duration)
+        {
+            Duration = duration;
+            return this;
+        }
+
+        public ViewPropertyAnimator ScaleX(float value)
+        {
+            view.ScaleX = value;
+            return this;
+        }
+
+        public ViewPropertyAnimator ScaleY(float value)
+        {
+            view.ScaleY = value;
+            return this;
         }
     }
 
