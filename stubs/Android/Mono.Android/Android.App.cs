@@ -437,6 +437,14 @@ namespace Android.App
 
         public virtual bool OnOptionsItemSelected(IMenuItem item) => false;
 
+        /// <summary>Fills the options menu; false shows none.</summary>
+        public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
+
+        public MenuInflater MenuInflater => new MenuInflater(this);
+
+        /// <summary>The options menu, made once the activity first comes to the front.</summary>
+        internal IMenu OptionsMenu { get; private set; }
+
         public T FindViewById<T>(int id) where T : View => content.FindViewById<T>(id);
 
         public View FindViewById(int id) => content.FindViewById<View>(id);
@@ -520,6 +528,13 @@ namespace Android.App
         internal void PerformResume()
         {
             OnResume();
+            if (OptionsMenu == null)
+            {
+                var menu = new Android.Views.Menu(this);
+                if (!OnCreateOptionsMenu(menu))
+                    menu.Clear();
+                OptionsMenu = menu;
+            }
             foreach (var callback in Callbacks)
                 callback.OnActivityResumed(this);
         }

@@ -106,6 +106,14 @@ namespace Android.Content.Res
             return XDocument.Load(Path.Combine(AppContext.BaseDirectory, "AndroidResources", entry.assembly.GetName().Name, "layout", entry.name + ".xml"));
         }
 
+        /// <summary>The XML of a menu resource, from the menu folder of the part that names it.</summary>
+        internal XDocument GetMenu(int id)
+        {
+            if (!names.TryGetValue(("Menu", id), out var entry))
+                throw new NotFoundException($"Menu resource ID #0x{id:x}");
+            return XDocument.Load(Path.Combine(AppContext.BaseDirectory, "AndroidResources", entry.assembly.GetName().Name, "menu", entry.name + ".xml"));
+        }
+
         /// <summary>A colour as ARGB; the framework's transparent is 0.</summary>
         public int GetColor(int id) =>
             id == Android.Resource.Color.Transparent ? 0 : (int)Convert.ToUInt32(Value("Color", "color", id).TrimStart('#').PadLeft(8, 'F'), 16);

@@ -62,6 +62,91 @@ namespace Android.Views
         int ItemId { get; }
     }
 
+    /// <summary>The items of an options menu, in the order they were added.</summary>
+    public interface IMenu : Android.Runtime.IJavaObject
+    {
+        IMenuItem Add(int groupId, int itemId, int order, int titleRes);
+
+        IMenuItem FindItem(int id);
+
+        IMenuItem GetItem(int index);
+
+        int Size();
+
+        void Clear();
+    }
+
+    /// <summary>An activity's options menu; an item shows its title.</summary>
+    internal sealed class Menu : Java.Lang.Object, IMenu
+    {
+        private readonly Context context;
+        private readonly List<MenuItem> items = new List<MenuItem>();
+
+        internal Menu(Context context)
+        {
+            this.context = context;
+        }
+
+        public IMenuItem Add(int groupId, int itemId, int order, int titleRes) => Add(itemId, titleRes == 0 ? null : context.GetString(titleRes));
+
+        internal IMenuItem Add(int itemId, string title)
+        {
+            var item = new MenuItem(itemId, title);
+            items.Add(item);
+            return item;
+        }
+
+        public IMenuItem FindItem(int id) => items.FirstOrDefault(i => i.ItemId == id);
+
+        public IMenuItem GetItem(int index) => items[index];
+
+        public int Size() => items.Count;
+
+        public void Clear() => items.Clear();
+    }
+
+    internal sealed class MenuItem : Java.Lang.Object, IMenuItem
+    {
+        internal MenuItem(int itemId, string title)
+        {
+            ItemId = itemId;
+            Title = title;
+        }
+
+        public int ItemId { get; }
+
+        internal string Title { get; }
+    }
+
+    /// <summary>Fills a menu from a menu resource: each item element with its android:id and android:title.</summary>
+    public class MenuInflater : Java.Lang.Object
+    {
+        private readonly Context context;
+
+        public MenuInflater(Context context)
+        {
+            this.context = context;
+        }
+
+        public void Inflate(int menuRes, IMenu menu)
+        {
+            var ns = Android.Content.Res.Resources.AndroidNs;
+            foreach (var element in context.Resources.GetMenu(menuRes).Root.Elements("item"))
+            {
+                var id = (string)element.Attribute(ns + "id");
+                var title = (string)element.Attribute(ns + "title");
+                int itemId = id == null ? 0 : context.Resources.GetIdentifier(id.Substring(id.IndexOf('/') + 1), "id");
+                string text = title != null && title.StartsWith("@string/")
+                    ? context.Resources.GetString(context.Resources.GetIdentifier(title.Substring(8), "string"))
+                    : title;
+                if (menu is Menu own)
+                    own.Add(itemId, text);
+                else
+                    menu.Add(0, itemId, 0, 0);
+            }
+        }
+    }
+
     public interface IViewParent : Android.Runtime.IJavaObject
     {
     }
@@ -246,6 +331,8 @@ namespace Android.Views
         }
 
         public T FindViewById<T>(int id) where T : View => (T)FindViewTraversal(id);
+
+        public View FindViewById(int id) => FindViewTraversal(id);
 
         private ViewTreeObserver viewTreeObserver;
 
