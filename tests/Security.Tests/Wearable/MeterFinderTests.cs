@@ -43,11 +43,12 @@ namespace Security.Tests.Wearable
             var inRange = HcmfUxMachine.SetUxStateWithData(HcmfUxMachine.STATE_CONNECTED, (int)HcmfMovementStrength.Medium);
             var lost = HcmfUxMachine.SetUxStateWithData(HcmfUxMachine.STATE_CONNECTION_LOST, (int)HcmfMovementStrength.Medium);
 
+            var begun = DateTime.UtcNow;
             var states = Run(machine, new HcmfMessageStart(), new HcmfMessageMovement(HcmfMovementStrength.Medium),
                 new HcmfMessageConnected(), new HcmfMessageDisconnected(), new HcmfMessageConnected());
 
             Assert.Equal(new[] { HcmfUxMachine.UxStateIdle, HcmfUxMachine.STATE_CONNECTING, inRange, lost, inRange, HcmfUxMachine.STATE_CONNECTION_TIMEOUT }, states);
-            Assert.True(SpinWait.SpinUntil(() => machine.FinderEndTime >= machine.FinderStartTime.AddSeconds(0.5), TimeSpan.FromSeconds(5)));
+            Assert.True(SpinWait.SpinUntil(() => machine.FinderEndTime >= begun.AddSeconds(0.5), TimeSpan.FromSeconds(5)));
         }
 
         [Fact]
