@@ -7,14 +7,11 @@ using Android.Content;
 using Android.OS;
 using Android.Runtime;
 using Android.Widget;
-using AndroidX.Core.Widget;
 using AndroidX.Fragment.App;
 using Caltavia.Android;
 using Utils.Common;
 using Android.Views;
 using Wearable.Common;
-using static Caltavia.Android.CommonExtensions;
-using static Wearable.Common.Common;
 using Android.App;
 
 namespace Wearable.Android

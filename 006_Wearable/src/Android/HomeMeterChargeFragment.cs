@@ -3,7 +3,6 @@ using Android.OS;
 using Android.Views;
 using Caltavia.Android;
 using Wearable.Common;
-using static Caltavia.Android.CommonExtensions;
 
 namespace Wearable.Android
 {

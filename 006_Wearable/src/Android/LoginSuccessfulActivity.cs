@@ -17,11 +17,8 @@ using AndroidX.LocalBroadcastManager.Content;
 using Caltavia.Android;
 using Caltavia.Common;
 using Wearable.Common;
-using Wearable.Common.API;
-using Wearable.Common.UWP;
 using Utils;
 using Utils.Common;
-using WatermarkAndroid;
 using BuildVersionCodes = global::Android.OS.BuildVersionCodes;
 
 namespace Wearable.Android

@@ -13,7 +13,7 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using Wearable.Common;
-using Wearable.Common.Settings;
+using static Wearable.Common.Settings;
 using TaskEx = System.Threading.Tasks.Task;
 
 namespace Wearable.Android

@@ -25,7 +25,7 @@ using System.Threading.Tasks;
 using System.Web;
 using Utils.Common;
 using Wearable.Common;
-using Toast = Wearable.Android.Views.Toast;
+using Toast = Android.Widget.Toast;
 
 namespace Wearable.Android
 {

@@ -1548,7 +1548,7 @@ namespace Wearable.Android
             catch (OperationCanceledException) { /* NO OP */ }
         }
 
-        protected override async Task<(EnvironmentLookupResponse result, string apiHostName)>
+        protected override async Task<(EnvironmentLookupResponse, string)>
             GetAuthClientId(string login)
         {
             try
@@ -1665,6 +1665,28 @@ namespace Wearable.Android
         }
 
         #endregion
+
+        /// <summary>
+        /// The logged-in screens came up: the wizard slides out, and once it is out it closes and
+        /// OnboardingWizardDone is sent.
+        /// </summary>
+        protected virtual void OnLoggedInFlowActivated(bool onBoardingContinued)
+        {
+            CheckUIThread();
+
+            if (onBoardingWizardContentView == null)
+                OnLoggedInFlowAnimationEnd();
+            else
+                onBoardingWizardContentView.Animate().TranslationX(-screenWidth).SetListener(loggedInFlowListener);
+        }
+
+        /// <summary>Slides the wizard to its completed page.</summary>
+        protected void MoveToCompletedPage()
+        {
+            CheckUIThread();
+
+            onBoardingWizardContentView?.Animate().TranslationX(-((int)OnBoardingScreen.Completed - 1) * screenWidth).SetListener(null);
+        }
 
         private void OnLoggedInFlowAnimationEnd()
         {

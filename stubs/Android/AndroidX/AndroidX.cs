@@ -1,6 +1,7 @@
 // Stand-in of AndroidX (Xamarin.AndroidX.Core, .AppCompat, .Fragment, .LocalBroadcastManager): the
 // compat helpers, the compat activity with its action bar and night mode, fragments (which keep the
 // state their host activity gives them) and the in-process broadcast manager.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Android.App;
@@ -90,6 +91,14 @@ namespace AndroidX.Core.Content
     }
 }
 
+namespace AndroidX.Core.Content.Resources
+{
+    public class ResourcesCompat : Java.Lang.Object
+    {
+        public static Android.Graphics.Typeface GetFont(Context context, int id) => new Android.Graphics.Typeface(id);
+    }
+}
+
 namespace AndroidX.Core.Content.PM
 {
     public class PackageInfoCompat : Java.Lang.Object
@@ -139,14 +148,215 @@ namespace AndroidX.Activity
     }
 }
 
+namespace AndroidX.Activity.Result
+{
+    public interface IActivityResultCallback : Android.Runtime.IJavaObject
+    {
+        void OnActivityResult(Java.Lang.Object result);
+    }
+
+    /// <summary>Starts an activity whose result goes to the callback it was registered with.</summary>
+    public class ActivityResultLauncher : Java.Lang.Object
+    {
+        private readonly Android.App.Activity host;
+        private IActivityResultCallback callback;
+
+        internal ActivityResultLauncher(Android.App.Activity host, IActivityResultCallback callback)
+        {
+            this.host = host;
+            this.callback = callback;
+        }
+
+        public void Launch(Java.Lang.Object input) =>
+            ActivityThread.StartActivityForCallback(host, (Intent)input, result => callback?.OnActivityResult(result));
+
+        public void Unregister() => callback = null;
+    }
+}
+
+namespace AndroidX.Activity.Result.Contract
+{
+    public static class ActivityResultContracts
+    {
+        public class StartActivityForResult : Java.Lang.Object
+        {
+        }
+    }
+}
+
 namespace AndroidX.Fragment.App
 {
     public class FragmentActivity : AndroidX.Activity.ComponentActivity
     {
+        private FragmentManager supportFragmentManager;
+
+        /// <summary>The fragments hosted in this activity's own views.</summary>
+        public FragmentManager SupportFragmentManager =>
+            supportFragmentManager ??= new FragmentManager(this, id => FindViewById<Android.Views.ViewGroup>(id));
+
+        internal override void DispatchResumed() => supportFragmentManager?.MoveTo(FragmentManager.State.Resumed);
+
+        internal override void DispatchPaused() => supportFragmentManager?.MoveTo(FragmentManager.State.Created);
+
+        internal override void DispatchDestroyed() => supportFragmentManager?.MoveTo(FragmentManager.State.Destroyed);
+    }
+
+    /// <summary>
+    /// Adds, replaces and removes fragments in container views of their host, and takes each
+    /// through its lifecycle as the host moves through its own. Transactions run when committed.
+    /// </summary>
+    public class FragmentManager : Java.Lang.Object
+    {
+        internal enum State
+        {
+            Destroyed,
+            Created,
+            Resumed,
+        }
+
+        private readonly FragmentActivity host;
+        private readonly Func<int, Android.Views.ViewGroup> findContainer;
+        private readonly List<(Fragment fragment, int containerId, string tag)> added = new List<(Fragment, int, string)>();
+        private State state = State.Created;
+
+        internal FragmentManager(FragmentActivity host, Func<int, Android.Views.ViewGroup> findContainer)
+        {
+            this.host = host;
+            this.findContainer = findContainer;
+            if (host.IsResumedState)
+                state = State.Resumed;
+        }
+
+        public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
+
+        /// <summary>The fragment added last to the container with this id.</summary>
+        public Fragment FindFragmentById(int id) => added.LastOrDefault(f => f.containerId == id).fragment;
+
+        public Fragment FindFragmentByTag(string tag) => added.LastOrDefault(f => f.tag != null && f.tag == tag).fragment;
+
+        internal void Add(int containerId, Fragment fragment, string tag)
+        {
+            added.Add((fragment, containerId, tag));
+            fragment.Activity = host;
+            fragment.OnAttach(host);
+            fragment.OnCreate(null);
+            var container = findContainer(containerId);
+            var view = fragment.OnCreateView(Android.Views.LayoutInflater.From(host), container, null);
+            fragment.View = view;
+            if (view != null)
+            {
+                container?.AddView(view);
+                fragment.OnViewCreated(view, null);
+            }
+            if (state == State.Resumed)
+                Resume(fragment);
+        }
+
+        internal void Remove(Fragment fragment)
+        {
+            int index = added.FindIndex(f => f.fragment == fragment);
+            if (index < 0)
+                return;
+            var containerId = added[index].containerId;
+            added.RemoveAt(index);
+            fragment.IsRemoving = true;
+            Destroy(fragment, containerId);
+        }
+
+        internal void Replace(int containerId, Fragment fragment, string tag)
+        {
+            foreach (var f in added.Where(f => f.containerId == containerId).Select(f => f.fragment).ToList())
+                Remove(f);
+            Add(containerId, fragment, tag);
+        }
+
+        internal void MoveTo(State newState)
+        {
+            if (newState == state)
+                return;
+            state = newState;
+            foreach (var (fragment, containerId, _) in added.ToList())
+            {
+                if (newState == State.Resumed)
+                    Resume(fragment);
+                else
+                    Destroy(fragment, newState == State.Destroyed ? containerId : (int?)null);
+            }
+            if (newState == State.Destroyed)
+                added.Clear();
+        }
+
+        private static void Resume(Fragment fragment)
+        {
+            if (fragment.IsResumed)
+                return;
+            fragment.IsResumed = true;
+            fragment.OnResume();
+            fragment.ChildFragmentManagerIfMade?.MoveTo(State.Resumed);
+        }
+
+        /// <summary>Pauses the fragment; with a container, also takes down its view and detaches it.</summary>
+        private void Destroy(Fragment fragment, int? containerId)
+        {
+            if (fragment.IsResumed)
+            {
+                fragment.ChildFragmentManagerIfMade?.MoveTo(State.Created);
+                fragment.IsResumed = false;
+                fragment.OnPause();
+            }
+            if (containerId is int id)
+            {
+                fragment.ChildFragmentManagerIfMade?.MoveTo(State.Destroyed);
+                if (fragment.View != null)
+                    findContainer(id)?.RemoveView(fragment.View);
+                fragment.OnDestroyView();
+                fragment.OnDestroy();
+                fragment.OnDetach();
+                fragment.IsDetached = true;
+                fragment.Activity = null;
+            }
+        }
+    }
+
+    public class FragmentTransaction : Java.Lang.Object
+    {
+        private readonly FragmentManager manager;
+        private readonly List<Action> operations = new List<Action>();
+
+        internal FragmentTransaction(FragmentManager manager) => this.manager = manager;
+
+        public FragmentTransaction Add(int containerViewId, Fragment fragment) => Add(containerViewId, fragment, null);
+
+        public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag)
+        {
+            operations.Add(() => manager.Add(containerViewId, fragment, tag));
+            return this;
+        }
+
+        public FragmentTransaction Replace(int containerViewId, Fragment fragment)
+        {
+            operations.Add(() => manager.Replace(containerViewId, fragment, null));
+            return this;
+        }
+
+        public FragmentTransaction Remove(Fragment fragment)
+        {
+            operations.Add(() => manager.Remove(fragment));
+            return this;
+        }
+
+        public int Commit()
+        {
+            operations.ForEach(operation => operation());
+            operations.Clear();
+            return 0;
+        }
     }
 
     public class Fragment : Java.Lang.Object
     {
+        private FragmentManager childFragmentManager;
+
         public Context Context => Activity;
         public FragmentActivity Activity { get; internal set; }
         public bool IsAdded => Activity != null;
@@ -155,16 +365,42 @@ namespace AndroidX.Fragment.App
         public bool IsResumed { get; internal set; }
         public bool IsDetached { get; internal set; }
         public bool IsRemoving { get; internal set; }
+        public Android.Content.Res.Resources Resources => Activity.Resources;
+        public Android.Views.LayoutInflater LayoutInflater => Android.Views.LayoutInflater.From(Activity);
+
+        /// <summary>The fragments hosted in this fragment's own views.</summary>
+        public FragmentManager ChildFragmentManager =>
+            childFragmentManager ??= new FragmentManager(Activity, id => View?.FindViewById<Android.Views.ViewGroup>(id));
+
+        internal FragmentManager ChildFragmentManagerIfMade => childFragmentManager;
+
+        public string GetString(int resId) => Resources.GetString(resId);
+
+        public string GetString(int resId, params Java.Lang.Object[] formatArgs) => Activity.GetString(resId, formatArgs);
 
         public virtual void OnAttach(Context context)
         {
         }
+
+        public virtual void OnCreate(Android.OS.Bundle savedInstanceState)
+        {
+        }
+
+        public virtual Android.Views.View OnCreateView(Android.Views.LayoutInflater inflater, Android.Views.ViewGroup container, Android.OS.Bundle savedInstanceState) => null;
 
         public virtual void OnResume()
         {
         }
 
         public virtual void OnPause()
+        {
+        }
+
+        public virtual void OnSaveInstanceState(Android.OS.Bundle outState)
+        {
+        }
+
+        public virtual void OnDestroy()
         {
         }
 
@@ -181,6 +417,11 @@ namespace AndroidX.Fragment.App
         }
 
         public virtual void StartActivity(Intent intent) => Activity.StartActivity(intent);
+
+        public AndroidX.Activity.Result.ActivityResultLauncher RegisterForActivityResult(
+            AndroidX.Activity.Result.Contract.ActivityResultContracts.StartActivityForResult contract,
+            AndroidX.Activity.Result.IActivityResultCallback callback) =>
+            new AndroidX.Activity.Result.ActivityResultLauncher(Activity, callback);
     }
 }
 

@@ -65,7 +65,7 @@ namespace Android.App
         /// Creates the activity the intent names, takes it to the resumed state on top of the
         /// stack and stops the one below; a result goes back to the caller when requestCode >= 0.
         /// </summary>
-        internal static void StartActivity(Activity caller, Intent intent, int requestCode)
+        internal static void StartActivity(Activity caller, Intent intent, int requestCode, Action<Java.Lang.Object> resultCallback = null)
         {
             if (intent.Component == null)
                 throw new ActivityNotFoundException($"No Activity found to handle {intent.Action}");
@@ -76,6 +76,7 @@ namespace Android.App
                 var activity = (Activity)Activator.CreateInstance(intent.Component);
                 activity.Intent = intent;
                 activity.ResultTo = requestCode >= 0 ? (caller, requestCode) : default;
+                activity.ResultCallback = resultCallback;
                 lock (activities)
                     activities.Add(activity);
                 activity.PerformCreate(null);
@@ -84,6 +85,10 @@ namespace Android.App
                 below?.PerformStop();
             });
         }
+
+        /// <summary>Starts an activity whose result (its result intent) goes to the callback.</summary>
+        internal static void StartActivityForCallback(Activity caller, Intent intent, Action<Java.Lang.Object> resultCallback) =>
+            StartActivity(caller, intent, -1, resultCallback);
 
         /// <summary>Whether the activity is the first of the app's one task (the bottom of the stack).</summary>
         internal static bool IsTaskRoot(Activity activity)
@@ -113,6 +118,7 @@ namespace Android.App
                     activities.Remove(activity);
                 if (activity.ResultTo.caller != null)
                     activity.ResultTo.caller.PerformActivityResult(activity.ResultTo.requestCode, activity.ResultCode, activity.ResultData);
+                activity.ResultCallback?.Invoke(activity.ResultData);
                 if (wasTop && TopActivity is Activity top)
                 {
                     top.PerformStart();
@@ -389,6 +395,7 @@ namespace Android.App
         public bool HasWindowFocus => ActivityThread.TopActivity == this;
 
         internal (Activity caller, int requestCode) ResultTo { get; set; }
+        internal Action<Java.Lang.Object> ResultCallback { get; set; }
         internal Result ResultCode { get; private set; } = Result.Canceled;
         internal Intent ResultData { get; private set; }
 
@@ -525,9 +532,26 @@ namespace Android.App
                 callback.OnActivityStarted(this);
         }
 
+        /// <summary>True from resume to pause.</summary>
+        internal bool IsResumedState { get; private set; }
+
+        internal virtual void DispatchResumed()
+        {
+        }
+
+        internal virtual void DispatchPaused()
+        {
+        }
+
+        internal virtual void DispatchDestroyed()
+        {
+        }
+
         internal void PerformResume()
         {
             OnResume();
+            IsResumedState = true;
+            DispatchResumed();
             if (OptionsMenu == null)
             {
                 var menu = new Android.Views.Menu(this);
@@ -541,6 +565,8 @@ namespace Android.App
 
         internal void PerformPause()
         {
+            IsResumedState = false;
+            DispatchPaused();
             OnPause();
             foreach (var callback in Callbacks)
                 callback.OnActivityPaused(this);
@@ -555,6 +581,7 @@ namespace Android.App
 
         internal void PerformDestroy()
         {
+            DispatchDestroyed();
             OnDestroy();
             IsDestroyed = true;
             foreach (var callback in Callbacks)

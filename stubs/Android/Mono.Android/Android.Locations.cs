@@ -49,6 +49,33 @@ namespace Android.Locations
         public const string GpsProvider = "gps";
         public const string NetworkProvider = "network";
 
+        public const string PassiveProvider = "passive";
+
+        private readonly System.Collections.Generic.List<ILocationListener> listeners = new System.Collections.Generic.List<ILocationListener>();
+
         public bool IsProviderEnabled(string provider) => false;
+
+        /// <summary>No provider is on, so the listener only waits.</summary>
+        public void RequestLocationUpdates(string provider, long minTimeMs, float minDistanceM, ILocationListener listener) => listeners.Add(listener);
+
+        public void RemoveUpdates(ILocationListener listener) => listeners.Remove(listener);
+    }
+
+    public enum Availability
+    {
+        OutOfService = 0,
+        TemporarilyUnavailable = 1,
+        Available = 2,
+    }
+
+    public interface ILocationListener : Android.Runtime.IJavaObject
+    {
+        void OnLocationChanged(Location location);
+
+        void OnProviderDisabled(string provider);
+
+        void OnProviderEnabled(string provider);
+
+        void OnStatusChanged(string provider, [Android.Runtime.GeneratedEnum] Availability status, Android.OS.Bundle extras);
     }
 }

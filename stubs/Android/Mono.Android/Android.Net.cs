@@ -92,3 +92,29 @@ namespace Android.Net
         }
     }
 }
+
+namespace Android.Net.Http
+{
+    public enum SslErrorType
+    {
+        Notyetvalid = 0,
+        Expired = 1,
+        Idmismatch = 2,
+        Untrusted = 3,
+        DateInvalid = 4,
+        Invalid = 5,
+    }
+
+    /// <summary>A certificate error of a page load: the page and the first problem found.</summary>
+    public class SslError : Java.Lang.Object
+    {
+        public SslError(SslErrorType error, string url)
+        {
+            PrimaryError = error;
+            Url = url;
+        }
+
+        public SslErrorType PrimaryError { get; }
+        public string Url { get; }
+    }
+}

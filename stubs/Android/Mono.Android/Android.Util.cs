@@ -58,6 +58,20 @@ namespace Android.Graphics
         public int Y { get; }
     }
 
+    public enum TypefaceStyle
+    {
+        Normal = 0,
+        Bold = 1,
+    }
+
+    /// <summary>A font; nothing is drawn here, so it keeps only the resource it came from.</summary>
+    public class Typeface : Java.Lang.Object
+    {
+        internal Typeface(int resourceId) => ResourceId = resourceId;
+
+        internal int ResourceId { get; }
+    }
+
     /// <summary>A colour as ARGB.</summary>
     public struct Color
     {

@@ -175,6 +175,8 @@ namespace Android.Views
         public Java.Lang.Object Tag { get; set; }
 
         public float ScaleX { get; set; } = 1f;
+        public float TranslationX { get; set; }
+        public float TranslationY { get; set; }
         public float ScaleY { get; set; } = 1f;
 
         /// <summary>Animates the view's properties; nothing is drawn here, so each reaches its end value at once.</summary>
@@ -388,6 +390,33 @@ namespace Android.Views
             view.ScaleY = value;
             return this;
         }
+
+        public ViewPropertyAnimator TranslationX(float value)
+        {
+            view.TranslationX = value;
+            return this;
+        }
+
+        public ViewPropertyAnimator TranslationY(float value)
+        {
+            view.TranslationY = value;
+            return this;
+        }
+
+        /// <summary>The listener hears the animation start and end on the next pass of the UI loop.</summary>
+        public ViewPropertyAnimator SetListener(Android.Animation.Animator.IAnimatorListener listener)
+        {
+            if (listener != null)
+            {
+                var animation = new Android.Animation.ValueAnimator { Duration = Duration };
+                Android.OS.Looper.MainLooper.Post(() =>
+                {
+                    listener.OnAnimationStart(animation);
+                    listener.OnAnimationEnd(animation);
+                });
+            }
+            return this;
+        }
     }
 
     public class ViewGroup : View, IViewParent
@@ -409,6 +438,12 @@ namespace Android.Views
         }
 
         public void AddView(View child) => AddView(child, null);
+
+        public void RemoveView(View view)
+        {
+            if (children.Remove(view))
+                view.Parent = null;
+        }
 
         public void RemoveAllViews()
         {

@@ -47,6 +47,15 @@ namespace Android.Widget
             {
                 if (value == text)
                     return;
+                foreach (var filter in Filters)
+                {
+                    var kept = filter.FilterFormatted(new SpannableString(value ?? string.Empty), 0, value?.Length ?? 0,
+                        new SpannableString(text ?? string.Empty), 0, text?.Length ?? 0);
+                    if (kept != null)
+                        value = kept.ToString();
+                }
+                if (value == text)
+                    return;
                 var old = text ?? string.Empty;
                 var now = value ?? string.Empty;
                 foreach (var watcher in textWatchers.ToArray())
@@ -65,6 +74,15 @@ namespace Android.Widget
         private readonly System.Collections.Generic.List<ITextWatcher> textWatchers = new System.Collections.Generic.List<ITextWatcher>();
 
         public void AddTextChangedListener(ITextWatcher watcher) => textWatchers.Add(watcher);
+
+        /// <summary>The filters every new text passes through, as typed text does.</summary>
+        private IInputFilter[] Filters { get; set; } = System.Array.Empty<IInputFilter>();
+
+        public void SetFilters(IInputFilter[] filters) => Filters = filters ?? System.Array.Empty<IInputFilter>();
+
+        public Android.Graphics.Typeface Typeface { get; private set; }
+
+        public void SetTypeface(Android.Graphics.Typeface tf, [Android.Runtime.GeneratedEnum] Android.Graphics.TypefaceStyle style) => Typeface = tf;
 
         public void RemoveTextChangedListener(ITextWatcher watcher) => textWatchers.Remove(watcher);
 
@@ -155,7 +173,180 @@ namespace Android.Widget
         {
         }
 
-        public bool Checked { get; set; }
+        private bool isChecked;
+
+        /// <summary>Checked state; a change is told to CheckedChange.</summary>
+        public bool Checked
+        {
+            get => isChecked;
+            set
+            {
+                if (value == isChecked)
+                    return;
+                isChecked = value;
+                CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value));
+                if (value && Parent is RadioGroup group && this is RadioButton)
+                    group.OnChildChecked(this);
+            }
+        }
+
+        public event System.EventHandler<CheckedChangeEventArgs> CheckedChange;
+
+        public virtual void Toggle() => Checked = !Checked;
+
+        public class CheckedChangeEventArgs : System.EventArgs
+        {
+            public CheckedChangeEventArgs(bool isChecked) => IsChecked = isChecked;
+
+            public bool IsChecked { get; }
+        }
+    }
+
+    public class Switch : CompoundButton
+    {
+        public Switch(Context context) : base(context)
+        {
+        }
+    }
+
+    /// <summary>Checking one radio button of a group unchecks the others; a tap checks it.</summary>
+    public class RadioButton : CompoundButton
+    {
+        public RadioButton(Context context) : base(context)
+        {
+        }
+
+        public override void Toggle()
+        {
+            if (!Checked)
+                Checked = true;
+        }
+    }
+
+    public class RadioGroup : LinearLayout
+    {
+        public RadioGroup(Context context) : base(context)
+        {
+        }
+
+        internal void OnChildChecked(CompoundButton checkedButton)
+        {
+            for (int i = 0; i < ChildCount; i++)
+                if (GetChildAt(i) is RadioButton other && other != checkedButton)
+                    other.Checked = false;
+        }
+    }
+
+    public enum ToastLength
+    {
+        Short = 0,
+        Long = 1,
+    }
+
+    /// <summary>A short message; the last one shown is kept for the device to read.</summary>
+    public class Toast : Java.Lang.Object
+    {
+        private readonly string text;
+
+        private Toast(string text) => this.text = text;
+
+        public static string LastShown { get; private set; }
+
+        public static Toast MakeText(Context context, int resId, [Android.Runtime.GeneratedEnum] ToastLength duration) =>
+            new Toast(context.GetString(resId));
+
+        public void Show() => LastShown = text;
+    }
+
+    public interface IAdapter : Android.Runtime.IJavaObject
+    {
+        int Count { get; }
+
+        View GetView(int position, View convertView, ViewGroup parent);
+    }
+
+    /// <summary>An adapter whose views a list asks for again when its data changes.</summary>
+    public abstract class BaseAdapter : Java.Lang.Object, IAdapter
+    {
+        internal event System.Action DataSetChanged;
+
+        public abstract int Count { get; }
+
+        public abstract long GetItemId(int position);
+
+        public abstract View GetView(int position, View convertView, ViewGroup parent);
+
+        public void NotifyDataSetChanged() => DataSetChanged?.Invoke();
+    }
+
+    public abstract class BaseAdapter<T> : BaseAdapter
+    {
+        public abstract T this[int position] { get; }
+    }
+
+    public abstract class AdapterView : ViewGroup
+    {
+        protected AdapterView(Context context) : base(context)
+        {
+        }
+
+        public event System.EventHandler<ItemClickEventArgs> ItemClick;
+
+        /// <summary>A tap on the item at this position.</summary>
+        public bool PerformItemClick(View view, int position, long id)
+        {
+            if (ItemClick == null)
+                return false;
+            ItemClick(this, new ItemClickEventArgs(this, view, position, id));
+            return true;
+        }
+
+        public class ItemClickEventArgs : System.EventArgs
+        {
+            public ItemClickEventArgs(AdapterView parent, View view, int position, long id)
+            {
+                Parent = parent;
+                View = view;
+                Position = position;
+                Id = id;
+            }
+
+            public AdapterView Parent { get; }
+            public View View { get; }
+            public int Position { get; }
+            public long Id { get; }
+        }
+    }
+
+    /// <summary>Holds one view per item of its adapter, made again whenever the data changes.</summary>
+    public class ListView : AdapterView
+    {
+        private IAdapter adapter;
+
+        public ListView(Context context) : base(context)
+        {
+        }
+
+        public IAdapter Adapter
+        {
+            get => adapter;
+            set
+            {
+                if (adapter is BaseAdapter old)
+                    old.DataSetChanged -= Populate;
+                adapter = value;
+                if (adapter is BaseAdapter now)
+                    now.DataSetChanged += Populate;
+                Populate();
+            }
+        }
+
+        private void Populate()
+        {
+            RemoveAllViews();
+            for (int i = 0; i < (adapter?.Count ?? 0); i++)
+                AddView(adapter.GetView(i, null, this));
+        }
     }
 
     public class ToggleButton : CompoundButton
@@ -201,6 +392,16 @@ namespace Android.Text
         public override string ToString() => text;
     }
 
+    public interface ISpanned : Java.Lang.ICharSequence
+    {
+        Java.Lang.ICharSequence SubSequenceFormatted(int start, int end);
+    }
+
+    public interface IInputFilter : Android.Runtime.IJavaObject
+    {
+        Java.Lang.ICharSequence FilterFormatted(Java.Lang.ICharSequence source, int start, int end, ISpanned dest, int dstart, int dend);
+    }
+
     public interface ITextWatcher : Android.Runtime.IJavaObject
     {
         void AfterTextChanged(IEditable s);
@@ -221,7 +422,7 @@ namespace Android.Text
     }
 
     /// <summary>Fixed text with spans laid over ranges of it.</summary>
-    public class SpannableString : Java.Lang.Object, Java.Lang.ICharSequence
+    public class SpannableString : Java.Lang.Object, ISpanned
     {
         private readonly string text;
         private readonly System.Collections.Generic.List<(Java.Lang.Object what, int start, int end, SpanTypes flags)> spans =
@@ -233,6 +434,8 @@ namespace Android.Text
         }
 
         public int Length() => text.Length;
+
+        public Java.Lang.ICharSequence SubSequenceFormatted(int start, int end) => new SpannableString(text.Substring(start, end - start));
 
         public void SetSpan(Java.Lang.Object what, int start, int end, [Android.Runtime.GeneratedEnum] SpanTypes flags)
         {
