@@ -147,6 +147,10 @@ namespace Caltavia.Android
 
 		public void ShowPopup (Dialog dlg, PopupManager<TApp>.Priority priority) => popupMgr!.AddPopup (dlg, priority);
 
+		/// <summary>A priority given as a number: the higher shows first; none is Normal.</summary>
+		public void ShowPopup (Dialog dlg, int popupPriority = (int)PopupManager<TApp>.Priority.Normal) =>
+			ShowPopup (dlg, (PopupManager<TApp>.Priority)popupPriority);
+
 		protected virtual void OnErrorPopupOkClicked (Guid popupId, string errorMessage)
 		{
 			// Uses the last matching pair. The id is a fresh Guid, so normally only one pair

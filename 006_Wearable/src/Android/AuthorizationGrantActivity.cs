@@ -58,7 +58,7 @@ namespace Wearable.Android {
       } else if (string.Equals(Actions.AuthGrantRemove, Intent.Action)) {
         // The removal flow has no activity layout; its content lives inside the dialog, so only
         // contentView is set.
-        contentView = Inflater.Inflate(Resource.Layout.authorization_grant_remove_dialog, parent: null, attachToRoot: false);
+        contentView = Inflater.Inflate(Resource.Layout.authorization_grant_remove_dialog, root: null, attachToRoot: false);
         unlinkProfilePopup = new WearableAlertBuilder(this)
           .SetTitle(Resource.String.wearable_authgrant_delete_title)
           .SetView(contentView).SetCancelable(false)
@@ -238,7 +238,7 @@ namespace Wearable.Android {
             PanelistId = profile.PanelistId
           }, token);
         });
-        HideWaitingAnimation(cancelable: false);
+        HideWaitingAnimation(false);
 
         // UI changes and Finish happen only when WaitForResumedStateAsync reports true. Otherwise
         // the response is dropped.
@@ -259,7 +259,7 @@ namespace Wearable.Android {
           else ShowErrorMessage(Resource.String.wearable_authgrant_error_profile_restricted);
         }
       } catch (SessionExpiredException) {
-        HideWaitingAnimation(cancelable: false);
+        HideWaitingAnimation(false);
         ShowSessionExpiredPopup();
       }
     }
@@ -373,7 +373,7 @@ namespace Wearable.Android {
             PanelistId = profile.PanelistId
           }, token);
         });
-        HideWaitingAnimation(cancelable: false);
+        HideWaitingAnimation(false);
 
         if (await WaitForResumedStateAsync()) {
           // Error code 120 counts as success, the same as OK. Removing an id that is not in the
@@ -391,7 +391,7 @@ namespace Wearable.Android {
           else ShowErrorMessage(Resource.String.wearable_common_error_generic);
         }
       } catch (SessionExpiredException) {
-        HideWaitingAnimation(cancelable: false);
+        HideWaitingAnimation(false);
         ShowSessionExpiredPopup();
       }
     }

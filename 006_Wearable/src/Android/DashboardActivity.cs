@@ -222,6 +222,16 @@ namespace Wearable.Android
             }
         }
 
+        /// <summary>Closes the open profile list, and the chevron turns back.</summary>
+        void RemoveProfilesFragment()
+        {
+            if (SupportFragmentManager.FindFragmentById(Resource.Id.dashboardActivityActionFragmentContainer) is ProfilesFragment profilesFragment)
+            {
+                SupportFragmentManager.BeginTransaction().Remove(profilesFragment).Commit();
+                statusBarChevron.Animate().SetDuration(500).ScaleY(1);
+            }
+        }
+
         async void OnProfileSwitched(ReadOnlyHouseholdPanelistProfile hhProfile)
         {
             // The list is closed before the network call, so the user cannot pick a second profile

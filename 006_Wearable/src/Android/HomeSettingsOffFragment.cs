@@ -971,7 +971,7 @@ namespace Wearable.Android
             // when Enable reports failure.
             if ((Context.ApplicationContext as WearableApp) is WearableApp app && !app.BLEDevice.IsEnabled && !app.BLEDevice.Enable())
             {
-                ShowPopup(CreateCantEnableBTPopup(), DialogThemeID.Alert);
+                ShowPopup(CreateCantEnableBTPopup(), PopupManager<WearableApp>.Priority.Normal);
             }
         }
 

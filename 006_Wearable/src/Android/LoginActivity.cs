@@ -101,7 +101,7 @@ namespace Wearable.Android
         /// Until preference setup is done, the theme follows the system instead of any saved
         /// choice.
         /// </summary>
-        protected override Wearable.Common.Settings.ColorThemePreference DesiredColorTheme => PreferencesSetupCompleted ? base.DesiredColorTheme : Wearable.Common.Settings.ColorThemePreference.Auto;
+        protected override Wearable.Common.Settings.ColorThemePreference DesiredColorTheme => PreferencesSetupCompleted ? base.DesiredColorTheme : Wearable.Common.Settings.ColorThemePreference.ObeySystem;
 
 
         protected override void OnCreate(Bundle savedInstanceState)

@@ -6,6 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
+using Android.Content.PM;
 using Android.OS;
 using Android.Provider;
 using Android.Runtime;
@@ -763,7 +764,7 @@ namespace Wearable.Android
             var waitedForResume = await WaitForResumedStateAsync();
             if (!waitedForResume) return;
 
-            if ((ApplicationContext as WearableApp).CheckAppPermissions(false) || requestedLocationPermission)
+            if ((ApplicationContext as WearableApp).GetCurrentAppLocationPermissionStatus() != SettingsExt.AppLocationPermission.Disallow || requestedLocationPermission)
             {
                 if ((ApplicationContext as WearableApp).IsGeoLocationServiceEnabled() || requestedLocationService)
                 {

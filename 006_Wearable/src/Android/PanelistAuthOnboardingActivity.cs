@@ -758,8 +758,7 @@ namespace Wearable.Android
                     }
                 });
 
-                TraceLogDB.AddUITrace(UIScreenId, CaltaviaAppTrace.ScreenEvent.Focused, "onboarding:pwd",
-                        check_duplicates: false);
+                TraceLogDB.AddUITrace(UIScreenId, CaltaviaAppTrace.ScreenEvent.Focused, "onboarding:pwd");
             }
         }
 
@@ -1289,7 +1288,7 @@ namespace Wearable.Android
                 ContactMethod.Phone => (System.Func<AlertDialog>)CreateAddPhoneFailedPopup,
                 _ => throw new System.NotSupportedException(),
             };
-            ShowWaitingAnimation(wait: false, Resource.String.waiting_for_verificaion_code);
+            ShowWaitingAnimation(cancelable: false, Resource.String.waiting_for_verificaion_code);
 
             // The token stored on the contact page's Tag is used first; the app-level token is
             // fetched only when the page has no token set.
@@ -1423,7 +1422,7 @@ namespace Wearable.Android
 
             // This runs on every path except an exception other than cancellation, so the waiting
             // animation always closes after the normal flow.
-            HideWaitingAnimation(wait: false);
+            HideWaitingAnimation(false);
         }
 
         /// <summary>
@@ -1449,8 +1448,7 @@ namespace Wearable.Android
         {
             CheckUIThread();
 
-            TraceLogDB.AddUITrace(UIScreenId, CaltaviaAppTrace.ScreenEvent.Focused, "sign in timed out",
-                    check_duplicates: false);
+            TraceLogDB.AddUITrace(UIScreenId, CaltaviaAppTrace.ScreenEvent.Focused, "sign in timed out");
         }
 
         protected sealed override void OnAuthenticationFailed(AuthErrorCode errorCode = AuthErrorCode.AuthDefaultError)

@@ -70,6 +70,8 @@ namespace Wearable.Android
         /// </summary>
         public ProfilesFragment(ReadOnlyCollection<ReadOnlyHouseholdPanelistProfile> panelists) => this.Panelists = panelists ?? Array.Empty<ReadOnlyHouseholdPanelistProfile>().AsReadOnly();
 
+        public static ProfilesFragment NewInstance(ReadOnlyCollection<ReadOnlyHouseholdPanelistProfile> panelists) => new ProfilesFragment(panelists);
+
         public override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);

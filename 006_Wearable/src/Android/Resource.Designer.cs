@@ -1070,6 +1070,10 @@ namespace Wearable.Android {
 			public const int weekUpperSeparator = 2131165594;
 			
 			public const int yearViewable = 2131165596;
+			
+			public const int lastSyncInfoContentArea = 2131165597;
+			
+			public const int lastSyncInfoHideButton = 2131165598;
 		}
 		
 		public partial class Integer {
@@ -1250,6 +1254,8 @@ namespace Wearable.Android {
 			public const int wear_reminder_creation_screen_day = 2131296338;
 			
 			public const int wear_reminder_creation_screen_separator = 2131296339;
+			
+			public const int home_last_sync_info_fragment = 2131296341;
 		}
 		
 		public partial class Menu {
@@ -3190,6 +3196,8 @@ namespace Wearable.Android {
 			public const int yes = 2131887026;
 			
 			public const int yes_text = 2131887027;
+			
+			public const int last_sync_info_message = 2131887028;
 		}
 		
 		public partial class Style {

@@ -554,7 +554,7 @@ namespace Wearable.Android
         return localAva?.GetStringAttributeValue() ?? string.Empty;
     }
 
-    public void ShowAppNotification(int notificationId, string channelId, string title, string message, PendingIntent tapIntent, IEnumerable<(int strId, int iconId, PendingIntent actionIntent)> actions)
+    public void ShowAppNotification(int notificationId, string channelId, string title, string message, PendingIntent tapIntent, IEnumerable<(int strId, int iconId, PendingIntent actionIntent)> actions = null)
     {
         CheckUIThread();
         // The same tag-stripped text is used for the collapsed line and the expanded big-text

@@ -107,7 +107,7 @@ namespace Wearable.Android
             this.OnRestoreInstanceState(state);
         }
 
-        protected internal void ShowWaitingAnimation(bool cancelable, int messageResId, int titleResId = 0) =>
+        protected internal void ShowWaitingAnimation(bool cancelable = false, int messageResId = Resource.String.common_loadingMessage, int titleResId = 0) =>
             this.ShowWaitingAnimation(
                 cancelable,
                 GetString(messageResId),

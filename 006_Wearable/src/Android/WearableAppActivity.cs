@@ -87,6 +87,7 @@ namespace Wearable.Android
         /// Priority of the screen's ordinary popups, shown in the order they come.
         /// </summary>
         protected const PopupManager<WearableApp>.Priority DefaultPopupShowPriority = PopupManager<WearableApp>.Priority.Normal;
+        protected const int HighPriorityPopup = (int)PopupManager<WearableApp>.Priority.High;
 
         protected        abstract WearableAppTrace.Screen                                      ScreenId                    { get; }
 

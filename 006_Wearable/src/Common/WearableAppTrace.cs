@@ -48,7 +48,8 @@ namespace Wearable.Common
             FindMeterConnecting,
             FindMeterConnected,
             FindMeterConnectionTimedOut,
-            FindMeterUnableConnect
+            FindMeterUnableConnect,
+            Menu
         }
 
         /// <summary>

@@ -41,6 +41,7 @@ namespace AndroidX.RecyclerView.Widget
             for (int position = 0; position < adapter.ItemCount; position++)
             {
                 var holder = adapter.OnCreateViewHolder(this, adapter.GetItemViewType(position));
+                holder.ItemViewType = adapter.GetItemViewType(position);
                 holder.Position = position;
                 adapter.OnBindViewHolder(holder, position);
                 AddView(holder.ItemView);
@@ -81,6 +82,8 @@ namespace AndroidX.RecyclerView.Widget
             }
 
             public View ItemView { get; }
+
+            public int ItemViewType { get; internal set; }
 
             /// <summary>The item position the holder was last bound to.</summary>
             internal int Position { get; set; } = -1;

@@ -72,6 +72,16 @@ namespace AndroidX.Core.App
     }
 
     /// <summary>Notifications are allowed on this device.</summary>
+    /// <summary>
+    /// A permission request shows the system's question as a dialog over the paused activity; the
+    /// answer is kept, and the activity resumes.
+    /// </summary>
+    public class ActivityCompat : AndroidX.Core.Content.ContextCompat
+    {
+        public static void RequestPermissions(Android.App.Activity activity, string[] permissions, int requestCode) =>
+            ActivityThread.RequestPermissions(activity, permissions);
+    }
+
     public class NotificationManagerCompat : Java.Lang.Object
     {
         public static NotificationManagerCompat From(Context context) => new NotificationManagerCompat();

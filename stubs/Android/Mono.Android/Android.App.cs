@@ -86,6 +86,34 @@ namespace Android.App
             });
         }
 
+        /// <summary>The system's permission question over the activity, which pauses until it is answered.</summary>
+        internal static void RequestPermissions(Activity activity, string[] permissions)
+        {
+            Looper.MainLooper.Post(() =>
+            {
+                activity.PerformPause();
+                void Answer(bool allow)
+                {
+                    foreach (var permission in permissions)
+                    {
+                        if (allow)
+                            Android.Content.PM.PackageManager.Granted.Add(permission);
+                        else
+                            Android.Content.PM.PackageManager.Granted.Remove(permission);
+                    }
+                    if (TopActivity == activity)
+                        activity.PerformResume();
+                }
+                new AlertDialog.Builder(activity)
+                    .SetTitle($"Allow {activity.PackageName} to use {string.Join(", ", permissions.Select(p => p.Substring(p.LastIndexOf('.') + 1)))}?")
+                    .SetPositiveButton("Allow", (s, e) => Answer(true))
+                    .SetNegativeButton("Deny", (s, e) => Answer(false))
+                    .SetCancelable(false)
+                    .Create()
+                    .Show();
+            });
+        }
+
         /// <summary>Starts an activity whose result (its result intent) goes to the callback.</summary>
         internal static void StartActivityForCallback(Activity caller, Intent intent, Action<Java.Lang.Object> resultCallback) =>
             StartActivity(caller, intent, -1, resultCallback);
@@ -634,6 +662,7 @@ namespace Android.App
 
         public event EventHandler ShowEvent;
         public event EventHandler DismissEvent;
+        public event EventHandler CancelEvent;
 
         public virtual void Show()
         {
@@ -669,6 +698,7 @@ namespace Android.App
         public virtual void Cancel()
         {
             cancelListener?.OnCancel(this);
+            CancelEvent?.Invoke(this, EventArgs.Empty);
             Dismiss();
         }
 

@@ -46,6 +46,10 @@ namespace Android.Content
 
         public PM.PackageManager PackageManager { get; } = new PM.PackageManager();
 
+        public ContentResolver ContentResolver { get; } = new ContentResolver();
+
+        public PM.ApplicationInfo ApplicationInfo => PackageManager.GetApplicationInfo(PackageName, 0);
+
         public Res.Resources Resources => Res.Resources.System;
 
         public Java.Lang.Object GetSystemService(string name) => ActivityThread.GetSystemService(this, name);
@@ -90,6 +94,10 @@ namespace Android.Content
 
         /// <summary>Started outside any activity, the new activity sends no result back.</summary>
         public virtual void StartActivity(Intent intent) => ActivityThread.StartActivity(null, intent, -1);
+    }
+
+    public class ContentResolver : Java.Lang.Object
+    {
     }
 
     public class ContextWrapper : Context
@@ -378,6 +386,16 @@ namespace Android.Content.PM
         public string PackageName { get; internal set; }
         public string VersionName { get; internal set; }
         internal long VersionCode { get; set; }
+        internal Android.OS.BuildVersionCodes TargetSdkVersion { get; set; }
+    }
+
+    public class ApplicationInfo : Java.Lang.Object
+    {
+        public string PackageName { get; internal set; }
+        public Android.OS.BuildVersionCodes TargetSdkVersion { get; internal set; }
+
+        /// <summary>The app's Linux user id: the first one Android gives to apps.</summary>
+        public int Uid => 10000;
     }
 
     /// <summary>
@@ -398,6 +416,7 @@ namespace Android.Content.PM
                 PackageName = (string)root.Attribute("package"),
                 VersionName = (string)root.Attribute(AndroidNs + "versionName"),
                 VersionCode = (long?)root.Attribute(AndroidNs + "versionCode") ?? 0,
+                TargetSdkVersion = (Android.OS.BuildVersionCodes)((int?)root.Element("uses-sdk")?.Attribute(AndroidNs + "targetSdkVersion") ?? (int)Android.OS.BuildVersionCodes.R),
             };
         });
 
@@ -413,6 +432,15 @@ namespace Android.Content.PM
                 .FirstOrDefault(t => (t.GetCustomAttributes(typeof(Android.App.ActivityAttribute), false).FirstOrDefault() as Android.App.ActivityAttribute)?.MainLauncher == true);
             return Manifest?.PackageName == packageName && launcher != null ? new Intent(null, launcher).SetAction(Intent.ActionMain) : null;
         }
+
+        public const string FeatureBluetooth = "android.hardware.bluetooth";
+        public const string FeatureBluetoothLe = "android.hardware.bluetooth_le";
+
+        /// <summary>The device has a Bluetooth radio (its adapter is on or off by a setting).</summary>
+        public bool HasSystemFeature(string featureName) => featureName == FeatureBluetooth || featureName == FeatureBluetoothLe;
+
+        public ApplicationInfo GetApplicationInfo(string packageName, [GeneratedEnum] PackageInfoFlags flags) =>
+            GetPackageInfo(packageName, flags) is PackageInfo info ? new ApplicationInfo { PackageName = info.PackageName, TargetSdkVersion = info.TargetSdkVersion } : null;
 
         public PackageInfo GetPackageInfo(string packageName, [GeneratedEnum] PackageInfoFlags flags) =>
             Manifest != null && Manifest.PackageName == packageName

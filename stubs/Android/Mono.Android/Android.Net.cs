@@ -11,6 +11,9 @@ namespace Android.Net
     {
         public static Uri Parse(string uriString) => new StringUri(uriString);
 
+        public static Uri FromParts(string scheme, string ssp, string fragment) =>
+            new StringUri(scheme + ":" + ssp + (fragment == null ? string.Empty : "#" + fragment));
+
         private sealed class StringUri : Uri
         {
             private readonly string text;

@@ -110,6 +110,11 @@ namespace Android.OS
     {
         public WakeLock NewWakeLock([GeneratedEnum] WakeLockFlags levelAndFlags, string tag) => new WakeLock();
 
+        /// <summary>This device runs on mains power: no power saver, no battery optimisation of the app.</summary>
+        public bool IsPowerSaveMode => false;
+
+        public bool IsIgnoringBatteryOptimizations(string packageName) => true;
+
         public sealed class WakeLock : Java.Lang.Object
         {
             public bool IsHeld { get; private set; }
@@ -236,6 +241,14 @@ namespace Android.OS
 
         public byte[] GetByteArray(string key) => Get<byte[]>(key, null);
 
+        public void PutIntArray(string key, int[] value) => values[key] = value;
+
+        public int[] GetIntArray(string key) => Get<int[]>(key, null);
+
+        public void PutStringArray(string key, string[] value) => values[key] = value;
+
+        public string[] GetStringArray(string key) => Get<string[]>(key, null);
+
         public void PutBundle(string key, Bundle value) => values[key] = value;
 
         public Bundle GetBundle(string key) => Get<Bundle>(key, null);
@@ -274,6 +287,7 @@ namespace Android.OS
         JellyBeanMr2 = 18,
         Kitkat = 19,
         Lollipop = 21,
+        LollipopMr1 = 22,
         M = 23,
         N = 24,
         O = 26,
@@ -298,6 +312,8 @@ namespace Android.OS
         public static class VERSION
         {
             public static string Release => "11";
+
+            public static string Codename => "REL";
 
             public static BuildVersionCodes SdkInt => BuildVersionCodes.R;
         }

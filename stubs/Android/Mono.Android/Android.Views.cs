@@ -325,6 +325,10 @@ namespace Android.Views
 
         public void SetBackgroundResource(int resid) => BackgroundResource = resid;
 
+        public Android.Graphics.Color? BackgroundColor { get; private set; }
+
+        public void SetBackgroundColor(Android.Graphics.Color color) => BackgroundColor = color;
+
         public void StartAnimation(Animations.Animation animation) => Animation = animation;
 
         /// <summary>Layout passes are not run here.</summary>

@@ -448,6 +448,21 @@ namespace Android.Text
         public override string ToString() => text;
     }
 
+    public enum FromHtmlOptions
+    {
+        ModeLegacy = 0,
+    }
+
+    /// <summary>HTML made into styled text; nothing is drawn here, so only the text is kept.</summary>
+    public static class Html
+    {
+        public static ISpanned FromHtml(string source) => FromHtml(source, FromHtmlOptions.ModeLegacy);
+
+        public static ISpanned FromHtml(string source, FromHtmlOptions flags) =>
+            new SpannableString(System.Net.WebUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Replace(
+                System.Text.RegularExpressions.Regex.Replace(source ?? string.Empty, "<br\\s*/?>", "\n", System.Text.RegularExpressions.RegexOptions.IgnoreCase), "<[^>]*>", string.Empty)));
+    }
+
     [System.Flags]
     public enum InputTypes
     {

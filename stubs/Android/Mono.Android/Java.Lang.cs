@@ -269,6 +269,16 @@ namespace Java.Lang
 
     public sealed class Long : Object
     {
+        private readonly long value;
+
+        public Long(long value)
+        {
+            this.value = value;
+        }
+
+        public long LongValue() => value;
+
+        public override string ToString() => value.ToString(global::System.Globalization.CultureInfo.InvariantCulture);
     }
 }
 
