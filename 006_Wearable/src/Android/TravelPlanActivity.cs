@@ -354,7 +354,7 @@ namespace Wearable.Android
 
                 // The deletion runs through DisallowForAdminAsync rather than being called
                 // directly.
-                this.DisallowForAdminAsync(act => act.DeleteTravelPlan(tp));
+                this.DisallowForAdminAsync<TravelPlanActivity>(act => act.DeleteTravelPlan(tp));
             }
         }
 

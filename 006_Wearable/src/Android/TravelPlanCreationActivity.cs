@@ -83,10 +83,10 @@ namespace Wearable.Android
 
             switch (Intent.Action)
             {
-                case Actions.CreateTravelPlan:
+                case var action when action == Actions.CreateTravelPlan:
                     SetActionBarTitle(Resource.String.create_travel_plan_title);
                     break;
-                case Actions.EditTravelPlan:
+                case var action when action == Actions.EditTravelPlan:
                     SetActionBarTitle(Resource.String.travel_plans_edit_title);
                     break;
                 default:
@@ -97,8 +97,8 @@ namespace Wearable.Android
             // here and in the title switch above.
             editedTravelPlan = Intent.Action switch
             {
-                Actions.CreateTravelPlan => null,
-                Actions.EditTravelPlan => new ReadOnlyTravelPlan(
+                var action when action == Actions.CreateTravelPlan => null,
+                var action when action == Actions.EditTravelPlan => new ReadOnlyTravelPlan(
                     JsonConvert.DeserializeObject<TravelPlan>(Intent.GetStringExtra("ExtraEditedTravelPlan"))),
                 _ => throw new NotSupportedException()
             };

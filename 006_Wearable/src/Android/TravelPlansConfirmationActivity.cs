@@ -35,10 +35,10 @@ namespace Wearable.Android
 
             switch (Intent.Action)
             {
-                case Actions.CreateTravelPlan: editedTravelPlan = null; break;
+                case var action when action == Actions.CreateTravelPlan: editedTravelPlan = null; break;
                 // An edit carries the original plan as JSON. Its dates are used later to find and
                 // replace that plan in the cache. Any other action is rejected.
-                case Actions.EditTravelPlan: editedTravelPlan = new ReadOnlyTravelPlan(JsonConvert.DeserializeObject<TravelPlan>(Intent.GetStringExtra("ExtraEditedTravelPlan"))); break;
+                case var action when action == Actions.EditTravelPlan: editedTravelPlan = new ReadOnlyTravelPlan(JsonConvert.DeserializeObject<TravelPlan>(Intent.GetStringExtra("ExtraEditedTravelPlan"))); break;
                 default: throw new NotSupportedException();
             }
             draftTravelPlan = JsonConvert.DeserializeObject<DraftTravelPlan>(Intent.GetStringExtra("ExtraTravelPlan"));
@@ -81,13 +81,13 @@ namespace Wearable.Android
         private void OnConfirmPlanClicked(object sender, EventArgs args)
         {
             // The send is routed through DisallowForAdmin rather than called directly.
-            this.DisallowForAdmin(act => act.SendTravelPlan());
+            this.DisallowForAdmin<TravelPlansConfirmationActivity>(act => act.SendTravelPlan());
         }
 
         private async Task SendTravelPlan()
         {
             CheckUIThread();
-            var request = Utils.CreateSendTravelPlanRequest(draftTravelPlan, editedTravelPlan);
+            var request = Common.Utils.CreateSendTravelPlanRequest(draftTravelPlan, editedTravelPlan);
             ShowWaitingAnimation(false, Resource.String.updating_away_from_home_plan);
             try
             {

@@ -42,6 +42,7 @@ namespace AndroidX.RecyclerView.Widget
             {
                 var holder = adapter.OnCreateViewHolder(this, adapter.GetItemViewType(position));
                 holder.Position = position;
+                holder.ItemViewType = adapter.GetItemViewType(position);
                 adapter.OnBindViewHolder(holder, position);
                 AddView(holder.ItemView);
             }
@@ -90,6 +91,9 @@ namespace AndroidX.RecyclerView.Widget
             public int BindingAdapterPosition => Position;
 
             public int LayoutPosition => Position;
+
+            /// <summary>The view type of the item the holder was made for.</summary>
+            public int ItemViewType { get; internal set; }
         }
 
         public abstract class LayoutManager : Java.Lang.Object

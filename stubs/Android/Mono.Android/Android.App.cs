@@ -449,6 +449,26 @@ namespace Android.App
 
         public MenuInflater MenuInflater => new MenuInflater(this);
 
+        /// <summary>Readies the menu each time it is made, before it shows; false shows none.</summary>
+        public virtual bool OnPrepareOptionsMenu(IMenu menu) => true;
+
+        /// <summary>The menu is made again on the next pass of the main loop (once it has been made at all).</summary>
+        public virtual void InvalidateOptionsMenu() =>
+            Looper.MainLooper.Post(() =>
+            {
+                if (OptionsMenu != null && !IsDestroyed)
+                    MakeOptionsMenu();
+            });
+
+        /// <summary>Makes the options menu afresh: OnCreateOptionsMenu fills it, OnPrepareOptionsMenu readies it.</summary>
+        private void MakeOptionsMenu()
+        {
+            var menu = new Android.Views.Menu(this);
+            if (!OnCreateOptionsMenu(menu) || !OnPrepareOptionsMenu(menu))
+                menu.Clear();
+            OptionsMenu = menu;
+        }
+
         /// <summary>The options menu, made once the activity first comes to the front.</summary>
         internal IMenu OptionsMenu { get; private set; }
 
@@ -553,12 +573,7 @@ namespace Android.App
             IsResumedState = true;
             DispatchResumed();
             if (OptionsMenu == null)
-            {
-                var menu = new Android.Views.Menu(this);
-                if (!OnCreateOptionsMenu(menu))
-                    menu.Clear();
-                OptionsMenu = menu;
-            }
+                MakeOptionsMenu();
             foreach (var callback in Callbacks)
                 callback.OnActivityResumed(this);
         }
@@ -632,6 +647,11 @@ namespace Android.App
         public Context Context { get; }
         public bool IsShowing { get; private set; }
 
+        /// <summary>The title set on the dialog itself; null when none was set.</summary>
+        internal string TitleText { get; private set; }
+
+        public virtual void SetTitle(int titleId) => TitleText = Context.GetString(titleId);
+
         public event EventHandler ShowEvent;
         public event EventHandler DismissEvent;
 
@@ -687,8 +707,18 @@ namespace Android.App
             this.builder = builder;
         }
 
+        /// <summary>An alert a subclass fills itself (title, buttons) before it shows.</summary>
+        protected AlertDialog(Context context, int themeResId) : base(context, themeResId)
+        {
+            builder = new Builder(context);
+        }
+
+        /// <summary>Sets the button of that kind (DialogButtonType); it takes effect when the dialog is first shown.</summary>
+        internal void SetButton(int whichButton, string text, EventHandler<DialogClickEventArgs> handler) =>
+            builder.Buttons[whichButton] = (text, handler);
+
         public string Message => builder.Message;
-        public string Title => builder.Title;
+        public string Title => TitleText ?? builder.Title;
 
         /// <summary>Null until the dialog has been shown, as on Android.</summary>
         public Button GetButton(int whichButton)
@@ -707,6 +737,8 @@ namespace Android.App
         {
             if (buttonBar != null)
                 return;
+            if (builder.View != null)
+                SetContentView(builder.View);
             buttonBar = new LinearLayout(Context) { Orientation = Orientation.Horizontal };
             foreach (var button in builder.Buttons)
             {

@@ -255,6 +255,10 @@ namespace Android.OS
         public void PutStringArrayList(string key, IList<string> value) => values[key] = value?.ToList();
 
         public IList<string> GetStringArrayList(string key) => Get<IList<string>>(key, null);
+
+        public void PutStringArray(string key, string[] value) => values[key] = value?.ToArray();
+
+        public string[] GetStringArray(string key) => Get<string[]>(key, null);
     }
 
     public sealed class LocaleList : Java.Lang.Object
@@ -274,6 +278,7 @@ namespace Android.OS
         JellyBeanMr2 = 18,
         Kitkat = 19,
         Lollipop = 21,
+        LollipopMr1 = 22,
         M = 23,
         N = 24,
         O = 26,

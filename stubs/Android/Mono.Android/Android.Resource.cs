@@ -118,6 +118,18 @@ namespace Android.Content.Res
         public int GetColor(int id) =>
             id == Android.Resource.Color.Transparent ? 0 : (int)Convert.ToUInt32(Value("Color", "color", id).TrimStart('#').PadLeft(8, 'F'), 16);
 
+        /// <summary>The items of a string-array resource; an item may name a string resource.</summary>
+        public string[] GetStringArray(int id)
+        {
+            if (!names.TryGetValue(("Array", id), out var entry))
+                throw new NotFoundException($"Array resource ID #0x{id:x}");
+            return Directory.EnumerateFiles(ValuesFolder(entry.assembly), "*.xml")
+                .SelectMany(file => XDocument.Load(file).Root.Elements("string-array"))
+                .First(e => (string)e.Attribute("name") == entry.name).Elements("item")
+                .Select(item => item.Value.StartsWith("@string/") ? GetString(GetIdentifier(item.Value.Substring(8), "string")) : Unescape(item.Value))
+                .ToArray();
+        }
+
         public int GetInteger(int id) =>
             int.Parse(Value("Integer", "integer", id), global::System.Globalization.CultureInfo.InvariantCulture);
 

@@ -60,6 +60,14 @@ namespace Android.Views
     public interface IMenuItem : Android.Runtime.IJavaObject
     {
         int ItemId { get; }
+
+        bool IsVisible { get; }
+
+        bool IsEnabled { get; }
+
+        IMenuItem SetVisible(bool visible);
+
+        IMenuItem SetEnabled(bool enabled);
     }
 
     /// <summary>The items of an options menu, in the order they were added.</summary>
@@ -116,6 +124,23 @@ namespace Android.Views
         public int ItemId { get; }
 
         internal string Title { get; }
+
+        /// <summary>A hidden item is not shown; a disabled one is shown but takes no tap.</summary>
+        public bool IsVisible { get; private set; } = true;
+
+        public bool IsEnabled { get; private set; } = true;
+
+        public IMenuItem SetVisible(bool visible)
+        {
+            IsVisible = visible;
+            return this;
+        }
+
+        public IMenuItem SetEnabled(bool enabled)
+        {
+            IsEnabled = enabled;
+            return this;
+        }
     }
 
     /// <summary>Fills a menu from a menu resource: each item element with its android:id and android:title.</summary>
@@ -325,6 +350,11 @@ namespace Android.Views
 
         public void SetBackgroundResource(int resid) => BackgroundResource = resid;
 
+        /// <summary>The plain colour (ARGB) set as the background, 0 for none.</summary>
+        public int BackgroundColor { get; private set; }
+
+        public virtual void SetBackgroundColor(Android.Graphics.Color color) => BackgroundColor = color.ToArgb();
+
         public void StartAnimation(Animations.Animation animation) => Animation = animation;
 
         /// <summary>Layout passes are not run here.</summary>
@@ -522,6 +552,8 @@ namespace Android.Views
         public Context Context { get; }
 
         public static LayoutInflater From(Context context) => new LayoutInflater(context);
+
+        public static LayoutInflater FromContext(Context context) => From(context);
 
         public View Inflate(int resource, ViewGroup root, bool attachToRoot)
         {

@@ -185,12 +185,23 @@ namespace Android.Widget
                     return;
                 isChecked = value;
                 CheckedChange?.Invoke(this, new CheckedChangeEventArgs(value));
+                checkedChangeListener?.OnCheckedChanged(this, value);
                 if (value && Parent is RadioGroup group && this is RadioButton)
                     group.OnChildChecked(this);
             }
         }
 
         public event System.EventHandler<CheckedChangeEventArgs> CheckedChange;
+
+        /// <summary>The listener told of each change of Checked, after the CheckedChange handlers.</summary>
+        private IOnCheckedChangeListener checkedChangeListener;
+
+        public void SetOnCheckedChangeListener(IOnCheckedChangeListener listener) => checkedChangeListener = listener;
+
+        public interface IOnCheckedChangeListener : Android.Runtime.IJavaObject
+        {
+            void OnCheckedChanged(CompoundButton buttonView, bool isChecked);
+        }
 
         public virtual void Toggle() => Checked = !Checked;
 
