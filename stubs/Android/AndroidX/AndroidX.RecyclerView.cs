@@ -41,8 +41,8 @@ namespace AndroidX.RecyclerView.Widget
             for (int position = 0; position < adapter.ItemCount; position++)
             {
                 var holder = adapter.OnCreateViewHolder(this, adapter.GetItemViewType(position));
-                holder.ItemViewType = adapter.GetItemViewType(position);
                 holder.Position = position;
+                holder.ItemViewType = adapter.GetItemViewType(position);
                 adapter.OnBindViewHolder(holder, position);
                 AddView(holder.ItemView);
             }
@@ -83,8 +83,6 @@ namespace AndroidX.RecyclerView.Widget
 
             public View ItemView { get; }
 
-            public int ItemViewType { get; internal set; }
-
             /// <summary>The item position the holder was last bound to.</summary>
             internal int Position { get; set; } = -1;
 
@@ -93,6 +91,9 @@ namespace AndroidX.RecyclerView.Widget
             public int BindingAdapterPosition => Position;
 
             public int LayoutPosition => Position;
+
+            /// <summary>The view type of the item the holder was made for.</summary>
+            public int ItemViewType { get; internal set; }
         }
 
         public abstract class LayoutManager : Java.Lang.Object

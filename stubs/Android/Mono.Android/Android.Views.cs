@@ -60,6 +60,14 @@ namespace Android.Views
     public interface IMenuItem : Android.Runtime.IJavaObject
     {
         int ItemId { get; }
+
+        bool IsVisible { get; }
+
+        bool IsEnabled { get; }
+
+        IMenuItem SetVisible(bool visible);
+
+        IMenuItem SetEnabled(bool enabled);
     }
 
     /// <summary>The items of an options menu, in the order they were added.</summary>
@@ -116,6 +124,23 @@ namespace Android.Views
         public int ItemId { get; }
 
         internal string Title { get; }
+
+        /// <summary>A hidden item is not shown; a disabled one is shown but takes no tap.</summary>
+        public bool IsVisible { get; private set; } = true;
+
+        public bool IsEnabled { get; private set; } = true;
+
+        public IMenuItem SetVisible(bool visible)
+        {
+            IsVisible = visible;
+            return this;
+        }
+
+        public IMenuItem SetEnabled(bool enabled)
+        {
+            IsEnabled = enabled;
+            return this;
+        }
     }
 
     /// <summary>Fills a menu from a menu resource: each item element with its android:id and android:title.</summary>
@@ -325,9 +350,10 @@ namespace Android.Views
 
         public void SetBackgroundResource(int resid) => BackgroundResource = resid;
 
-        public Android.Graphics.Color? BackgroundColor { get; private set; }
+        /// <summary>The plain colour (ARGB) set as the background, 0 for none.</summary>
+        public int BackgroundColor { get; private set; }
 
-        public void SetBackgroundColor(Android.Graphics.Color color) => BackgroundColor = color;
+        public virtual void SetBackgroundColor(Android.Graphics.Color color) => BackgroundColor = color.ToArgb();
 
         public void StartAnimation(Animations.Animation animation) => Animation = animation;
 
@@ -526,6 +552,8 @@ namespace Android.Views
         public Context Context { get; }
 
         public static LayoutInflater From(Context context) => new LayoutInflater(context);
+
+        public static LayoutInflater FromContext(Context context) => From(context);
 
         public View Inflate(int resource, ViewGroup root, bool attachToRoot)
         {
