@@ -151,7 +151,7 @@ namespace Wearable.Android
 			// ignored until it completes and the field is reset to null.
 			if (sendReportCTS == null)
 			{
-				await DisallowForAdminAsync(async (act) =>
+				await DisallowForAdminAsync<BugReportActivity>(async (act) =>
 				{
 					act.ShowWaitingAnimation(true, Resource.String.bug_report_sending);
 					act.sendReportCTS = new CancellationTokenSource();
@@ -211,7 +211,7 @@ namespace Wearable.Android
 						envLookupResponse;
 				}
 
-				reportPath = await Caltavia.Common.TraceUtils.GenerateBugReportAsync(TraceLogDB, TraceLogDBPath, NativeDatabaseConnectionImplFactory.Factory, panelistId.Text.Trim(), appDataPath, TraceOS.Android, "nca", ct);
+				reportPath = await Caltavia.Common.TraceUtils.GenerateBugReportAsync(TraceLogDB, TraceLogDBPath, NativeDatabaseConnectionImplFactory.Factory, panelistId.Text.Trim(), appDataPath, CaltaviaAppTrace.TraceOS.Android, "nca", ct);
 
 				// An empty path means no bundle was produced, so nothing is sent and nothing is
 				// deleted.

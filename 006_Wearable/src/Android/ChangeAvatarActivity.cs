@@ -7,7 +7,7 @@ using AndroidX.AppCompat.App;
 using System.Linq;
 using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
 using Wearable.Common;
-using Wearable.Common.IDs;
+using static Wearable.Common.IDs;
 using Android.Widget;
 using System;
 using Utils.Common;

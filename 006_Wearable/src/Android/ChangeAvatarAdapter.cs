@@ -8,7 +8,7 @@ namespace Wearable.Android
     using global::Android.Util;
     using global::Android.Views;
     using global::Android.Widget;
-    using Wearable.Common.IDs;
+    using static Wearable.Common.IDs;
 
     using static ResourceMapping;
 

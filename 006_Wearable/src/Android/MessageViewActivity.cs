@@ -162,7 +162,7 @@ namespace Wearable.Android
 
 			deleteNotificationPopupDisplayed = false;
 
-			this.DisallowForAdminAsync(act => act.DeleteNotification());
+			this.DisallowForAdminAsync<MessageViewActivity>(act => act.DeleteNotification());
 		}
 
 		private async Task DeleteNotification()
@@ -225,7 +225,7 @@ namespace Wearable.Android
 					var now = DateTimeProvider.Now;
 					// Waits until the "received when" text would next change. MaxValue means it no
 					// longer changes, which ends the loop.
-					var timeLeftToNextUpdate = Utilities.GetClosestReceivedWhenTextUpdateInterval(notification.Notification.ReceivedAt);
+					var timeLeftToNextUpdate = Utilities.GetClosestReceivedWhenTextUpdateInterval(new[] { notification.Notification.ReceivedAt });
 					if (timeLeftToNextUpdate == TimeSpan.MaxValue)
 					{
 						// Update is not needed

@@ -75,7 +75,7 @@ namespace Wearable.Android
         /// The send goes through DisallowForAdmin, so it can be blocked for admin sessions.
         /// </summary>
         void OnSendClicked(object sender, EventArgs e)
-            => DisallowForAdmin(act => act.SendMessage());
+            => DisallowForAdmin<SendMessageActivity>(act => act.SendMessage());
 
         async Task SendMessage()
         {

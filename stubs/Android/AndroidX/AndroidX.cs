@@ -437,6 +437,11 @@ namespace AndroidX.AppCompat.App
 
         public void SetHomeButtonEnabled(bool enabled) => HomeButtonEnabled = enabled;
 
+        /// <summary>The drawable of the up button, 0 for the theme's.</summary>
+        public int HomeAsUpIndicator { get; private set; }
+
+        public void SetHomeAsUpIndicator(int resId) => HomeAsUpIndicator = resId;
+
         /// <summary>The toolbar standing in for the action bar, if the activity set one.</summary>
         internal AndroidX.AppCompat.Widget.Toolbar Toolbar { get; set; }
     }

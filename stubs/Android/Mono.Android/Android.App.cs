@@ -381,6 +381,7 @@ namespace Android.App
         public Activity()
         {
             content = new FrameLayout(this) { Id = Android.Resource.Id.Content };
+            Window.DecorView = content;
         }
 
         public Intent Intent { get; set; }
@@ -446,6 +447,27 @@ namespace Android.App
 
         /// <summary>Fills the options menu; false shows none.</summary>
         public virtual bool OnCreateOptionsMenu(IMenu menu) => true;
+
+        /// <summary>Readies the menu to be shown (enables or disables its items); false shows none.</summary>
+        public virtual bool OnPrepareOptionsMenu(IMenu menu) => true;
+
+        /// <summary>The options menu is made again (created, then prepared) on the next pass of the UI loop.</summary>
+        public virtual void InvalidateOptionsMenu() => Looper.MainLooper.Post(() =>
+        {
+            if (!IsDestroyed && OptionsMenu != null)
+            {
+                OptionsMenu = null;
+                CreateOptionsMenu();
+            }
+        });
+
+        private void CreateOptionsMenu()
+        {
+            var menu = new Android.Views.Menu(this);
+            if (!OnCreateOptionsMenu(menu) || !OnPrepareOptionsMenu(menu))
+                menu.Clear();
+            OptionsMenu = menu;
+        }
 
         public MenuInflater MenuInflater => new MenuInflater(this);
 
@@ -553,12 +575,7 @@ namespace Android.App
             IsResumedState = true;
             DispatchResumed();
             if (OptionsMenu == null)
-            {
-                var menu = new Android.Views.Menu(this);
-                if (!OnCreateOptionsMenu(menu))
-                    menu.Clear();
-                OptionsMenu = menu;
-            }
+                CreateOptionsMenu();
             foreach (var callback in Callbacks)
                 callback.OnActivityResumed(this);
         }
@@ -688,7 +705,11 @@ namespace Android.App
         }
 
         public string Message => builder.Message;
-        public string Title => builder.Title;
+        private string title;
+
+        public string Title => title ?? builder.Title;
+
+        public void SetTitle(int titleId) => title = Context.GetString(titleId);
 
         /// <summary>Null until the dialog has been shown, as on Android.</summary>
         public Button GetButton(int whichButton)

@@ -77,6 +77,10 @@ namespace Android.Content
 
         public string GetString(int resId) => Resources.GetString(resId);
 
+        /// <summary>The values the styleable's attributes take in the set (no style or theme is applied here).</summary>
+        public Res.TypedArray ObtainStyledAttributes(Android.Util.IAttributeSet set, int[] attrs, int defStyleAttr, int defStyleRes) =>
+            new Res.TypedArray(Resources, set, attrs);
+
         public string GetString(int resId, params Java.Lang.Object[] formatArgs) => Resources.GetString(resId, formatArgs);
 
         public int Theme { get; private set; }

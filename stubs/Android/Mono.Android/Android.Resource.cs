@@ -24,6 +24,14 @@ namespace Android
             public const int Transparent = 17170445;
         }
 
+        public partial class Attribute
+        {
+            public const int TextColor = 16842904;
+            public const int TextColorHint = 16842906;
+            public const int Text = 16843087;
+            public const int Hint = 16843088;
+        }
+
         public partial class Style
         {
             public const int ThemeDeviceDefaultNoActionBarFullscreen = 16974122;
@@ -84,6 +92,11 @@ namespace Android.Content.Res
         public int GetIdentifier(string name, string defType, string defPackage) => GetIdentifier(name, defType);
 
         public string GetString(int id) => Unescape(Value("String", "string", id));
+
+        /// <summary>The name of a resource of the app without its type and package ("maxVisibleOptions").</summary>
+        public string GetResourceEntryName(int resid) =>
+            names.Where(n => n.Key.id == resid).Select(n => n.Value.name).FirstOrDefault()
+            ?? throw new NotFoundException($"Unable to find resource ID #0x{resid:x}");
 
         /// <summary>Android's escapes in resource text: \' \" and \n.</summary>
         private static string Unescape(string text) => text.Replace("\\'", "'").Replace("\\\"", "\"").Replace("\\n", "\n");

@@ -62,6 +62,7 @@ namespace Android.Graphics
     {
         Normal = 0,
         Bold = 1,
+        Italic = 2,
     }
 
     /// <summary>A font; nothing is drawn here, so it keeps only the resource it came from.</summary>

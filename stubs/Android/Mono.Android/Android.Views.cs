@@ -52,6 +52,9 @@ namespace Android.Views
         public WindowManagerFlags Flags { get; private set; }
         public int StatusBarColor { get; private set; }
 
+        /// <summary>The top view of the window: the activity's content frame here.</summary>
+        public View DecorView { get; internal set; }
+
         public void AddFlags(WindowManagerFlags flags) => Flags |= flags;
 
         public void SetStatusBarColor(Android.Graphics.Color color) => StatusBarColor = color.ToArgb();
@@ -60,6 +63,10 @@ namespace Android.Views
     public interface IMenuItem : Android.Runtime.IJavaObject
     {
         int ItemId { get; }
+
+        bool IsEnabled { get; }
+
+        IMenuItem SetEnabled(bool enabled);
     }
 
     /// <summary>The items of an options menu, in the order they were added.</summary>
@@ -116,6 +123,15 @@ namespace Android.Views
         public int ItemId { get; }
 
         internal string Title { get; }
+
+        /// <summary>A disabled item is shown but cannot be chosen.</summary>
+        public bool IsEnabled { get; private set; } = true;
+
+        public IMenuItem SetEnabled(bool enabled)
+        {
+            IsEnabled = enabled;
+            return this;
+        }
     }
 
     /// <summary>Fills a menu from a menu resource: each item element with its android:id and android:title.</summary>
@@ -149,6 +165,7 @@ namespace Android.Views
 
     public interface IViewParent : Android.Runtime.IJavaObject
     {
+        IViewParent Parent { get; }
     }
 
     public class View : Java.Lang.Object
@@ -156,6 +173,10 @@ namespace Android.Views
         public View(Context context)
         {
             Context = context;
+        }
+
+        protected View(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
         }
 
         public Context Context { get; }
@@ -169,7 +190,119 @@ namespace Android.Views
         public int BackgroundResource { get; private set; }
         public Animations.Animation Animation { get; private set; }
 
-        public bool Enabled { get; set; } = true;
+        public virtual bool Enabled { get; set; } = true;
+
+        /// <summary>Whether a tap (a touch down then up on the view) clicks it.</summary>
+        public bool Clickable { get; set; }
+
+        /// <summary>True while a touch that went down on the view stays on it.</summary>
+        public bool Pressed { get; set; }
+
+        /// <summary>Raised for each touch on the view; a handler that leaves Handled true keeps it from OnTouchEvent.</summary>
+        public event EventHandler<TouchEventArgs> Touch;
+
+        /// <summary>Hands a touch to the Touch handlers, then, unless they handled it, to OnTouchEvent.</summary>
+        public virtual bool DispatchTouchEvent(MotionEvent e)
+        {
+            if (Enabled && Touch != null)
+            {
+                var args = new TouchEventArgs(true, e);
+                Touch(this, args);
+                if (args.Handled)
+                    return true;
+            }
+            return OnTouchEvent(e);
+        }
+
+        /// <summary>A clickable view is pressed by a touch down, loses the press when the touch leaves it and clicks on a touch up while pressed.</summary>
+        public virtual bool OnTouchEvent(MotionEvent e)
+        {
+            if (!Clickable)
+                return false;
+            if (!Enabled)
+                return true;
+            switch (e.Action)
+            {
+                case MotionEventActions.Down:
+                    Pressed = true;
+                    break;
+                case MotionEventActions.Move:
+                    if (e.GetX() < 0 || e.GetX() > Width || e.GetY() < 0 || e.GetY() > Height)
+                        Pressed = false;
+                    break;
+                case MotionEventActions.Up:
+                    if (Pressed)
+                    {
+                        Pressed = false;
+                        PerformClick();
+                    }
+                    break;
+                case MotionEventActions.Cancel:
+                    Pressed = false;
+                    break;
+            }
+            return true;
+        }
+
+        public class TouchEventArgs : EventArgs
+        {
+            public TouchEventArgs(bool handled, MotionEvent e)
+            {
+                Handled = handled;
+                Event = e;
+            }
+
+            public bool Handled { get; set; }
+            public MotionEvent Event { get; }
+        }
+
+        /// <summary>The state set of a view in no particular state.</summary>
+        protected static IList<int> EmptyStateSet { get; } = Array.Empty<int>();
+
+        /// <summary>
+        /// Nothing is drawn here, so no view is ever attached to a window (as no layout pass or
+        /// pre-draw runs): false, and OnAttachedToWindow is not called.
+        /// </summary>
+        public bool IsAttachedToWindow => false;
+
+        protected virtual void OnAttachedToWindow()
+        {
+        }
+
+        public int PaddingLeft { get; private set; }
+        public int PaddingTop { get; private set; }
+        public int PaddingRight { get; private set; }
+        public int PaddingBottom { get; private set; }
+
+        public void SetPadding(int left, int top, int right, int bottom)
+        {
+            PaddingLeft = left;
+            PaddingTop = top;
+            PaddingRight = right;
+            PaddingBottom = bottom;
+        }
+
+        public int MeasuredWidth { get; private set; }
+        public int MeasuredHeight { get; private set; }
+
+        /// <summary>Measures the view: an exact spec gives its size; the view has no content to size it otherwise, so 0.</summary>
+        public void Measure(int widthMeasureSpec, int heightMeasureSpec)
+        {
+            MeasuredWidth = MeasureSpec.GetMode(widthMeasureSpec) == MeasureSpecMode.Exactly ? MeasureSpec.GetSize(widthMeasureSpec) : 0;
+            MeasuredHeight = MeasureSpec.GetMode(heightMeasureSpec) == MeasureSpecMode.Exactly ? MeasureSpec.GetSize(heightMeasureSpec) : 0;
+        }
+
+        /// <summary>A size and a mode packed in one int: the mode in the top two bits.</summary>
+        public static class MeasureSpec
+        {
+            private const int ModeMask = 3 << 30;
+
+            public static int MakeMeasureSpec(int size, [Android.Runtime.GeneratedEnum] MeasureSpecMode mode) => (size & ~ModeMask) | ((int)mode & ModeMask);
+
+            public static MeasureSpecMode GetMode(int measureSpec) => (MeasureSpecMode)(measureSpec & ModeMask);
+
+            public static int GetSize(int measureSpec) => measureSpec & ~ModeMask;
+        }
 
         /// <summary>An object the app keeps with the view.</summary>
         public Java.Lang.Object Tag { get; set; }
@@ -306,7 +439,11 @@ namespace Android.Views
         /// <summary>The listener set with SetOnClickListener; it is told of each click after the Click handlers.</summary>
         private IOnClickListener onClickListener;
 
-        public void SetOnClickListener(IOnClickListener l) => onClickListener = l;
+        public void SetOnClickListener(IOnClickListener l)
+        {
+            Clickable = true;
+            onClickListener = l;
+        }
 
         /// <summary>Calls the click handlers and the click listener; a disabled view takes no click.</summary>
         public virtual bool PerformClick()
@@ -427,6 +564,13 @@ namespace Android.Views
         {
         }
 
+        protected ViewGroup(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+
+        /// <summary>Whether the group takes a touch from its children; by default it does not.</summary>
+        public virtual bool OnInterceptTouchEvent(MotionEvent ev) => false;
+
         public int ChildCount => children.Count;
 
         public View GetChildAt(int index) => children[index];
@@ -482,8 +626,8 @@ namespace Android.Views
                 Height = height;
             }
 
-            public int Width { get; }
-            public int Height { get; }
+            public int Width { get; set; }
+            public int Height { get; set; }
         }
 
         public class MarginLayoutParams : LayoutParams
@@ -545,7 +689,9 @@ namespace Android.Views
                 .Select(a => a.GetType(typeName) ?? a.GetType("Android.Widget." + typeName) ?? a.GetType("Android.Views." + typeName))
                 .FirstOrDefault(t => t != null)
                 ?? throw new InvalidOperationException("Binary XML file: error inflating class " + typeName);
-            var view = (View)Activator.CreateInstance(type, Context);
+            var view = type.GetConstructor(new[] { typeof(Context), typeof(Android.Util.IAttributeSet) }) is { } withAttrs
+                ? (View)withAttrs.Invoke(new object[] { Context, new Android.Util.XmlAttributeSet(element) })
+                : (View)Activator.CreateInstance(type, Context);
             var id = (string)element.Attribute(Android.Content.Res.Resources.AndroidNs + "id");
             if (id != null)
                 view.Id = Context.Resources.GetIdentifier(id.Substring(id.IndexOf('/') + 1), "id");

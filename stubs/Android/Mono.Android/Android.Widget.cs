@@ -18,6 +18,10 @@ namespace Android.Widget
         {
         }
 
+        public LinearLayout(Context context, Android.Util.IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context)
+        {
+        }
+
         public Orientation Orientation { get; set; }
         public GravityFlags Gravity { get; private set; }
 
@@ -36,6 +40,21 @@ namespace Android.Widget
         public TextView(Context context) : base(context)
         {
         }
+
+        protected TextView(System.IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+
+        /// <summary>The text shown while the view is empty.</summary>
+        public string Hint { get; set; }
+
+        /// <summary>The colours of the text, by the view's state; null for the theme's.</summary>
+        public Android.Content.Res.ColorStateList TextColors { get; private set; }
+
+        public void SetTextColor(Android.Content.Res.ColorStateList colors) => TextColors = colors;
+
+        /// <summary>Raised after each change of the text, with the range replaced (the whole text here).</summary>
+        public event System.EventHandler<TextChangedEventArgs> TextChanged;
 
         private string text;
 
@@ -64,6 +83,7 @@ namespace Android.Widget
                 var editable = new SpannableStringBuilder(now);
                 foreach (var watcher in textWatchers.ToArray())
                     watcher.OnTextChanged(editable, 0, old.Length, now.Length);
+                TextChanged?.Invoke(this, new TextChangedEventArgs(now, 0, old.Length, now.Length));
                 foreach (var watcher in textWatchers.ToArray())
                     watcher.AfterTextChanged(editable);
                 AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(editable));
@@ -122,6 +142,18 @@ namespace Android.Widget
         {
         }
 
+        public ScrollView(Context context, Android.Util.IAttributeSet attrs) : base(context)
+        {
+        }
+
+        public ScrollView(Context context, Android.Util.IAttributeSet attrs, int defStyleAttr) : base(context)
+        {
+        }
+
+        public ScrollView(Context context, Android.Util.IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context)
+        {
+        }
+
         public int ScrollY { get; private set; }
 
         /// <summary>Scrolls to the top (Up) or the bottom (Down) of the child.</summary>
@@ -153,6 +185,22 @@ namespace Android.Widget
         {
         }
 
+        protected EditText(System.IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
+        {
+        }
+
+        public EditText(Context context, Android.Util.IAttributeSet attrs) : base(context)
+        {
+        }
+
+        public EditText(Context context, Android.Util.IAttributeSet attrs, int defStyleAttr) : base(context)
+        {
+        }
+
+        public EditText(Context context, Android.Util.IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context)
+        {
+        }
+
         public InputTypes InputType { get; set; }
 
         public int Length() => Text?.Length ?? 0;
@@ -164,6 +212,7 @@ namespace Android.Widget
     {
         public Button(Context context) : base(context)
         {
+            Clickable = true;
         }
     }
 
@@ -193,6 +242,15 @@ namespace Android.Widget
         public event System.EventHandler<CheckedChangeEventArgs> CheckedChange;
 
         public virtual void Toggle() => Checked = !Checked;
+
+        /// <summary>A click toggles the button, then goes to the click handlers.</summary>
+        public override bool PerformClick()
+        {
+            if (!Enabled)
+                return false;
+            Toggle();
+            return base.PerformClick();
+        }
 
         public class CheckedChangeEventArgs : System.EventArgs
         {
@@ -255,6 +313,9 @@ namespace Android.Widget
         public static Toast MakeText(Context context, int resId, [Android.Runtime.GeneratedEnum] ToastLength duration) =>
             new Toast(context.GetString(resId));
 
+        public static Toast MakeText(Context context, string text, [Android.Runtime.GeneratedEnum] ToastLength duration) =>
+            new Toast(text);
+
         public void Show() => LastShown = text;
     }
 
@@ -292,13 +353,22 @@ namespace Android.Widget
 
         public event System.EventHandler<ItemClickEventArgs> ItemClick;
 
+        /// <summary>The listener told of each item tap, after the ItemClick handlers.</summary>
+        public IOnItemClickListener OnItemClickListener { get; set; }
+
         /// <summary>A tap on the item at this position.</summary>
-        public bool PerformItemClick(View view, int position, long id)
+        public virtual bool PerformItemClick(View view, int position, long id)
         {
-            if (ItemClick == null)
+            if (ItemClick == null && OnItemClickListener == null)
                 return false;
-            ItemClick(this, new ItemClickEventArgs(this, view, position, id));
+            ItemClick?.Invoke(this, new ItemClickEventArgs(this, view, position, id));
+            OnItemClickListener?.OnItemClick(this, view, position, id);
             return true;
+        }
+
+        public interface IOnItemClickListener : Android.Runtime.IJavaObject
+        {
+            void OnItemClick(AdapterView parent, View view, int position, long id);
         }
 
         public class ItemClickEventArgs : System.EventArgs
@@ -319,7 +389,7 @@ namespace Android.Widget
     }
 
     /// <summary>Holds one view per item of its adapter, made again whenever the data changes.</summary>
-    public class ListView : AdapterView
+    public class ListView : AbsListView
     {
         private IAdapter adapter;
 
@@ -380,11 +450,31 @@ namespace Android.Text
 
     public class SpannableStringBuilder : Java.Lang.Object, IEditable
     {
-        private readonly string text;
+        private string text;
+        private readonly System.Collections.Generic.List<(Java.Lang.Object what, int start, int end, SpanTypes flags)> spans =
+            new System.Collections.Generic.List<(Java.Lang.Object, int, int, SpanTypes)>();
+
+        public SpannableStringBuilder() : this(string.Empty)
+        {
+        }
 
         public SpannableStringBuilder(string text)
         {
             this.text = text;
+        }
+
+        public SpannableStringBuilder Append(string text)
+        {
+            this.text += text;
+            return this;
+        }
+
+        public void SetSpan(Java.Lang.Object what, int start, int end, [Android.Runtime.GeneratedEnum] SpanTypes flags)
+        {
+            if (start < 0 || end > text.Length || start > end)
+                throw new System.IndexOutOfRangeException($"setSpan ({start} ... {end}) ends beyond length {text.Length}");
+            spans.RemoveAll(s => s.what == what);
+            spans.Add((what, start, end, flags));
         }
 
         public int Length() => text.Length;

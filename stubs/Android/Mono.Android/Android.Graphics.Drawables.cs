@@ -1,0 +1,18 @@
+// Stand-in of Mono.Android's Android.Graphics.Drawables: things a view can draw as a background; nothing is drawn here, so a drawable keeps what it would draw.
+namespace Android.Graphics.Drawables
+{
+    public abstract class Drawable : Java.Lang.Object
+    {
+    }
+
+    /// <summary>Fills its bounds with one colour.</summary>
+    public class ColorDrawable : Drawable
+    {
+        public ColorDrawable(Android.Graphics.Color color)
+        {
+            Color = color;
+        }
+
+        public Android.Graphics.Color Color { get; set; }
+    }
+}
