@@ -409,6 +409,7 @@ namespace Android.App
         public Activity()
         {
             content = new FrameLayout(this) { Id = Android.Resource.Id.Content };
+            Window.DecorView = content;
         }
 
         public Intent Intent { get; set; }
