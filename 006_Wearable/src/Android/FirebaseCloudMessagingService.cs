@@ -7,7 +7,7 @@ namespace Wearable.Android
     using Java.Lang;
     using Newtonsoft.Json;
     using Caltavia.Android;
-    using Caltavia.Common.CaltaviaAppTrace;
+    using static Caltavia.Common.CaltaviaAppTrace;
     using System;
     using System.Linq;
     using System.Threading;
@@ -128,7 +128,7 @@ namespace Wearable.Android
                 try
                 {
                     await Task.Delay(PushNotificationListReloadRespite);
-                    await app.FetchNotifications(CancellationToken.None, returnIfLoading: true);
+                    await app.FetchNotifications(CancellationToken.None, startOver: false);
                 }
                 catch (SessionExpiredException)
                 {

@@ -8,8 +8,8 @@ using Android.Widget;
 using Android.Net.Http;
 using Caltavia.Android;
 using Wearable.Common;
-using Wearable.Common.Auth;
-using Wearable.Common.Settings;
+using static Wearable.Common.Auth;
+using static Wearable.Common.Settings;
 using System.Threading.Tasks;
 using Android.Webkit;
 
@@ -25,7 +25,7 @@ namespace Wearable.Android
         private static readonly string StateResetPasswordSuccessPopupId = typeof(ForgotPasswordActivity).Name + ".StateResetPasswordSuccessPopupId";
 
         protected override WearableAppTrace.Screen ScreenId => WearableAppTrace.Screen.ForgotPassword;
-        protected override ColorThemePreference DesiredColorTheme => PreferencesSetupCompleted ? base.DesiredColorTheme : ColorThemePreference.Normal;
+        protected override ColorThemePreference DesiredColorTheme => PreferencesSetupCompleted ? base.DesiredColorTheme : ColorThemePreference.Light;
 
         private EditText newPasswordEditText;
         private EditText confirmPasswordEditText;

@@ -113,7 +113,7 @@ namespace Wearable.Android {
                                                 }
                                 ).Create();
         interruptedPopup.SetCanceledOnTouchOutside(false);
-        ShowPopup(interruptedPopup, Caltavia.Android.CaltaviaAppActivity<WearableApp>.PopupPriority.Low);
+        ShowPopup(interruptedPopup, Caltavia.Android.PopupManager<WearableApp>.Priority.Low);
         break;
       }
       }

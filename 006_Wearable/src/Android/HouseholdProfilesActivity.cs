@@ -63,7 +63,7 @@ namespace Wearable.Android
         private async Task UpdatePanelists()
         {
             CheckUIThread();
-            ShowWaitingAnimation();
+            ShowWaitingAnimation(false, Resource.String.common_loadingMessage);
 
             var appOwner = await GetPanelistPermissionsForHousehold();
 

@@ -249,7 +249,7 @@ namespace Wearable.Android {
 			// fields.
 			if (string.Equals(passwordRecoveryEmailEditText!.Text, passwordRecoveryConfirmEmailEditText!.Text, StringComparison.OrdinalIgnoreCase)) {
 				string email = passwordRecoveryEmailEditText!.Text!.Trim().ToLower(CultureInfo.InvariantCulture);
-				if (Utils.IsValidEmailAddress(email)) {
+				if (Common.Utils.IsValidEmailAddress(email)) {
 					ShowWaitingAnimation(false, Resource.String.updating);
 					try {
 						// The token refresh wraps the whole request. A SessionExpiredException
@@ -307,7 +307,7 @@ namespace Wearable.Android {
 			// field is trimmed afterwards.
 			if (string.Equals(passwordRecoveryPhoneEditText!.Text, passwordRecoveryConfirmPhoneEditText!.Text)) {
 				string number = passwordRecoveryPhoneEditText!.Text!.Trim();
-				if (Utils.IsValidPhoneNumber(number)) {
+				if (Common.Utils.IsValidPhoneNumber(number)) {
 					ShowWaitingAnimation(false, Resource.String.updating);
 					try {
 						SetPasswordRecoveryPhoneResponse? response = await RefreshTokenAndExecute(async (idToken, panelApiHostName) => {

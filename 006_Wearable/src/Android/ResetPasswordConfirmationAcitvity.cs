@@ -13,7 +13,6 @@ using Android.Views.InputMethods;
 using Caltavia.Android;
 using Wearable.Common;
 using static Wearable.Common.WearableAppTrace;
-using static Wearable.Common.Integration;
 
 
 namespace Wearable.Android

@@ -11,7 +11,6 @@ using Microsoft.AppCenter.Analytics;
 using Wearable.Common;
 using static Wearable.Common.WearableAppTrace;
 using Caltavia.Android;
-using static Wearable.Common.Integration;
 using static Android.Views.View;
 using Java.Lang;
 

@@ -401,6 +401,9 @@ namespace Android.App
 
         public override Context ApplicationContext => ActivityThread.CurrentApplication;
 
+        /// <summary>The application that owns this activity.</summary>
+        public Application Application => ActivityThread.CurrentApplication;
+
         public override void StartActivity(Intent intent) => ActivityThread.StartActivity(this, intent, -1);
 
         public void SetResult([GeneratedEnum] Result resultCode, Intent data = null)

@@ -159,6 +159,7 @@ namespace Android.Content
         public const string ActionMain = "android.intent.action.MAIN";
         public const string ActionView = "android.intent.action.VIEW";
         public const string ActionDial = "android.intent.action.DIAL";
+        public const string ActionBootCompleted = "android.intent.action.BOOT_COMPLETED";
         public const string ActionTimeChanged = "android.intent.action.TIME_SET";
         public const string ActionTimezoneChanged = "android.intent.action.TIMEZONE_CHANGED";
         public const string CategoryDefault = "android.intent.category.DEFAULT";
@@ -290,6 +291,7 @@ namespace Android.Content
         ClearTask = 0x00008000,
         IncludeStoppedPackages = 0x00000020,
         LaunchedFromHistory = 0x00100000,
+        ExcludeFromRecents = 0x00800000,
     }
 
     public class ActivityNotFoundException : Java.Lang.Exception

@@ -124,6 +124,17 @@ namespace Android.Content.Res
         /// <summary>The display's pixels per dp (a 420 dpi screen, as its 1080 pixels' width).</summary>
         internal const float Density = 2.625f;
 
+        /// <summary>The display's size and densities (text at the default scale: sp as dp).</summary>
+        public Android.Util.DisplayMetrics DisplayMetrics
+        {
+            get
+            {
+                var metrics = new Android.Util.DisplayMetrics { ScaledDensity = Density };
+                new Android.Views.Display().GetMetrics(metrics);
+                return metrics;
+            }
+        }
+
         /// <summary>A dimension in pixels: dp and sp scaled by the density, px as written.</summary>
         public float GetDimension(int id)
         {

@@ -325,7 +325,42 @@ namespace Android.Views
 
         public void SetBackgroundResource(int resid) => BackgroundResource = resid;
 
-        public void StartAnimation(Animations.Animation animation) => Animation = animation;
+        /// <summary>Runs the animation: it starts and ends on the next pass of the UI loop, unless cleared or replaced first.</summary>
+        public void StartAnimation(Animations.Animation animation)
+        {
+            Animation = animation;
+            Android.OS.Looper.MainLooper.Post(() =>
+            {
+                if (Animation == animation)
+                    animation.Run();
+            });
+        }
+
+        /// <summary>Drops the view's animation before it runs.</summary>
+        public void ClearAnimation() => Animation = null;
+
+        public int MeasuredWidth { get; private set; }
+        public int MeasuredHeight { get; private set; }
+
+        /// <summary>Measures the view as a plain View does: an exact or at-most spec gives its size, an unspecified one 0 (no minimum size here).</summary>
+        public void Measure(int widthMeasureSpec, int heightMeasureSpec)
+        {
+            static int DefaultSize(int spec) => MeasureSpec.GetMode(spec) == MeasureSpecMode.Unspecified ? 0 : MeasureSpec.GetSize(spec);
+            MeasuredWidth = DefaultSize(widthMeasureSpec);
+            MeasuredHeight = DefaultSize(heightMeasureSpec);
+        }
+
+        /// <summary>A size and a mode packed in one int: the mode in the top two bits.</summary>
+        public static class MeasureSpec
+        {
+            private const int ModeMask = unchecked((int)0xC0000000);
+
+            public static int MakeMeasureSpec(int size, [Android.Runtime.GeneratedEnum] MeasureSpecMode mode) => (size & ~ModeMask) | ((int)mode & ModeMask);
+
+            public static MeasureSpecMode GetMode(int measureSpec) => (MeasureSpecMode)(measureSpec & ModeMask);
+
+            public static int GetSize(int measureSpec) => measureSpec & ~ModeMask;
+        }
 
         /// <summary>Layout passes are not run here.</summary>
         public void RequestLayout()
@@ -596,6 +631,36 @@ namespace Android.Views.Animations
         }
 
         public int ResourceId { get; }
+
+        public event EventHandler<AnimationStartEventArgs> AnimationStart;
+        public event EventHandler<AnimationEndEventArgs> AnimationEnd;
+
+        /// <summary>Nothing is drawn, so the animation starts and ends at once.</summary>
+        internal void Run()
+        {
+            AnimationStart?.Invoke(this, new AnimationStartEventArgs(this));
+            AnimationEnd?.Invoke(this, new AnimationEndEventArgs(this));
+        }
+
+        public class AnimationStartEventArgs : EventArgs
+        {
+            public AnimationStartEventArgs(Animation animation)
+            {
+                Animation = animation;
+            }
+
+            public Animation Animation { get; }
+        }
+
+        public class AnimationEndEventArgs : EventArgs
+        {
+            public AnimationEndEventArgs(Animation animation)
+            {
+                Animation = animation;
+            }
+
+            public Animation Animation { get; }
+        }
     }
 
     public static class AnimationUtils

@@ -64,6 +64,7 @@ namespace Android.Widget
                 var editable = new SpannableStringBuilder(now);
                 foreach (var watcher in textWatchers.ToArray())
                     watcher.OnTextChanged(editable, 0, old.Length, now.Length);
+                TextChanged?.Invoke(this, new TextChangedEventArgs(now, 0, old.Length, now.Length));
                 foreach (var watcher in textWatchers.ToArray())
                     watcher.AfterTextChanged(editable);
                 AfterTextChanged?.Invoke(this, new AfterTextChangedEventArgs(editable));
@@ -88,6 +89,34 @@ namespace Android.Widget
 
         public event System.EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
 
+        /// <summary>Raised with the new text, the whole of which replaced the old.</summary>
+        public event System.EventHandler<TextChangedEventArgs> TextChanged;
+
+        /// <summary>The text size in pixels.</summary>
+        public float TextSize { get; private set; }
+
+        /// <summary>Sets the size in the given unit: px as given, dp by the density, sp by the scaled density.</summary>
+        public void SetTextSize([Android.Runtime.GeneratedEnum] Android.Util.ComplexUnitType unit, float size) =>
+            TextSize = unit == Android.Util.ComplexUnitType.Px ? size
+                : size * (unit == Android.Util.ComplexUnitType.Sp ? Resources.DisplayMetrics.ScaledDensity : Android.Content.Res.Resources.Density);
+
+        public Android.Content.Res.ColorStateList TextColors { get; private set; }
+
+        public void SetTextColor(Android.Content.Res.ColorStateList colors) => TextColors = colors;
+
+        public float ShadowRadius { get; private set; }
+        public float ShadowDx { get; private set; }
+        public float ShadowDy { get; private set; }
+        public int ShadowColor { get; private set; }
+
+        public void SetShadowLayer(float radius, float dx, float dy, Android.Graphics.Color color)
+        {
+            ShadowRadius = radius;
+            ShadowDx = dx;
+            ShadowDy = dy;
+            ShadowColor = color.ToArgb();
+        }
+
         public int TextAppearance { get; private set; }
 
         private Java.Lang.ICharSequence textFormatted;
@@ -109,6 +138,8 @@ namespace Android.Widget
         public int SelectionEnd { get; protected set; } = -1;
 
         public void SetText(int resid) => Text = Context.GetString(resid);
+
+        public void SetText(string text) => Text = text;
 
         public void SetTextAppearance(int resId) => TextAppearance = resId;
 
