@@ -479,7 +479,20 @@ namespace Android.Views
 
         public virtual void SetBackgroundColor(Android.Graphics.Color color) => BackgroundColor = color.ToArgb();
 
-        public void StartAnimation(Animations.Animation animation) => Animation = animation;
+        /// <summary>Runs the animation: it starts and ends on the next pass of the UI loop, unless cleared or replaced first.</summary>
+        public void StartAnimation(Animations.Animation animation)
+        {
+            Animation = animation;
+            Android.OS.Looper.MainLooper.Post(() =>
+            {
+                if (Animation == animation)
+                    animation.Run();
+            });
+        }
+
+        /// <summary>Drops the view's animation before it runs.</summary>
+        public void ClearAnimation() => Animation = null;
+
 
         /// <summary>Layout passes are not run here.</summary>
         public void RequestLayout()
@@ -761,6 +774,36 @@ namespace Android.Views.Animations
         }
 
         public int ResourceId { get; }
+
+        public event EventHandler<AnimationStartEventArgs> AnimationStart;
+        public event EventHandler<AnimationEndEventArgs> AnimationEnd;
+
+        /// <summary>Nothing is drawn, so the animation starts and ends at once.</summary>
+        internal void Run()
+        {
+            AnimationStart?.Invoke(this, new AnimationStartEventArgs(this));
+            AnimationEnd?.Invoke(this, new AnimationEndEventArgs(this));
+        }
+
+        public class AnimationStartEventArgs : EventArgs
+        {
+            public AnimationStartEventArgs(Animation animation)
+            {
+                Animation = animation;
+            }
+
+            public Animation Animation { get; }
+        }
+
+        public class AnimationEndEventArgs : EventArgs
+        {
+            public AnimationEndEventArgs(Animation animation)
+            {
+                Animation = animation;
+            }
+
+            public Animation Animation { get; }
+        }
     }
 
     public static class AnimationUtils
