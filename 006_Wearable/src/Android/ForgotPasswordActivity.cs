@@ -486,7 +486,7 @@ namespace Wearable.Android
 
             // The popup is shown under a fixed name, which keeps it apart from the error popups
             // tracked by Guid.
-            ShowPopup(cantResetPasswordPopup, (int) PopupNames.CantResetPassword);
+            ShowPopup(cantResetPasswordPopup, DefaultPopupShowPriority);
         }
 
         protected override void CallPanelRelationsTeam() => LookupPrsPhoneNumberAndCall(panelistId);

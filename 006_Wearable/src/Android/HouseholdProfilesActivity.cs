@@ -63,7 +63,7 @@ namespace Wearable.Android
         private async Task UpdatePanelists()
         {
             CheckUIThread();
-            ShowWaitingAnimation(false, Resource.String.common_loadingMessage);
+            ShowWaitingAnimation();
 
             var appOwner = await GetPanelistPermissionsForHousehold();
 

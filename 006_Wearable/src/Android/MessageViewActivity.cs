@@ -153,7 +153,7 @@ namespace Wearable.Android
 			   .SetNegativeButton(Resource.String.no, (s, a) => deleteNotificationPopupDisplayed = false)
 			   .Create();
 			dialog.SetCanceledOnTouchOutside(false);
-			ShowPopup(dialog, PopupIds.DeleteNotification);
+			ShowPopup(dialog, DefaultPopupShowPriority);
 		}
 
 		private void OnNotificationDeleteConfirmed()

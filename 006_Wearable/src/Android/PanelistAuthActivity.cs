@@ -303,7 +303,7 @@ namespace Wearable.Android
             // the device is offline.
             if (!NetMonitor.IsConnected)
                 return ShowErrorPopup(Resource.String.NoInternetErrorSingle);
-            if (response?.ErrorCode == PanelRestError.InconsistentDeviceData)
+            if (response?.ErrorCode == WearableAPI.Status.InconsistentDeviceData)
                 return ShowErrorPopup(Resource.String.AppVersionErrorSingle);
             if (response?.InnerResponse != null && response.InnerResponse.StatusCode != System.Net.HttpStatusCode.OK)
             {

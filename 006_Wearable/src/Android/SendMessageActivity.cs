@@ -109,7 +109,7 @@ namespace Wearable.Android
                     // A null result counts as a generic send error.
                     if (result?.StatusCode == System.Net.HttpStatusCode.OK)
                         ShowPopup(messageSentDialog);
-                    else if (result?.ErrorCode == Services.ErrorCode.MessageInvalidChar)
+                    else if (result?.ErrorCode == WearableAPI.Status.MessageInvalidChar)
                         ShowErrorPopup(Resource.String.launcher_technical_difficulties_popup_body);
                     else ShowErrorPopup(Resource.String.send_message_error_popup_body);
                 }

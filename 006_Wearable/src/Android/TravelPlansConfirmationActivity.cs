@@ -7,7 +7,6 @@ using Android.Content;
 using Android.OS;
 using Android.Runtime;
 using AndroidX.RecyclerView.Widget;
-using CaltaviaDcr.Mobile;
 using Wearable.Common;
 using Caltavia.Android;
 using Android.Content.Res;
@@ -101,7 +100,7 @@ namespace Wearable.Android
                 // Only an HTTP 200 counts as success. A null response (for example, no response at
                 // all) is treated the same as a failure.
                 var success = resp is { StatusCode: System.Net.HttpStatusCode.OK };
-                if (!success && resp is { ErrorCode: (int)ErrorCode.ExistingCommunityHousehold })
+                if (!success && resp is { ErrorCode: WearableAPI.Status.ExistingCommunityHousehold })
                 {
                     ShowErrorPopup(Resource.String.another_member_from_your_community_believes_they_are_the_primary_occupant);
                     HideWaitingAnimation(false);

@@ -315,7 +315,7 @@ namespace Wearable.Android
 			// 12-hour picker.
 			TimePickerDialog popup = new TimePickerDialog(this, OnReminderTimeSet, dayOffset?.Hours ?? 0, dayOffset?.Minutes ?? 0, false);
 			popup.SetTitle(Resource.String.wear_reminder_creation_screen_daytime_title);
-			ShowPopup(popup, AlertsAudio.NoAudio);
+			ShowPopup(popup, DefaultPopupShowPriority);
 		}
 
 		private void OnReminderTimeSet(object? sender, TimePickerDialog.TimeSetEventArgs args)

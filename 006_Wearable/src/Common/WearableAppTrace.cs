@@ -60,7 +60,17 @@ namespace Wearable.Common
             /// <summary>
             ///     The user sent a problem report from the help screen
             /// </summary>
-            Action_Help_Submit_Report
+            Action_Help_Submit_Report = Caltavia.Common.CaltaviaAppTrace.ScreenEvent.StateChanged2 + 1
         }
+    }
+
+    public static class WearableAppTraceExtensions
+    {
+        /// <summary>
+        ///     Traces an app UI event; its number follows the framework's screen events
+        /// </summary>
+        public static System.Threading.Tasks.Task AddUITraceAsync(this Caltavia.Common.ITraceLogDatabase traceLog, int screenId,
+            WearableAppTrace.UIEvent ev, string data = null) =>
+            traceLog.AddUITraceAsync(screenId, (Caltavia.Common.CaltaviaAppTrace.ScreenEvent)ev, data);
     }
 }
