@@ -183,7 +183,7 @@ namespace Android.OS
     }
 
     /// <summary>Named values carried by intents and saved screen state.</summary>
-    public sealed class Bundle : Java.Lang.Object
+    public sealed partial class Bundle : Java.Lang.Object
     {
         private readonly Dictionary<string, object> values = new Dictionary<string, object>();
 

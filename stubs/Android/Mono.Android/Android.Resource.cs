@@ -33,7 +33,7 @@ namespace Android
 
 namespace Android.Content.Res
 {
-    public class Resources : Java.Lang.Object
+    public partial class Resources : Java.Lang.Object
     {
         private static readonly Lazy<Resources> system = new Lazy<Resources>(() => new Resources());
         private readonly Dictionary<(string type, int id), (string name, Assembly assembly)> names =

@@ -73,7 +73,7 @@ namespace Android.Graphics
     }
 
     /// <summary>A colour as ARGB.</summary>
-    public struct Color
+    public partial struct Color
     {
         private readonly int argb;
 

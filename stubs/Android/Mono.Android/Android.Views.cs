@@ -151,7 +151,7 @@ namespace Android.Views
     {
     }
 
-    public class View : Java.Lang.Object
+    public partial class View : Java.Lang.Object
     {
         public View(Context context)
         {
@@ -419,7 +419,7 @@ namespace Android.Views
         }
     }
 
-    public class ViewGroup : View, IViewParent
+    public partial class ViewGroup : View, IViewParent
     {
         private readonly List<View> children = new List<View>();
 
@@ -452,10 +452,12 @@ namespace Android.Views
             children.Clear();
         }
 
-        public void AddView(View child, LayoutParams @params)
+        public virtual void AddView(View child, LayoutParams @params)
         {
             children.Add(child);
             child.Parent = this;
+            if (@params != null)
+                child.LayoutParameters = @params;
         }
 
         internal override View FindViewTraversal(int id)
@@ -523,20 +525,26 @@ namespace Android.Views
 
         public static LayoutInflater From(Context context) => new LayoutInflater(context);
 
+        /// <summary>
+        /// The layout's view tree; with a root, the tree's top view gets its layout parameters from
+        /// the root (and is added to it when attachToRoot).
+        /// </summary>
         public View Inflate(int resource, ViewGroup root, bool attachToRoot)
         {
-            var view = Build(Context.Resources.GetLayout(resource).Root);
-            if (attachToRoot)
-                root?.AddView(view);
+            var element = Context.Resources.GetLayout(resource).Root;
+            var view = Build(element);
+            if (root != null)
+            {
+                var layoutParams = root.GenerateLayoutParams(element, Context.Resources);
+                if (attachToRoot)
+                    root.AddView(view, layoutParams);
+                else
+                    view.LayoutParameters = layoutParams;
+            }
             return view;
         }
 
-        public View Inflate(int resource, ViewGroup root)
-        {
-            var view = Build(Context.Resources.GetLayout(resource).Root);
-            root?.AddView(view);
-            return view;
-        }
+        public View Inflate(int resource, ViewGroup root) => Inflate(resource, root, root != null);
 
         private View Build(System.Xml.Linq.XElement element)
         {
@@ -555,7 +563,7 @@ namespace Android.Views
             if (view is ViewGroup group)
             {
                 foreach (var child in element.Elements())
-                    group.AddView(Build(child));
+                    group.AddView(Build(child), group.GenerateLayoutParams(child, Context.Resources));
             }
             return view;
         }

@@ -12,7 +12,7 @@ namespace Android.Widget
         Vertical = 1,
     }
 
-    public class LinearLayout : ViewGroup
+    public partial class LinearLayout : ViewGroup
     {
         public LinearLayout(Context context) : base(context)
         {
@@ -31,7 +31,7 @@ namespace Android.Widget
         }
     }
 
-    public class TextView : View
+    public partial class TextView : View
     {
         public TextView(Context context) : base(context)
         {
@@ -116,7 +116,7 @@ namespace Android.Widget
     }
 
     /// <summary>A frame whose one child scrolls vertically; the scroll position is kept, nothing is drawn.</summary>
-    public class ScrollView : FrameLayout
+    public partial class ScrollView : FrameLayout
     {
         public ScrollView(Context context) : base(context)
         {
