@@ -57,5 +57,16 @@ namespace Wearable.Android
         }
 
         private void OnViewPagerMinHeightChanged(object a, int minHeight) => SetViewPagerMinHeight(minHeight);
+
+        /// <summary>
+        /// Keeps the pager at least as high as its tallest page measured so far, so the screen
+        /// below it doesn't move when a shorter page is swiped in.
+        /// </summary>
+        private void SetViewPagerMinHeight(int minHeight)
+        {
+            CheckUIThread();
+
+            historyViewPager?.SetMinimumHeight(minHeight);
+        }
     }
 }

@@ -11,8 +11,7 @@ using AndroidX.ViewPager2.Widget;
 using Google.Android.Material.Tabs;
 using Caltavia.Android;
 using Wearable.Common;
-using AlertDialog = AndroidX.AppCompat.App.AlertDialog;
-using Resource = Wearable.Settings.Android.Resource;
+using Resource = Wearable.Android.Resource;
 
 namespace Wearable.Android
 {
@@ -90,7 +89,7 @@ namespace Wearable.Android
                 // Winners are everyone tied with the highest previous-week total. The sort is
                 // descending, so TakeWhile stops at the first lower total. Example: 40,40,25 gives
                 // two winners. An empty household gives an empty list.
-                var winnerProfiles = HouseholdProfile?.Panelists?.Select(profile => (profile, Utils.GetPreviousWeekPointsSum(profile?.MotionPoints, householdUtcOffset))).OrderByDescending(p => p.Item2).ThenBy(p => p.profile.PanelistId, comparer).TakeWhile(p =>
+                var winnerProfiles = HouseholdProfile?.Panelists?.Select(profile => (profile, Common.Utils.GetPreviousWeekPointsSum(profile?.MotionPoints, householdUtcOffset))).OrderByDescending(p => p.Item2).ThenBy(p => p.profile.PanelistId, comparer).TakeWhile(p =>
                 {
                     if (lastWeekWinnerPoints == null)
                     {

@@ -99,9 +99,9 @@ namespace Wearable.Android
                 // Each day column may hold several views; every TextView in column i gets the
                 // label for day i, so the label array must have at least as many entries as
                 // columns.
-                for (int j = 0; j < weekDays.GetChildAt(i)?.ChildCount; j++)
+                for (int j = 0; j < (weekDays.GetChildAt(i) as ViewGroup)?.ChildCount; j++)
                 {
-                    View view = weekDays.GetChildAt(i)?.GetChildAt(j);
+                    View view = (weekDays.GetChildAt(i) as ViewGroup)?.GetChildAt(j);
                     if (view is TextView tv) tv.Text = weekDayStrings[i];
                 }
             }
@@ -112,7 +112,7 @@ namespace Wearable.Android
             if (datesView != null)
             {
                 if (startDate.Equals(DateTime.MinValue)) datesView.Text = GetString(Resource.String.meter_charge_message_no_calculated_time_available);
-                else datesView.Text = Utils.FormatHistoryDatesRange(startDate, startDate.AddDays(Utils.WeekDaysCount).AddSeconds(-1).Date);
+                else datesView.Text = Common.Utils.FormatHistoryDatesRange(startDate, startDate.AddDays(Common.Utils.WeekDaysCount).AddSeconds(-1).Date);
             }
 
             return contentView;
@@ -149,9 +149,9 @@ namespace Wearable.Android
                 // remaining columns unchanged.
                 for (int i = 0; i < weekDays.ChildCount && i < dataSource.Count; i++)
                 {
-                    for (int j = 0; j < weekDays.GetChildAt(i)?.ChildCount; j++)
+                    for (int j = 0; j < (weekDays.GetChildAt(i) as ViewGroup)?.ChildCount; j++)
                     {
-                        View view = weekDays.GetChildAt(i)?.GetChildAt(j);
+                        View view = (weekDays.GetChildAt(i) as ViewGroup)?.GetChildAt(j);
                         if (view is ImageView iv)
                         {
                             iv?.SetBackgroundResource(chargeIconBgId[dataSource[i]]);

@@ -3,6 +3,7 @@ using Android.OS;
 using Android.Views;
 using Android.Widget;
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Linq;
@@ -66,7 +67,7 @@ namespace Wearable.Android
         /// Holds one null per weekday. A null day draws a zero-height bar and an empty label, so a
         /// fragment with no data shows an empty week.
         /// </summary>
-        private static readonly ReadOnlyCollection<int?> DefaultPoints = Enumerable.Repeat<int?>(null, Utils.WeekDaysCount).ToArray().AsReadOnly();
+        private static readonly ReadOnlyCollection<int?> DefaultPoints = Enumerable.Repeat<int?>(null, Common.Utils.WeekDaysCount).ToArray().AsReadOnly();
 
         private ReadOnlyCollection<int?> points = PointsDetailsWeekFragment.DefaultPoints;
         /// <summary>
@@ -234,8 +235,8 @@ namespace Wearable.Android
             {
                 // The range ends one second before the next week starts. For example, a Monday
                 // 00:00 start with seven days ends Sunday 23:59:59.
-                var weekEndDate = weekStartDate.AddDays(Utils.WeekDaysCount).AddSeconds(-1);
-                datesView.Text = Utils.FormatHistoryDatesRange(weekStartDate, weekEndDate);
+                var weekEndDate = weekStartDate.AddDays(Common.Utils.WeekDaysCount).AddSeconds(-1);
+                datesView.Text = Common.Utils.FormatHistoryDatesRange(weekStartDate, weekEndDate);
             }
 
             UpdatePointsThisWeekUI();
@@ -289,7 +290,7 @@ namespace Wearable.Android
             {
                 // Days beyond the available child views or points are skipped or treated as null.
                 // Skip(i).FirstOrDefault() yields null when the collection is shorter than i + 1.
-                for (int i = 0; i < timelineView.ChildCount && i < Utils.WeekDaysCount; i++)
+                for (int i = 0; i < timelineView.ChildCount && i < Common.Utils.WeekDaysCount; i++)
                 {
                     int? point = points.Skip(i).FirstOrDefault();
                     var timelineItemView = timelineView.GetChildAt(i);
@@ -321,8 +322,8 @@ namespace Wearable.Android
             CheckUIThread();
 
             int totalPoints = points?.Sum(pt => pt.GetValueOrDefault()) ?? 0;
-            int bonusPoints = Utils.GetWeekBonusPoints(userAge);
-            int sweepstakesPoints = Utils.GetWeekSweepsPoints(userAge);
+            int bonusPoints = Common.Utils.GetWeekBonusPoints(userAge);
+            int sweepstakesPoints = Common.Utils.GetWeekSweepsPoints(userAge);
 
             if (weeklyPointsScoreLabel is TextView numberOfWeekPointsLablel)
             {

@@ -8,7 +8,6 @@ using Android.Widget;
 using Caltavia.Android;
 using Wearable.Common;
 using static Wearable.Common.WearableAppTrace;
-using static Wearable.Common.Integration;
 using Google.Android.Material.Tabs;
 using static Wearable.Common.Settings;
 using Android.Content.PM;
@@ -45,6 +44,12 @@ namespace Wearable.Android
         /// N times this value.
         /// </summary>
         private int shiftUnit;
+
+        /// <summary>
+        /// Length of a page slide, in milliseconds: Android's default animation duration. It is
+        /// set on every slide because OnCreate leaves the container's animator at 0.
+        /// </summary>
+        private const long PageSlideDuration = 300;
 
         // ========================================================================
         private sealed class SwipeListener : GestureDetector.SimpleOnGestureListener
@@ -312,6 +317,43 @@ namespace Wearable.Android
             // teardown has begun.
             if (!IsDestroyed && !IsFinishing)
                 pageContainer.Tag = new Java.Lang.Integer(pageIdx);
+        }
+
+        /// <summary>
+        /// A swipe to the right (the finger moving right) brings in the page on the left, and a
+        /// swipe to the left the page on the right. The move goes through the indicator, so its
+        /// selected dot and the page shown stay together; there is no page past either end.
+        /// </summary>
+        private void OnSwipeLeft() => SelectPageFromCurrent(-1);
+
+        private void OnSwipeRight() => SelectPageFromCurrent(+1);
+
+        private void SelectPageFromCurrent(int step)
+        {
+            CheckUIThread();
+            if (pageContainer.Tag is Java.Lang.Integer rawPageIdx)
+            {
+                var pageIdx = rawPageIdx.IntValue() + step;
+                if (pageIdx >= 0 && pageIdx < pageScrolls.Length)
+                    viewPagerIndicator.GetTabAt(pageIdx)?.Select();
+            }
+        }
+
+        /// <summary>
+        /// Slides the container to the selected tab's page. The Tag takes the new page only when
+        /// the slide ends (OnSlideAnimationEnd).
+        /// </summary>
+        private void OnTabSelected(object sender, TabLayout.TabSelectedEventArgs args)
+        {
+            CheckUIThread();
+            var pageIdx = args.Tab.Position;
+            if (pageIdx < 0 || pageIdx >= pageScrolls.Length)
+                return;
+
+            pageContainer.Animate()
+                .SetDuration(PageSlideDuration)
+                .TranslationX(shiftUnit * pageIdx)
+                .SetListener(new SlideAnimationListener(this, pageIdx));
         }
 
         private void OnVerticalScroll(float distance)    // (+) : swipe/scroll up
