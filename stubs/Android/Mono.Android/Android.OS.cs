@@ -188,7 +188,7 @@ namespace Android.OS
     }
 
     /// <summary>Named values carried by intents and saved screen state.</summary>
-    public sealed class Bundle : Java.Lang.Object
+    public sealed partial class Bundle : Java.Lang.Object
     {
         private readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
@@ -240,10 +240,6 @@ namespace Android.OS
         public void PutByteArray(string key, byte[] value) => values[key] = value;
 
         public byte[] GetByteArray(string key) => Get<byte[]>(key, null);
-
-        public void PutIntArray(string key, int[] value) => values[key] = value;
-
-        public int[] GetIntArray(string key) => Get<int[]>(key, null);
 
         public void PutStringArray(string key, string[] value) => values[key] = value;
 

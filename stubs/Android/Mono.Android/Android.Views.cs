@@ -180,7 +180,7 @@ namespace Android.Views
         IViewParent Parent { get; }
     }
 
-    public class View : Java.Lang.Object
+    public partial class View : Java.Lang.Object
     {
         public View(Context context)
         {
@@ -203,70 +203,6 @@ namespace Android.Views
         public Animations.Animation Animation { get; private set; }
 
         public virtual bool Enabled { get; set; } = true;
-
-        /// <summary>Whether a tap (a touch down then up on the view) clicks it.</summary>
-        public bool Clickable { get; set; }
-
-        /// <summary>True while a touch that went down on the view stays on it.</summary>
-        public bool Pressed { get; set; }
-
-        /// <summary>Raised for each touch on the view; a handler that leaves Handled true keeps it from OnTouchEvent.</summary>
-        public event EventHandler<TouchEventArgs> Touch;
-
-        /// <summary>Hands a touch to the Touch handlers, then, unless they handled it, to OnTouchEvent.</summary>
-        public virtual bool DispatchTouchEvent(MotionEvent e)
-        {
-            if (Enabled && Touch != null)
-            {
-                var args = new TouchEventArgs(true, e);
-                Touch(this, args);
-                if (args.Handled)
-                    return true;
-            }
-            return OnTouchEvent(e);
-        }
-
-        /// <summary>A clickable view is pressed by a touch down, loses the press when the touch leaves it and clicks on a touch up while pressed.</summary>
-        public virtual bool OnTouchEvent(MotionEvent e)
-        {
-            if (!Clickable)
-                return false;
-            if (!Enabled)
-                return true;
-            switch (e.Action)
-            {
-                case MotionEventActions.Down:
-                    Pressed = true;
-                    break;
-                case MotionEventActions.Move:
-                    if (e.GetX() < 0 || e.GetX() > Width || e.GetY() < 0 || e.GetY() > Height)
-                        Pressed = false;
-                    break;
-                case MotionEventActions.Up:
-                    if (Pressed)
-                    {
-                        Pressed = false;
-                        PerformClick();
-                    }
-                    break;
-                case MotionEventActions.Cancel:
-                    Pressed = false;
-                    break;
-            }
-            return true;
-        }
-
-        public class TouchEventArgs : EventArgs
-        {
-            public TouchEventArgs(bool handled, MotionEvent e)
-            {
-                Handled = handled;
-                Event = e;
-            }
-
-            public bool Handled { get; set; }
-            public MotionEvent Event { get; }
-        }
 
         /// <summary>The state set of a view in no particular state.</summary>
         protected static IList<int> EmptyStateSet { get; } = Array.Empty<int>();
@@ -586,7 +522,7 @@ namespace Android.Views
         }
     }
 
-    public class ViewGroup : View, IViewParent
+    public partial class ViewGroup : View, IViewParent
     {
         private readonly List<View> children = new List<View>();
 
@@ -597,9 +533,6 @@ namespace Android.Views
         protected ViewGroup(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
-
-        /// <summary>Whether the group takes a touch from its children; by default it does not.</summary>
-        public virtual bool OnInterceptTouchEvent(MotionEvent ev) => false;
 
         public int ChildCount => children.Count;
 
@@ -626,10 +559,12 @@ namespace Android.Views
             children.Clear();
         }
 
-        public void AddView(View child, LayoutParams @params)
+        public virtual void AddView(View child, LayoutParams @params)
         {
             children.Add(child);
             child.Parent = this;
+            if (@params != null)
+                child.LayoutParameters = @params;
         }
 
         internal override View FindViewTraversal(int id)
@@ -699,20 +634,26 @@ namespace Android.Views
 
         public static LayoutInflater FromContext(Context context) => From(context);
 
+        /// <summary>
+        /// The layout's view tree; with a root, the tree's top view gets its layout parameters from
+        /// the root (and is added to it when attachToRoot).
+        /// </summary>
         public View Inflate(int resource, ViewGroup root, bool attachToRoot)
         {
-            var view = Build(Context.Resources.GetLayout(resource).Root);
-            if (attachToRoot)
-                root?.AddView(view);
+            var element = Context.Resources.GetLayout(resource).Root;
+            var view = Build(element);
+            if (root != null)
+            {
+                var layoutParams = root.GenerateLayoutParams(element, Context.Resources);
+                if (attachToRoot)
+                    root.AddView(view, layoutParams);
+                else
+                    view.LayoutParameters = layoutParams;
+            }
             return view;
         }
 
-        public View Inflate(int resource, ViewGroup root)
-        {
-            var view = Build(Context.Resources.GetLayout(resource).Root);
-            root?.AddView(view);
-            return view;
-        }
+        public View Inflate(int resource, ViewGroup root) => Inflate(resource, root, root != null);
 
         private View Build(System.Xml.Linq.XElement element)
         {
@@ -733,7 +674,7 @@ namespace Android.Views
             if (view is ViewGroup group)
             {
                 foreach (var child in element.Elements())
-                    group.AddView(Build(child));
+                    group.AddView(Build(child), group.GenerateLayoutParams(child, Context.Resources));
             }
             return view;
         }
