@@ -5,7 +5,7 @@ using Google.Android.Material.Navigation;
 namespace Wearable.Android
 {
     /// <summary>
-    /// A screen with the bottom bar: dashboard, messages, rewards and the meter finder, with the
+    /// A screen with the bottom bar: dashboard, messages, rewards, the meter finder and the menu, with the
     /// unread messages count as a badge on the messages item. Each screen names the item that is
     /// its own; choosing another item opens that item's screen in its place.
     /// </summary>
@@ -21,6 +21,7 @@ namespace Wearable.Android
             if (itemId == Resource.Id.nav_messages) return typeof(MessagesActivity);
             if (itemId == Resource.Id.nav_rewards) return typeof(RewardsActivity);
             if (itemId == Resource.Id.nav_hot_cold) return typeof(HotColdFindMeterActivity);
+            if (itemId == Resource.Id.nav_menu) return typeof(MenuActivity);
             return null;
         }
 

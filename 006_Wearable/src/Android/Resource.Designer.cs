@@ -1074,6 +1074,36 @@ namespace Wearable.Android {
 			public const int lastSyncInfoContentArea = 2131165597;
 			
 			public const int lastSyncInfoHideButton = 2131165598;
+			
+			public const int menu_my_profile = 2131165599;
+			
+			public const int menu_hh_profiles = 2131165600;
+			
+			public const int menu_travels_plans = 2131165601;
+			
+			public const int menu_wear_reminders = 2131165602;
+			
+			public const int menu_find_meter = 2131165603;
+			
+			public const int menu_color_theme = 2131165604;
+			
+			public const int menu_language = 2131165605;
+			
+			public const int menu_app_settings = 2131165606;
+			
+			public const int menu_change_password = 2131165607;
+			
+			public const int menu_help = 2131165608;
+			
+			public const int menu_contact_us = 2131165609;
+			
+			public const int menu_terms = 2131165610;
+			
+			public const int menu_privacy = 2131165611;
+			
+			public const int menu_logout = 2131165612;
+			
+			public const int nav_menu = 2131165613;
 		}
 		
 		public partial class Integer {
@@ -1256,6 +1286,8 @@ namespace Wearable.Android {
 			public const int wear_reminder_creation_screen_separator = 2131296339;
 			
 			public const int home_last_sync_info_fragment = 2131296341;
+			
+			public const int activity_menu = 2131296342;
 		}
 		
 		public partial class Menu {

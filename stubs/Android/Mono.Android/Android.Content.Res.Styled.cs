@@ -102,6 +102,23 @@ namespace Android.Content.Res
             return ColorStateList.ValueOf(new Android.Graphics.Color(color));
         }
 
+        /// <summary>The number of the attribute; defValue if undefined.</summary>
+        public float GetFloat(int index, float defValue) =>
+            values[index] == null ? defValue : float.Parse(values[index], System.Globalization.CultureInfo.InvariantCulture);
+
+        /// <summary>The dimension of the attribute in pixels (dp and sp scaled, a @dimen/ reference looked up); defValue if undefined.</summary>
+        public float GetDimension(int index, float defValue)
+        {
+            var value = values[index];
+            if (value == null)
+                return defValue;
+            if (value.StartsWith("@dimen/"))
+                return resources.GetDimension(resources.GetIdentifier(value.Substring(7), "dimen"));
+            var m = System.Text.RegularExpressions.Regex.Match(value.Trim(), @"^(-?[\d.]+)\s*(dp|dip|sp|px)$");
+            var number = float.Parse(m.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture);
+            return m.Groups[2].Value == "px" ? number : number * Resources.Density;
+        }
+
         /// <summary>Gives the array back; it must not be read or recycled again.</summary>
         public void Recycle()
         {
@@ -125,6 +142,13 @@ namespace Android.Content.Res
 
         public static ColorStateList ValueOf(Android.Graphics.Color color) =>
             new ColorStateList(new[] { Array.Empty<int>() }, new[] { color.ToArgb() });
+
+        /// <summary>The colour of the first state set that the view's states all match; defaultColor if none does.</summary>
+        public int GetColorForState(int[] stateSet, Android.Graphics.Color defaultColor)
+        {
+            int index = Array.FindIndex(states, s => s.All(state => state < 0 ? !stateSet.Contains(-state) : stateSet.Contains(state)));
+            return index < 0 ? defaultColor.ToArgb() : colors[index];
+        }
 
         /// <summary>The colour for no particular state: that of the empty state set, else the first.</summary>
         public int DefaultColor

@@ -154,7 +154,7 @@ namespace Android.Content.Res
         {
             get
             {
-                var metrics = new Android.Util.DisplayMetrics { ScaledDensity = Density };
+                var metrics = new Android.Util.DisplayMetrics { Density = Density, ScaledDensity = Density };
                 new Android.Views.Display().GetMetrics(metrics);
                 return metrics;
             }

@@ -187,6 +187,10 @@ namespace Android.Views
             Context = context;
         }
 
+        public View(Context context, Android.Util.IAttributeSet attrs, int defStyleAttr, int defStyleRes) : this(context)
+        {
+        }
+
         protected View(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
