@@ -33,7 +33,7 @@ namespace Wearable.Android
         private int fixedInfoIntentSize;
 
         protected override WearableAppTrace.Screen ScreenId => WearableAppTrace.Screen.ForgotPanelistId;
-        protected override Settings.ColorThemePreference DesiredColorTheme => PreferencesSetupCompleted ? base.DesiredColorTheme : Settings.ColorThemePreference.ObeySystem;
+        protected override Settings.ColorThemePreference DesiredColorTheme => PreferencesSetupCompleted ? base.DesiredColorTheme : Settings.ColorThemePreference.Light;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {

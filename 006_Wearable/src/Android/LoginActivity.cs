@@ -101,7 +101,7 @@ namespace Wearable.Android
         /// Until preference setup is done, the theme follows the system instead of any saved
         /// choice.
         /// </summary>
-        protected override Wearable.Common.Settings.ColorThemePreference DesiredColorTheme => PreferencesSetupCompleted ? base.DesiredColorTheme : Wearable.Common.Settings.ColorThemePreference.ObeySystem;
+        protected override Wearable.Common.Settings.ColorThemePreference DesiredColorTheme => PreferencesSetupCompleted ? base.DesiredColorTheme : Wearable.Common.Settings.ColorThemePreference.Light;
 
 
         protected override void OnCreate(Bundle savedInstanceState)
@@ -633,6 +633,12 @@ namespace Wearable.Android
                 // 12 s elapsed leaves 18 000 ms, and an AutoLogin with TimeSpan.Zero passes the
                 // full maximum.
                 var signInTimeLeft = Auth.MaxSignInProcessTime - elapsed;
+                // The signed-in screens need the app owner's, the viewed panelist's (the owner at
+                // first) and the household's profiles; the
+                // requirement travels on with the extras to every screen started from here.
+                AddRequiredCacheDataType(RecoveryCacheDataType.AppOwnerProfile);
+                AddRequiredCacheDataType(RecoveryCacheDataType.ViewedPanelistProfile);
+                AddRequiredCacheDataType(RecoveryCacheDataType.HouseholdProfile);
                 StartActivity(new Intent(this, typeof(LoginSuccessfulActivity))
                     .PutExtra("ExtraIsAdmin", isAdmin)
                     .PutExtra("ExtraUserNameId", userNameId)

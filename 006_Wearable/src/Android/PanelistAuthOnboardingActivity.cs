@@ -1678,6 +1678,24 @@ namespace Wearable.Android
                 onBoardingWizardContentView.Animate().TranslationX(-screenWidth).SetListener(loggedInFlowListener);
         }
 
+        /// <summary>
+        /// The tokens end the sign-in, unless the first-login wizard is open: its contact page
+        /// comes next, holding the new ID token for the recovery contact call.
+        /// </summary>
+        protected override void OnFetchingTokensOk(string idToken, string accessToken, string refreshToken, long expiresInSecs)
+        {
+            base.OnFetchingTokensOk(idToken, accessToken, refreshToken, expiresInSecs);
+
+            if (onBoardingWizardDialog?.IsShowing == true && noContactInfoContentView != null)
+            {
+                signInWatchDogCTS?.Cancel();
+                noContactInfoContentView.Tag = new Java.Lang.String(idToken);
+                onBoardingWizardContentView.Animate().TranslationX(-((int)OnBoardingScreen.Verification - 1) * screenWidth).SetListener(null);
+            }
+            else
+                _ = OnSignInSuccessful();
+        }
+
         /// <summary>Slides the wizard to its completed page.</summary>
         protected void MoveToCompletedPage()
         {

@@ -12,13 +12,15 @@ namespace Xamarin.Essentials
             Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create),
                 "securestorage", Convert.ToHexString(System.Text.Encoding.UTF8.GetBytes(key)));
 
-        public static async Task<string> GetAsync(string key) =>
-            File.Exists(PathOf(key)) ? await File.ReadAllTextAsync(PathOf(key)) : null;
+        /// <summary>Completes at once, as the Android implementation does (callers may block on it on the UI thread).</summary>
+        public static Task<string> GetAsync(string key) =>
+            Task.FromResult(File.Exists(PathOf(key)) ? File.ReadAllText(PathOf(key)) : null);
 
-        public static async Task SetAsync(string key, string value)
+        public static Task SetAsync(string key, string value)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(PathOf(key)));
-            await File.WriteAllTextAsync(PathOf(key), value);
+            File.WriteAllText(PathOf(key), value);
+            return Task.CompletedTask;
         }
     }
 

@@ -35,6 +35,28 @@ namespace Android.App
 
         public static Application CurrentApplication { get; private set; }
 
+        private static readonly List<Dialog> dialogs = new List<Dialog>();
+
+        /// <summary>The dialogs on screen, the last shown on top.</summary>
+        public static IReadOnlyList<Dialog> ShowingDialogs
+        {
+            get
+            {
+                lock (dialogs)
+                    return dialogs.ToList();
+            }
+        }
+
+        internal static void DialogShown(Dialog dialog, bool showing)
+        {
+            lock (dialogs)
+            {
+                dialogs.Remove(dialog);
+                if (showing)
+                    dialogs.Add(dialog);
+            }
+        }
+
         /// <summary>
         /// Creates the application once, through the constructor Android uses, and runs its
         /// OnCreate on the main thread.
@@ -74,6 +96,7 @@ namespace Android.App
                 var below = TopActivity;
                 below?.PerformPause();
                 var activity = (Activity)Activator.CreateInstance(intent.Component);
+
                 activity.Intent = intent;
                 activity.ResultTo = requestCode >= 0 ? (caller, requestCode) : default;
                 activity.ResultCallback = resultCallback;
@@ -96,10 +119,7 @@ namespace Android.App
                 {
                     foreach (var permission in permissions)
                     {
-                        if (allow)
-                            Android.Content.PM.PackageManager.Granted.Add(permission);
-                        else
-                            Android.Content.PM.PackageManager.Granted.Remove(permission);
+                        Android.Content.PM.PackageManager.Grant(permission, allow);
                     }
                     if (TopActivity == activity)
                         activity.PerformResume();
@@ -658,7 +678,13 @@ namespace Android.App
             Context = context;
             ThemeResId = themeResId;
             content = new FrameLayout(context) { Id = Android.Resource.Id.Content };
+            var decor = new LinearLayout(context) { Orientation = Orientation.Vertical };
+            decor.AddView(content);
+            Window.DecorView = decor;
         }
+
+        /// <summary>The dialog's window: its content, then (for an alert) its choices and buttons.</summary>
+        public Window Window { get; } = new Window();
 
         /// <summary>The theme the dialog's window is drawn in; 0 for the context's default dialog theme.</summary>
         internal int ThemeResId { get; }
@@ -693,6 +719,7 @@ namespace Android.App
             if (IsShowing)
                 return;
             IsShowing = true;
+            ActivityThread.DialogShown(this, true);
             OnCreate();
             ShowEvent?.Invoke(this, EventArgs.Empty);
         }
@@ -702,6 +729,7 @@ namespace Android.App
             if (!IsShowing)
                 return;
             IsShowing = false;
+            ActivityThread.DialogShown(this, false);
             DismissEvent?.Invoke(this, EventArgs.Empty);
         }
 
@@ -795,7 +823,9 @@ namespace Android.App
                     item.Click += (s, e) => choiceHandler?.Invoke(this, new DialogClickEventArgs(which));
                     ChoiceList.AddView(item);
                 }
+                ((ViewGroup)Window.DecorView).AddView(ChoiceList);
             }
+            ((ViewGroup)Window.DecorView).AddView(buttonBar);
         }
 
         /// <summary>The single-choice items, one checkable row each; null without items or before Show.</summary>

@@ -428,8 +428,26 @@ namespace Android.Content.PM
 
         internal static PackageInfo Manifest => manifest.Value;
 
-        /// <summary>The runtime permissions the user has granted the app.</summary>
-        internal static HashSet<string> Granted { get; } = new HashSet<string>();
+        /// <summary>The runtime permissions the user has granted the app, kept on the device's storage.</summary>
+        internal static IReadOnlyCollection<string> Granted
+        {
+            get
+            {
+                lock (grantedLock)
+                    return File.Exists(GrantedPath) ? File.ReadAllLines(GrantedPath) : Array.Empty<string>();
+            }
+        }
+
+        private static readonly object grantedLock = new object();
+
+        private static string GrantedPath =>
+            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create), "granted-permissions");
+
+        internal static void Grant(string permission, bool granted)
+        {
+            lock (grantedLock)
+                File.WriteAllLines(GrantedPath, granted ? Granted.Append(permission).Distinct() : Granted.Where(p => p != permission));
+        }
 
         /// <summary>An intent for the app's launcher activity (the one marked MainLauncher).</summary>
         public Intent GetLaunchIntentForPackage(string packageName)

@@ -89,7 +89,14 @@ namespace Android.Content.Res
                 m => "{" + (m.Groups[1].Success ? int.Parse(m.Groups[1].Value) - 1 : next++) + "}");
         }
 
-        public int GetIdentifier(string name, string defType, string defPackage) => GetIdentifier(name, defType);
+        /// <summary>The id of a resource by name; the name may be a full reference ("@string/title", "package:string/title").</summary>
+        public int GetIdentifier(string name, string defType, string defPackage)
+        {
+            name = name.TrimStart('@');
+            name = name.Substring(name.IndexOf(':') + 1);
+            int slash = name.IndexOf('/');
+            return slash < 0 ? GetIdentifier(name, defType) : GetIdentifier(name.Substring(slash + 1), name.Substring(0, slash));
+        }
 
         public string GetString(int id) => Unescape(Value("String", "string", id));
 
