@@ -5,8 +5,9 @@ using Android.App;
 namespace Caltavia.Android
 {
 	/// <summary>
-	/// Shows a screen's dialogs one at a time: a dialog added while another is open waits, and the
-	/// next one shown on dismissal is the waiting one of highest priority (first come among equals).
+	/// Shows a screen's dialogs by priority: a dialog of higher priority than the one on top opens
+	/// over it at once; any other waits, and the next one shown is the waiting one of highest
+	/// priority (first come among equals) once it outranks what is left open.
 	/// </summary>
 	public sealed class PopupManager<TApp> where TApp : CaltaviaApp
 	{
@@ -19,7 +20,7 @@ namespace Caltavia.Android
 
 		readonly WeakReference<CaltaviaAppActivity<TApp>> wActivity;
 		readonly List<(Dialog dialog, Priority priority)> waiting = new ();
-		Dialog? current;
+		readonly List<(Dialog dialog, Priority priority)> showing = new ();
 
 		public PopupManager (CaltaviaAppActivity<TApp> activity) => wActivity = new (activity);
 
@@ -35,30 +36,30 @@ namespace Caltavia.Android
 		{
 			CaltaviaApp.CheckUIThread ();
 			waiting.Clear ();
-			var dialog = current;
-			current = null;
-			dialog?.Dismiss ();
+			var open = showing.ToArray ();
+			showing.Clear ();
+			for (int i = open.Length - 1; i >= 0; i--)
+				open[i].dialog.Dismiss ();
 		}
 
 		void ShowNext ()
 		{
-			if (current != null || waiting.Count == 0)
-				return;
-			if (!wActivity.TryGetTarget (out var activity) || activity.IsFinishing || activity.IsDestroyed)
-				return;
-			current = waiting[0].dialog;
-			waiting.RemoveAt (0);
-			current.DismissEvent += OnDismissed;
-			current.Show ();
+			while (waiting.Count > 0 && (showing.Count == 0 || waiting[0].priority > showing[showing.Count - 1].priority)) {
+				if (!wActivity.TryGetTarget (out var activity) || activity.IsFinishing || activity.IsDestroyed)
+					return;
+				var next = waiting[0];
+				waiting.RemoveAt (0);
+				showing.Add (next);
+				next.dialog.DismissEvent += OnDismissed;
+				next.dialog.Show ();
+			}
 		}
 
 		void OnDismissed (object? sender, EventArgs args)
 		{
 			((Dialog)sender!).DismissEvent -= OnDismissed;
-			if (sender == current) {
-				current = null;
+			if (showing.RemoveAll (item => item.dialog == sender) > 0)
 				ShowNext ();
-			}
 		}
 	}
 }

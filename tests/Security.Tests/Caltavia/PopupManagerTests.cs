@@ -22,28 +22,28 @@ namespace Security.Tests.Caltavia
         }
 
         [Fact]
-        public void DialogsAreShownOneAtATimeByPriority()
+        public void AHigherPriorityDialogOpensOverTheOthersWhichWaitTheirTurn()
         {
             var activity = new TestActivity();
             var popups = new PopupManager<TestApp>(activity);
             var first = new Dialog(activity);
             var low = new Dialog(activity);
             var high = new Dialog(activity);
-            var last = new Dialog(activity);
+            var normal = new Dialog(activity);
 
             popups.AddPopup(first, PopupManager<TestApp>.Priority.Normal);
             popups.AddPopup(low, PopupManager<TestApp>.Priority.Low);
             popups.AddPopup(high, PopupManager<TestApp>.Priority.High);
-            Assert.Equal((true, false, false), (first.IsShowing, low.IsShowing, high.IsShowing));
+            popups.AddPopup(normal, PopupManager<TestApp>.Priority.Normal);
+            Assert.Equal((true, false, true, false), (first.IsShowing, low.IsShowing, high.IsShowing, normal.IsShowing));
 
-            first.Dismiss();
-            Assert.Equal((false, true), (low.IsShowing, high.IsShowing));
-            popups.AddPopup(last, PopupManager<TestApp>.Priority.Low);
             high.Dismiss();
-            Assert.Equal((true, false), (low.IsShowing, last.IsShowing));
+            Assert.Equal((true, false, false), (first.IsShowing, low.IsShowing, normal.IsShowing));
+            first.Dismiss();
+            Assert.Equal((false, true), (low.IsShowing, normal.IsShowing));
 
             popups.DismissAll();
-            Assert.Equal((false, false), (low.IsShowing, last.IsShowing));
+            Assert.Equal((false, false), (low.IsShowing, normal.IsShowing));
         }
 
         [Fact]

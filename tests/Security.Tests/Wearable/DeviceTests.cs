@@ -1,0 +1,101 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting.Server;
+using Microsoft.AspNetCore.Hosting.Server.Features;
+using Microsoft.Extensions.DependencyInjection;
+using PanelServer;
+using Xunit;
+
+namespace Security.Tests.Wearable
+{
+    /// <summary>
+    /// The app as the device runs it (example/): its own process, started from the launcher, fed
+    /// the user's input, against a panel server of its own whose tokens expire at once, so every
+    /// call after sign-in goes through the token refresh.
+    /// </summary>
+    public sealed class DeviceTests : IDisposable
+    {
+        private readonly WebApplication server;
+        private readonly string url;
+        private readonly string data = Directory.CreateTempSubdirectory("security-device-").FullName;
+
+        public DeviceTests()
+        {
+            server = PanelServerApp.Build(new[]
+            {
+                "--urls", "http://127.0.0.1:0", "--PANEL_TOKEN_SECONDS=5", "--Logging:LogLevel:Default=Warning",
+                "--PANEL_FEEDBACK_DIR=" + Path.Combine(data, "feedback"),
+            });
+            server.StartAsync().GetAwaiter().GetResult();
+            url = server.Services.GetRequiredService<IServer>().Features.Get<IServerAddressesFeature>().Addresses.First().TrimEnd('/');
+        }
+
+        public void Dispose()
+        {
+            server.StopAsync().GetAwaiter().GetResult();
+            Directory.Delete(data, true);
+        }
+
+        /// <summary>Runs the device with these commands and returns what it printed.</summary>
+        private string Run(params string[] commands)
+        {
+            // The device is built beside the tests, in the same configuration and framework.
+            var here = AppContext.BaseDirectory.TrimEnd('/');
+            var device = Path.GetFullPath(Path.Combine(here, "../../../../../example/bin",
+                Path.GetFileName(Path.GetDirectoryName(here)), Path.GetFileName(here), "Security.Example.dll"));
+            var start = new ProcessStartInfo("dotnet", $"\"{device}\"")
+            {
+                RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false,
+            };
+            start.Environment["DEVICE_DATA"] = Path.Combine(data, "phone");
+            start.Environment["WEARABLE_ENVLOOKUP_URL"] = url + "/envlookup";
+            start.Environment["WEARABLE_ECHO_URL"] = url + "/event/";
+            using var process = Process.Start(start)!;
+            var error = process.StandardError.ReadToEndAsync();
+            foreach (var command in commands.Append("quit"))
+                process.StandardInput.WriteLine(command);
+            process.StandardInput.Close();
+            var output = process.StandardOutput.ReadToEndAsync();
+            if (!process.WaitForExit(TimeSpan.FromMinutes(2)))
+                process.Kill(true);
+            return output.Result + error.Result;
+        }
+
+        private static string LastScreen(string output) => output.Substring(output.LastIndexOf("=== ", StringComparison.Ordinal));
+
+        [Fact]
+        public void LogsInThroughTheWebPageToTheDashboardAndAgainAtTheNextStart()
+        {
+            // After sign-in the app asks for location access (then for it in the background) and for
+            // location services, which this device keeps off.
+            var first = Run("tap login_button", "type loginEditText 40021871-1", "type passwordEditText Sunrise#2024",
+                "tap loginButton", "wait 3", "tap button_location_permission", "dialog Allow", "tap button_location_permission",
+                "dialog Allow", "tap button_location_permission", "dialog negative", "wait 4");
+            Assert.Contains("=== LoginChooserActivity", first);
+            Assert.Contains("/login?", first);
+            var dashboard = LastScreen(first);
+            Assert.StartsWith("=== DashboardActivity", dashboard);
+            Assert.Contains("dashboardActivityStatusBarNameTextView: Mari", dashboard);
+            Assert.Contains("2nd - Mari", dashboard);
+            Assert.True(File.Exists(Path.Combine(data, "phone", "offlinecache.db")));
+
+            // The tokens kept from the first run sign the panelist in again at once.
+            var second = Run("wait 3", "dialog negative", "wait 4");
+            Assert.DoesNotContain("=== LoginChooserActivity\n  login_button", LastScreen(second));
+            Assert.Contains("dashboardActivityStatusBarNameTextView: Mari", LastScreen(second));
+        }
+
+        [Fact]
+        public void AWrongPasswordShowsTheErrorAndStaysOnTheLogInScreen()
+        {
+            var output = Run("tap login_button", "type loginEditText 40021871-2", "type passwordEditText Wrong#2024",
+                "tap loginButton", "wait 3");
+            var screen = LastScreen(output);
+            Assert.StartsWith("=== LoginActivity", screen);
+            Assert.Contains("invalidCredentialsText: Invalid panelist ID or password.", screen);
+        }
+    }
+}
