@@ -625,7 +625,9 @@ namespace Wearable.Android
 			// The household's members come from the household profile and the panelists the app
 			// owner may view from the server's permission list; the owner is always among them. A
 			// source that fails to load leaves the list empty, and the ids are then de-duplicated.
-			CachedDataLoadStatus status = await FetchHouseholdProfile();
+			// A household profile already loaded is used as it is: fetching it again would tell the
+			// screen it changed, and a screen that asks for the permissions then would ask forever.
+			CachedDataLoadStatus status = HouseholdProfile != null ? CachedDataLoadStatus.Success : await FetchHouseholdProfile();
 			if (status == CachedDataLoadStatus.Success)
 			{
 				var response = await RefreshTokenAndExecute(async (idToken, apiHost) =>
@@ -634,8 +636,13 @@ namespace Wearable.Android
 					profiles = HouseholdProfile!.Panelists?.Where(p => p.PanelistId == AppOwnerProfile?.PanelistId || response.Body.Contains(p.PanelistId)).ToArray() ?? profiles;
 			}
 
-			AuthorizedPanelists = profiles.Select(p => p.PanelistId!).Distinct().ToArray().AsReadOnly();
-			OnAuthorizedPanelistsUpdated();
+			// Screens hear of the list only when it changed, for the same reason.
+			var authorized = profiles.Select(p => p.PanelistId!).Distinct().ToArray();
+			if (AuthorizedPanelists == null || !AuthorizedPanelists.SequenceEqual(authorized))
+			{
+				AuthorizedPanelists = authorized.AsReadOnly();
+				OnAuthorizedPanelistsUpdated();
+			}
 			return profiles;
 		}
 		protected async Task<CachedDataLoadStatus> FetchPanelistContactInfo(

@@ -244,14 +244,15 @@ namespace AndroidX.Fragment.App
 
         public Fragment FindFragmentByTag(string tag) => added.LastOrDefault(f => f.tag != null && f.tag == tag).fragment;
 
-        internal void Add(int containerId, Fragment fragment, string tag)
+        /// <summary>Adds the fragment to its container (found by id, unless given).</summary>
+        internal void Add(int containerId, Fragment fragment, string tag, Android.Views.ViewGroup container = null)
         {
             added.Add((fragment, containerId, tag));
             fragment.Activity = host;
             fragment.OnAttach(host);
             fragment.OnCreate(null);
-            var container = findContainer(containerId);
-            var view = fragment.OnCreateView(Android.Views.LayoutInflater.From(host), container, null);
+            container ??= findContainer(containerId);
+            var view = fragment.OnCreateView(new Android.Views.LayoutInflater(host) { Fragment = fragment }, container, null);
             fragment.View = view;
             if (view != null)
             {
@@ -376,7 +377,7 @@ namespace AndroidX.Fragment.App
         public bool IsDetached { get; internal set; }
         public bool IsRemoving { get; internal set; }
         public Android.Content.Res.Resources Resources => Activity.Resources;
-        public Android.Views.LayoutInflater LayoutInflater => Android.Views.LayoutInflater.From(Activity);
+        public Android.Views.LayoutInflater LayoutInflater => new Android.Views.LayoutInflater(Activity) { Fragment = this };
 
         /// <summary>The fragments hosted in this fragment's own views.</summary>
         public FragmentManager ChildFragmentManager =>

@@ -634,6 +634,9 @@ namespace Android.Views
 
         public Context Context { get; }
 
+        /// <summary>The fragment whose view this inflater builds: fragment elements become its children.</summary>
+        internal AndroidX.Fragment.App.Fragment Fragment { get; set; }
+
         public static LayoutInflater From(Context context) => new LayoutInflater(context);
 
         public static LayoutInflater FromContext(Context context) => From(context);
@@ -661,6 +664,8 @@ namespace Android.Views
 
         private View Build(System.Xml.Linq.XElement element)
         {
+            if (element.Name.LocalName == "fragment")
+                return BuildFragment(element);
             var typeName = element.Name.LocalName;
             var type = Type.GetType(typeName) ?? AppDomain.CurrentDomain.GetAssemblies()
                 .Select(a => a.GetType(typeName) ?? a.GetType("Android.Widget." + typeName) ?? a.GetType("Android.Views." + typeName))
@@ -681,6 +686,23 @@ namespace Android.Views
                     group.AddView(Build(child), group.GenerateLayoutParams(child, Context.Resources));
             }
             return view;
+        }
+
+        /// <summary>
+        /// A fragment element: the fragment its class names is made and added at once to the
+        /// fragments of the activity (or of the fragment whose view this is), its view inside a
+        /// frame that takes the element's id.
+        /// </summary>
+        private View BuildFragment(System.Xml.Linq.XElement element)
+        {
+            var typeName = (string)element.Attribute("class") ?? (string)element.Attribute(Android.Content.Res.Resources.AndroidNs + "name");
+            var type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(typeName)).FirstOrDefault(t => t != null)
+                ?? throw new InvalidOperationException("Binary XML file: error inflating class fragment " + typeName);
+            var id = (string)element.Attribute(Android.Content.Res.Resources.AndroidNs + "id");
+            var frame = new Android.Widget.FrameLayout(Context) { Id = Context.Resources.GetIdentifier(id.Substring(id.IndexOf('/') + 1), "id") };
+            var manager = Fragment?.ChildFragmentManager ?? (Context as AndroidX.Fragment.App.FragmentActivity)?.SupportFragmentManager;
+            manager?.Add(frame.Id, (AndroidX.Fragment.App.Fragment)Activator.CreateInstance(type), null, frame);
+            return frame;
         }
     }
 
