@@ -110,7 +110,11 @@ namespace Security.Example
             switch (words[0])
             {
                 case "tap":
-                    return Find(Arg(1)) is View tapped ? Do(() => tapped.PerformClick()) : "no view " + Arg(1);
+                    // A tap goes to the view, or to the first clickable view around it (a card's text taps the card).
+                    var tapped = Find(Arg(1));
+                    while (tapped != null && !tapped.Clickable && tapped.Parent is View parent)
+                        tapped = parent;
+                    return tapped != null ? Do(() => tapped.PerformClick()) : "no view " + Arg(1);
                 case "type":
                     if (Find(Arg(1)) is not EditText edit)
                         return "no text field " + Arg(1);

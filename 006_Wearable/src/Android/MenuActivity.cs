@@ -24,6 +24,8 @@ namespace Wearable.Android
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
+            // The profile screen shows the contact information as it opens, so it is loaded here.
+            AddRequiredCacheDataType(RecoveryCacheDataType.PanelistContactInfo);
             SetContentView(Resource.Layout.activity_menu);
 
             entries = new Dictionary<int, Action>

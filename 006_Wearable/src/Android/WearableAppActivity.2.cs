@@ -651,7 +651,7 @@ namespace Wearable.Android
 			CheckUIThread();
 			// The cache is trusted only when both email and phone are valid. Otherwise the contact
 			// info is fetched again.
-			if (PanelistContactInfo!.HasValidEmailAddress && PanelistContactInfo!.HasValidPhoneNumber)
+			if (PanelistContactInfo is { HasValidEmailAddress: true, HasValidPhoneNumber: true })
 			{
 				OnPanelistContactInfoUpdated();
 				return CachedDataLoadStatus.Success;
