@@ -148,7 +148,7 @@ namespace Security.Example
             return null;
         }
 
-        /// <summary>Picks the item at INDEX (or the item named ITEM) of a list, pager, tab bar or bottom bar.</summary>
+        /// <summary>Picks the item at INDEX (or the item named ITEM) of a list, pager, tab bar or bottom bar, or a calendar's day.</summary>
         private static string? Select(View? view, string? item)
         {
             int.TryParse(item, out var index);
@@ -166,6 +166,8 @@ namespace Security.Example
                 case TabLayout tabs when tabs.GetTabAt(index) is TabLayout.Tab tab:
                     tab.Select();
                     return null;
+                case CalendarView calendar when DateTime.TryParse(item, out var day):
+                    return calendar.TapDay(day.Year, day.Month - 1, day.Day) ? null : "the calendar does not offer " + item;
                 case NavigationBarView bar when item != null:
                     bar.SelectedItemId = IdOf(item);
                     return null;
@@ -181,6 +183,11 @@ namespace Security.Example
         {
             if (Dialogs().LastOrDefault() is not Dialog dialog)
                 return "no dialog";
+            // A picker dialog is set first: "dialog 2026-12-24" or "dialog 19:30", then "dialog positive".
+            if (dialog is DatePickerDialog datePicker && DateTime.TryParse(name, out var date))
+                return Do(() => datePicker.DatePicker.UpdateDate(date.Year, date.Month - 1, date.Day));
+            if (dialog is TimePickerDialog timePicker && TimeSpan.TryParse(name, out var time))
+                return Do(() => timePicker.UpdateTime(time.Hours, time.Minutes));
             int which = name.ToLowerInvariant() switch
             {
                 "positive" => (int)DialogButtonType.Positive,
@@ -272,6 +279,7 @@ namespace Security.Example
                     NavigationBarView bar => "selected " + NameOf(bar.SelectedItemId),
                     TabLayout tabs => $"tab {tabs.SelectedTabPosition} of {tabs.TabCount}",
                     ViewPager2 pager => "page " + pager.CurrentItem,
+                    CalendarView calendar => DateTimeOffset.FromUnixTimeMilliseconds(calendar.Date).LocalDateTime.ToString("yyyy-MM-dd"),
                     _ => null,
                 };
                 if (name == null && string.IsNullOrWhiteSpace(state))
