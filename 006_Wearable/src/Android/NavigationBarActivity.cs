@@ -1,5 +1,6 @@
 using System;
 using Android.Content;
+using Android.OS;
 using Google.Android.Material.Navigation;
 
 namespace Wearable.Android
@@ -23,6 +24,14 @@ namespace Wearable.Android
             if (itemId == Resource.Id.nav_hot_cold) return typeof(HotColdFindMeterActivity);
             if (itemId == Resource.Id.nav_menu) return typeof(MenuActivity);
             return null;
+        }
+
+        protected override void OnCreate(Bundle? savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            // Screens opened from here get this screen's intent with the extras they carry on, so
+            // an external navigation (a notification's destination) comes back to this bar.
+            Intent!.PutExtra("ExtraNavigationItemIntent", new Intent(this, GetType()));
         }
 
         protected override void OnResume()

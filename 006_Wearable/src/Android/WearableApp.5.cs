@@ -211,6 +211,21 @@ namespace Wearable.Android
         /// <summary>
         /// Receiver of the periodic notifications reload request.
         /// </summary>
+        /// <summary>The wear reminder alarm: the app tells the panelist of the reminders now due.</summary>
+        private sealed class WearReminderAlarmListener : BroadcastReceiver
+        {
+            private readonly WeakReference<WearableApp> wApp;
+
+            public WearReminderAlarmListener(WearableApp app) => wApp = new WeakReference<WearableApp>(app);
+
+            public override void OnReceive(Context context, Intent intent)
+            {
+                if (string.Equals(intent.Action, Actions.NotifyWearReminder) && wApp.TryGetTarget(out var app))
+                    _ = app.NotifyWearRemindersFromAlarm(intent.GetIntExtra("ExtraReminderId", 0),
+                        TimeSpan.FromTicks(intent.GetLongExtra("ExtraReminderTime", 0)));
+            }
+        }
+
         private sealed class AutoReloadNotificationsListener : BroadcastReceiver
         {
             private readonly WeakReference<WearableApp> wApp;

@@ -407,6 +407,7 @@ namespace Wearable.Android {
 			var intentFilter = new IntentFilter ();
 			intentFilter.AddAction ("com.caltavia.companionapp.ACTION_AUTO_RELOAD_NOTIFICATIONS");
 			RegisterReceiver (new AutoReloadNotificationsListener (this), intentFilter);
+			RegisterReceiver (new WearReminderAlarmListener (this), new IntentFilter (Actions.NotifyWearReminder));
 
 			OnCreateForGateway ();
 			SysTimeChangeTracker = new SysTimeChangeTracker (this);
