@@ -192,7 +192,7 @@ namespace Wearable.Android
 
 			SetupNotificationView();
 
-			if (savedInstanceState!.GetBoolean(MessageViewActivity.StateDisplayedDeleteNotification, false))
+			if (savedInstanceState?.GetBoolean(MessageViewActivity.StateDisplayedDeleteNotification, false) == true)
 				ShowDeleteConfirmationPopup();
 		}
 

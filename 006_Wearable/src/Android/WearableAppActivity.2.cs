@@ -507,8 +507,9 @@ namespace Wearable.Android
 						return CachedDataLoadStatus.GenericFailure;
 					
 					// A reply without a body is turned into an exception rather than a null profile.
-					// The exception is handled by CallAndHandleNetworkErrors.
-					PanelistProfile = new ReadOnlyPanelistProfile(response.Body ??
+					// The exception is handled by CallAndHandleNetworkErrors. The profile asked for
+					// with the token alone is the app owner's, who is then also the one viewed.
+					PanelistProfile = AppOwnerProfile = new ReadOnlyPanelistProfile(response.Body ??
 						throw new ArgumentException("Invalid panelist profile"));
 					OnPanelistProfileUpdated();
 					return CachedDataLoadStatus.Success;

@@ -88,6 +88,43 @@ namespace Security.Tests.Wearable
             Assert.Contains("dashboardActivityStatusBarNameTextView: Mari", LastScreen(second));
         }
 
+        /// <summary>The device's input to sign Maria in and reach the dashboard, then the given commands.</summary>
+        private string RunSignedIn(params string[] then) =>
+            Run(new[]
+            {
+                "tap login_button", "type loginEditText 40021871-1", "type passwordEditText Sunrise#2024", "tap loginButton", "wait 3",
+                "tap button_location_permission", "dialog Allow", "tap button_location_permission", "dialog Allow",
+                "tap button_location_permission", "dialog negative", "wait 3",
+            }.Concat(then).ToArray());
+
+        [Fact]
+        public void ATravelPlanStartsTomorrowAtTheEarliestAndReturnsNoEarlierThanItStarts()
+        {
+            string Day(int days) => DateTime.Today.AddDays(days).ToString("yyyy-MM-dd");
+            var output = RunSignedIn("select navigation nav_menu", "tap menu_travels_plans", "wait 2", "tap addTravelPlanButton",
+                "tap start_date_edittext", "select calendar_view " + Day(0), "select calendar_view " + Day(3), "dialog OK",
+                "tap return_date_edittext", "select calendar_view " + Day(2), "select calendar_view " + Day(5), "dialog OK");
+
+            Assert.Contains("! the calendar does not offer " + Day(0), output);
+            Assert.Contains("! the calendar does not offer " + Day(2), output);
+            var screen = LastScreen(output);
+            Assert.Contains($"start_date_edittext: <{DateTime.Today.AddDays(3):MM/dd/yyyy}>", screen);
+            Assert.Contains($"return_date_edittext: <{DateTime.Today.AddDays(5):MM/dd/yyyy}>", screen);
+        }
+
+        [Fact]
+        public void AMessageReadOnceLosesItsUnreadMark()
+        {
+            const string Unread = @"charge it tonight\.\n  textReceivedAt: [^\n]*\n  viewUnreadIndicator:";
+            var output = RunSignedIn("select navigation nav_messages", "wait 4", "select NotificationsList 0", "wait 3", "back", "wait 3");
+
+            var screens = output.Split("=== ");
+            var list = screens.Where(s => s.StartsWith("MessagesActivity")).ToArray();
+            Assert.Matches(Unread, list.First());
+            Assert.Contains(screens, s => s.StartsWith("MessageViewActivity") && s.Contains("charge it tonight."));
+            Assert.DoesNotMatch(Unread, list.Last());
+        }
+
         [Fact]
         public void AWrongPasswordShowsTheErrorAndStaysOnTheLogInScreen()
         {
