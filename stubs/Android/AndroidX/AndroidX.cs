@@ -471,6 +471,28 @@ namespace AndroidX.AppCompat.App
         public ActionBar SupportActionBar { get; } = new ActionBar();
 
         public void SetSupportActionBar(AndroidX.AppCompat.Widget.Toolbar toolbar) => SupportActionBar.Toolbar = toolbar;
+
+        private Android.Widget.LinearLayout actionMenuView;
+
+        /// <summary>The toolbar shows each visible item as a button; a tap selects the item.</summary>
+        internal override void ShowOptionsMenu(Android.Views.IMenu menu)
+        {
+            if (SupportActionBar.Toolbar is not AndroidX.AppCompat.Widget.Toolbar toolbar)
+                return;
+            if (actionMenuView != null)
+                toolbar.RemoveView(actionMenuView);
+            actionMenuView = new Android.Widget.LinearLayout(this) { Orientation = Android.Widget.Orientation.Horizontal };
+            for (int i = 0; i < menu.Size(); i++)
+            {
+                var item = menu.GetItem(i);
+                if (!item.IsVisible)
+                    continue;
+                var button = new Android.Widget.Button(this) { Id = item.ItemId, Text = (item as Android.Views.MenuItem)?.Title, Enabled = item.IsEnabled };
+                button.Click += (s, e) => OnOptionsItemSelected(item);
+                actionMenuView.AddView(button);
+            }
+            toolbar.AddView(actionMenuView);
+        }
     }
 }
 

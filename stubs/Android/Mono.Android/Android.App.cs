@@ -519,6 +519,12 @@ namespace Android.App
             if (!OnCreateOptionsMenu(menu) || !OnPrepareOptionsMenu(menu))
                 menu.Clear();
             OptionsMenu = menu;
+            ShowOptionsMenu(menu);
+        }
+
+        /// <summary>Puts the menu's items where they are tapped (an app bar, if the activity has one).</summary>
+        internal virtual void ShowOptionsMenu(IMenu menu)
+        {
         }
 
         /// <summary>The options menu, made once the activity first comes to the front.</summary>

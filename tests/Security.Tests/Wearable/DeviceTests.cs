@@ -113,6 +113,22 @@ namespace Security.Tests.Wearable
         }
 
         [Fact]
+        public void AWearReminderIsSavedOnlyWithANameATimeAndADay()
+        {
+            var output = RunSignedIn("select navigation nav_menu", "tap menu_wear_reminders", "wait 2", "tap menuNew",
+                "type reminder_name Morning", "tap reminder_time", "dialog 07:30", "dialog OK", "tap save", "check reminder_switch",
+                "tap save", "wait 3");
+
+            var screens = output.Split("=== ");
+            var beforeDay = screens.Last(s => s.StartsWith("WearReminderCreationActivity") && !s.Contains("reminder_switch: [x]"));
+            Assert.Contains("reminder_time: <07:30", beforeDay);
+            Assert.Contains("save:  (disabled)", beforeDay);
+            var reminders = LastScreen(output);
+            Assert.StartsWith("=== WearRemindersActivity", reminders);
+            Assert.Contains("wear_reminder_title: Morning", reminders);
+        }
+
+        [Fact]
         public void AMessageReadOnceLosesItsUnreadMark()
         {
             const string Unread = @"charge it tonight\.\n  textReceivedAt: [^\n]*\n  viewUnreadIndicator:";
