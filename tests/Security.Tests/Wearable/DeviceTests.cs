@@ -129,6 +129,23 @@ namespace Security.Tests.Wearable
         }
 
         [Fact]
+        public void ThePointsHistorySplitsIntoWeeksFromMondayToSundayEachCountingItsDays()
+        {
+            var screen = LastScreen(RunSignedIn("tap thisWeekPointsView", "wait 3"));
+
+            Assert.StartsWith("=== PointsDetailsActivity", screen);
+            var weeks = screen.Split("PointsThisWeekCount: ").Skip(1).ToArray();
+            Assert.True(weeks.Length >= 2);
+            foreach (var week in weeks)
+            {
+                var days = System.Text.RegularExpressions.Regex.Matches(week, @"TimelineItemPointCount: (\d+)").Select(m => int.Parse(m.Groups[1].Value)).ToArray();
+                Assert.Equal(7, days.Length);
+                Assert.Equal(int.Parse(week.Substring(0, week.IndexOf('\n'))), days.Sum());
+                Assert.Matches(@"TimelineDates: \w+ \d+ - ", week);
+            }
+        }
+
+        [Fact]
         public void AMessageReadOnceLosesItsUnreadMark()
         {
             const string Unread = @"charge it tonight\.\n  textReceivedAt: [^\n]*\n  viewUnreadIndicator:";
