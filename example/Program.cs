@@ -73,7 +73,7 @@ namespace Security.Example
                         Looper.MainLooper.Invoke(() => error = Perform(words, line.Trim()));
                         if (error != null)
                             Console.WriteLine("! " + error);
-                        Settle(1);
+                        Settle(0.5);
                     }
                 }
                 catch (Exception e)
