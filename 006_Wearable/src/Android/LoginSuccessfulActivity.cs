@@ -129,6 +129,12 @@ namespace Wearable.Android
             loggedInFlowListener = new LoggedInFlowListener(this);
             var intentFilter = new IntentFilter(Actions.LoggedInUiFlowActivated);
             LocalBroadcastManager.GetInstance(this).RegisterReceiver(loggedInFlowListener, intentFilter);
+
+            // The signed-in screens begin here, and the onboarding goes on in them: a sign-in
+            // wizard still open behind closes (a profile setup shows its completed page).
+            if (savedInstanceState == null)
+                LocalBroadcastManager.GetInstance(this).SendBroadcast(new Intent(Actions.LoggedInUiFlowActivated)
+                    .PutExtra("ExtraLoggedInUiFlowContinueOnboarding", true));
         }
 
         private async Task RestartUiForAdminUser()

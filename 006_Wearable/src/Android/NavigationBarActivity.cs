@@ -32,6 +32,10 @@ namespace Wearable.Android
             // Screens opened from here get this screen's intent with the extras they carry on, so
             // an external navigation (a notification's destination) comes back to this bar.
             Intent!.PutExtra("ExtraNavigationItemIntent", new Intent(this, GetType()));
+            // With the bar the signed-in screens are reached, and any onboarding still open ends.
+            if (savedInstanceState == null)
+                AndroidX.LocalBroadcastManager.Content.LocalBroadcastManager.GetInstance(this).SendBroadcast(
+                    new Intent(Actions.LoggedInUiFlowActivated).PutExtra("ExtraLoggedInUiFlowContinueOnboarding", false));
         }
 
         protected override void OnResume()
