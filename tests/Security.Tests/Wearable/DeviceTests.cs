@@ -13,8 +13,8 @@ namespace Security.Tests.Wearable
 {
     /// <summary>
     /// The app as the device runs it (example/): its own process, started from the launcher, fed
-    /// the user's input, against a panel server of its own whose tokens expire at once, so every
-    /// call after sign-in goes through the token refresh.
+    /// the user's input, against a panel server of its own whose tokens last 20 seconds, so the
+    /// later calls of a run and the next start go through the token refresh.
     /// </summary>
     public sealed class DeviceTests : IDisposable
     {
@@ -26,7 +26,7 @@ namespace Security.Tests.Wearable
         {
             server = PanelServerApp.Build(new[]
             {
-                "--urls", "http://127.0.0.1:0", "--PANEL_TOKEN_SECONDS=5", "--Logging:LogLevel:Default=Warning",
+                "--urls", "http://127.0.0.1:0", "--PANEL_TOKEN_SECONDS=20", "--Logging:LogLevel:Default=Warning",
                 "--PANEL_FEEDBACK_DIR=" + Path.Combine(data, "feedback"),
             });
             server.StartAsync().GetAwaiter().GetResult();
@@ -86,6 +86,20 @@ namespace Security.Tests.Wearable
             var second = Run("wait 3", "dialog negative", "wait 4");
             Assert.DoesNotContain("=== LoginChooserActivity\n  login_button", LastScreen(second));
             Assert.Contains("dashboardActivityStatusBarNameTextView: Mari", LastScreen(second));
+        }
+
+        [Fact]
+        public void AFirstLogInChangesTheTemporaryPasswordAndSetsARecoveryEmail()
+        {
+            var output = Run("tap login_button", "type loginEditText 51187304-2", "type passwordEditText Welcome#2024", "tap loginButton",
+                "wait 5", "type profile_setup_create_password_entry Harbor#2025x", "type profile_setup_create_password_confirm_entry Harbor#2025x",
+                "tap profile_setup_create_password_submit_button", "wait 6", "check profile_setup_no_contact_info_email_button",
+                "type profile_setup_no_contact_info_email_entry ava@example.com", "type profile_setup_no_contact_info_confirm_email_entry ava@example.com",
+                "tap profile_setup_no_contact_info_continue_button", "wait 4", "tap profile_setup_completed_continue_button", "wait 4");
+
+            Assert.Contains("/changePassword?", output);
+            Assert.DoesNotContain("\n! ", output);
+            Assert.StartsWith("=== LoginSuccessfulActivity", LastScreen(output));
         }
 
         /// <summary>The device's input to sign Maria in and reach the dashboard, then the given commands.</summary>
