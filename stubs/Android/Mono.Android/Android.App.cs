@@ -727,7 +727,12 @@ namespace Android.App
             IsShowing = true;
             ActivityThread.DialogShown(this, true);
             OnCreate();
-            ShowEvent?.Invoke(this, EventArgs.Empty);
+            // As on Android, the show listeners hear of it on the next pass of the UI loop.
+            Looper.MainLooper.Post(() =>
+            {
+                if (IsShowing)
+                    ShowEvent?.Invoke(this, EventArgs.Empty);
+            });
         }
 
         public void Dismiss()

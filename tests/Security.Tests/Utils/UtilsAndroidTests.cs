@@ -20,7 +20,9 @@ namespace Security.Tests.Utils
 
             dialog.SetStackedButtons();
             Assert.Null(dialog.GetButton((int)DialogButtonType.Positive));
-            dialog.Show();
+            // The dialog's show listeners hear of it on the next pass of the UI loop.
+            Android.OS.Looper.MainLooper.Invoke(dialog.Show);
+            Android.OS.Looper.MainLooper.Invoke(() => { });
 
             var bar = (LinearLayout)dialog.GetButton((int)DialogButtonType.Positive).Parent;
             Assert.Equal(Orientation.Vertical, bar.Orientation);
