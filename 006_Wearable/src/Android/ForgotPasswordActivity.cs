@@ -484,8 +484,7 @@ namespace Wearable.Android
             if (IsResumed)
                 cantResetPasswordLink.Click += OnContactUsClicked;
 
-            // The popup is shown under a fixed name, which keeps it apart from the error popups
-            // tracked by Guid.
+            // Unlike the error popups, this one is not tracked by Guid.
             ShowPopup(cantResetPasswordPopup, DefaultPopupShowPriority);
         }
 

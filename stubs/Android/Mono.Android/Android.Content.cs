@@ -397,7 +397,6 @@ namespace Android.Content.PM
 
     public class ApplicationInfo : Java.Lang.Object
     {
-        public string PackageName { get; internal set; }
         public Android.OS.BuildVersionCodes TargetSdkVersion { get; internal set; }
 
         /// <summary>The app's Linux user id: the first one Android gives to apps.</summary>
@@ -464,7 +463,7 @@ namespace Android.Content.PM
         public bool HasSystemFeature(string featureName) => featureName == FeatureBluetooth || featureName == FeatureBluetoothLe;
 
         public ApplicationInfo GetApplicationInfo(string packageName, [GeneratedEnum] PackageInfoFlags flags) =>
-            GetPackageInfo(packageName, flags) is PackageInfo info ? new ApplicationInfo { PackageName = info.PackageName, TargetSdkVersion = info.TargetSdkVersion } : null;
+            GetPackageInfo(packageName, flags) is PackageInfo info ? new ApplicationInfo { TargetSdkVersion = info.TargetSdkVersion } : null;
 
         public PackageInfo GetPackageInfo(string packageName, [GeneratedEnum] PackageInfoFlags flags) =>
             Manifest != null && Manifest.PackageName == packageName

@@ -24,6 +24,30 @@ namespace Android.Widget
         {
         }
 
+        private IAdapter adapter;
+
+        public IAdapter Adapter
+        {
+            get => adapter;
+            set
+            {
+                if (adapter is BaseAdapter old)
+                    old.DataSetChanged -= Populate;
+                adapter = value;
+                if (adapter is BaseAdapter now)
+                    now.DataSetChanged += Populate;
+                Populate();
+            }
+        }
+
+        /// <summary>One view per item of the adapter, made again whenever the data changes.</summary>
+        private void Populate()
+        {
+            RemoveAllViews();
+            for (int i = 0; i < (adapter?.Count ?? 0); i++)
+                AddView(adapter.GetView(i, null, this));
+        }
+
         /// <summary>Changing the mode clears the checked items.</summary>
         public ChoiceMode ChoiceMode
         {
@@ -62,34 +86,11 @@ namespace Android.Widget
         }
     }
 
-    /// <summary>Holds one view per item of its adapter, in a grid, made again whenever the data changes.</summary>
+    /// <summary>Holds one view per item of its adapter, in a grid.</summary>
     public class GridView : AbsListView
     {
-        private IAdapter adapter;
-
         public GridView(Context context) : base(context)
         {
-        }
-
-        public IAdapter Adapter
-        {
-            get => adapter;
-            set
-            {
-                if (adapter is BaseAdapter old)
-                    old.DataSetChanged -= Populate;
-                adapter = value;
-                if (adapter is BaseAdapter now)
-                    now.DataSetChanged += Populate;
-                Populate();
-            }
-        }
-
-        private void Populate()
-        {
-            RemoveAllViews();
-            for (int i = 0; i < (adapter?.Count ?? 0); i++)
-                AddView(adapter.GetView(i, null, this));
         }
     }
 

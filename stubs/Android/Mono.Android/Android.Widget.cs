@@ -422,34 +422,11 @@ namespace Android.Widget
         }
     }
 
-    /// <summary>Holds one view per item of its adapter, made again whenever the data changes.</summary>
+    /// <summary>Holds one view per item of its adapter, in a column.</summary>
     public class ListView : AbsListView
     {
-        private IAdapter adapter;
-
         public ListView(Context context) : base(context)
         {
-        }
-
-        public IAdapter Adapter
-        {
-            get => adapter;
-            set
-            {
-                if (adapter is BaseAdapter old)
-                    old.DataSetChanged -= Populate;
-                adapter = value;
-                if (adapter is BaseAdapter now)
-                    now.DataSetChanged += Populate;
-                Populate();
-            }
-        }
-
-        private void Populate()
-        {
-            RemoveAllViews();
-            for (int i = 0; i < (adapter?.Count ?? 0); i++)
-                AddView(adapter.GetView(i, null, this));
         }
     }
 
