@@ -279,6 +279,8 @@ namespace Security.Example
                     NavigationBarView bar => "selected " + NameOf(bar.SelectedItemId),
                     TabLayout tabs => $"tab {tabs.SelectedTabPosition} of {tabs.TabCount}",
                     ViewPager2 pager => "page " + pager.CurrentItem,
+                    ImageView image when image.ImageResource != 0 =>
+                        typeof(Resource.Drawable).GetFields().FirstOrDefault(f => f.IsLiteral && (int)f.GetRawConstantValue()! == image.ImageResource)?.Name,
                     CalendarView calendar => DateTimeOffset.FromUnixTimeMilliseconds(calendar.Date).LocalDateTime.ToString("yyyy-MM-dd"),
                     _ => null,
                 };

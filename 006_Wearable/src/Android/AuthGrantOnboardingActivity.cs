@@ -53,6 +53,7 @@ namespace Wearable.Android
             StartActivityAndFinish(
                 new Intent(this, typeof(AuthorizationGrantActivity))
                     .SetAction(Actions.AuthGrantAutoAdd)
+                    .PutExtra("ExtraProfile", Intent.GetStringExtra("ExtraProfile"))
                     .AddFlags(ActivityFlags.NoAnimation)
                     .AddFlags(ActivityFlags.ForwardResult));
             OverridePendingTransition(0, 0);

@@ -101,6 +101,7 @@ namespace Wearable.Android
             intentFilter.AddAction("com.caltavia.companionapp.ACTION_REFRESH_GATEWAY_CERTIFICATE");
             intentFilter.AddAction("com.caltavia.mqttsn.config");
             intentFilter.AddAction("com.caltavia.companionapp.ACTION_RETRY_INIT_GATEWAY");
+            intentFilter.AddAction(Actions.ProcessWakefulnessCheckUp);
             RegisterReceiver(new CertificateRenewalListener(this), intentFilter);
 
             // Fire and forget: OnCreate cannot await, and errors in the cold start are not

@@ -40,9 +40,11 @@ namespace Wearable.Android
                     // the count.
                     app.RefreshGatewayCertificates(intent.GetIntExtra("ExtraRetryCounter", CertRenewalMaxRetriesToNotify));
                 }
-                else if (string.Equals(intent.Action, "com.caltavia.companionapp.ACTION_RETRY_INIT_GATEWAY"))
+                else if (string.Equals(intent.Action, "com.caltavia.companionapp.ACTION_RETRY_INIT_GATEWAY")
+                    || string.Equals(intent.Action, Actions.ProcessWakefulnessCheckUp))
                 {
-                    // The retry alarm of SetGatewayInitAlarm(true).
+                    // The retry alarm of SetGatewayInitAlarm(true), and the hourly wakefulness
+                    // check-up: a gateway that is up already is left as it is.
                     _ = app.InitializeGatewayIf();
                 }
                 else if (string.Equals(intent.Action, "com.caltavia.mqttsn.config"))

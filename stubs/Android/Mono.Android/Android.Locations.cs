@@ -53,9 +53,11 @@ namespace Android.Locations
 
         private readonly System.Collections.Generic.List<ILocationListener> listeners = new System.Collections.Generic.List<ILocationListener>();
 
-        public bool IsProviderEnabled(string provider) => false;
+        /// <summary>The GPS and network providers are on when the ANDROID_LOCATION setting is "on" (default off).</summary>
+        public bool IsProviderEnabled(string provider) => provider != PassiveProvider
+            && string.Equals(System.Environment.GetEnvironmentVariable("ANDROID_LOCATION"), "on", System.StringComparison.OrdinalIgnoreCase);
 
-        /// <summary>No provider is on, so the listener only waits.</summary>
+        /// <summary>No position is ever fixed, so the listener only waits.</summary>
         public void RequestLocationUpdates(string provider, long minTimeMs, float minDistanceM, ILocationListener listener) => listeners.Add(listener);
 
         public void RemoveUpdates(ILocationListener listener) => listeners.Remove(listener);

@@ -173,6 +173,18 @@ namespace Security.Tests.Wearable
         }
 
         [Fact]
+        public void TheRewardsListShowAPaymentWithItsWeeklyBonusesAndTheOthersApart()
+        {
+            var screen = LastScreen(RunSignedIn("select navigation nav_rewards", "wait 3"));
+
+            Assert.StartsWith("=== RewardsActivity", screen);
+            Assert.Contains("month_name: 4-week reward", screen);
+            Assert.Contains("total_payment: $ 25.00", screen);
+            Assert.Contains("rewardLabel: Week 3\n  rewardMoney: $ 0.00", screen);
+            Assert.Contains("bonus_rewards:\n  rewardLabel: Weekly sweepstakes prize\n  rewardMoney: $ 10.00", screen);
+        }
+
+        [Fact]
         public void AWrongPasswordShowsTheErrorAndStaysOnTheLogInScreen()
         {
             var output = Run("tap login_button", "type loginEditText 40021871-2", "type passwordEditText Wrong#2024",
