@@ -225,7 +225,7 @@ namespace Wearable.Android
             {
                 // Platform.CurrentActivity is used so the store opens from whichever activity is
                 // current when the button is pressed.
-                Platform.CurrentActivity.StartActivity(new Intent(Intent.ActionView, global::Android.Net.Uri.Parse("market://details?id=com.caltavia.panel.wearable")));
+                Platform.CurrentActivity.StartActivity(new Intent(Intent.ActionView, global::Android.Net.Uri.Parse("market://details?id=com.caltavia.companionapp")));
                 return;
             }).Create();
 
