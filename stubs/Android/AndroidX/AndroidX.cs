@@ -463,7 +463,23 @@ namespace AndroidX.AppCompat.App
         public const int ModeNightNo = 1;
         public const int ModeNightYes = 2;
 
-        public static int DefaultNightMode { get; set; } = ModeNightFollowSystem;
+        private static int defaultNightMode = ModeNightFollowSystem;
+
+        /// <summary>
+        /// The app's night mode; the configuration the activities read follows it (the system
+        /// itself is in day mode).
+        /// </summary>
+        public static int DefaultNightMode
+        {
+            get => defaultNightMode;
+            set
+            {
+                defaultNightMode = value;
+                var configuration = Android.Content.Res.Resources.System.Configuration;
+                configuration.UiMode = (configuration.UiMode & ~Android.Content.Res.UiMode.NightMask)
+                    | (value == ModeNightYes ? Android.Content.Res.UiMode.NightYes : Android.Content.Res.UiMode.NightNo);
+            }
+        }
     }
 
     public class AppCompatActivity : AndroidX.Fragment.App.FragmentActivity
