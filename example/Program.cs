@@ -203,14 +203,18 @@ namespace Security.Example
             return null;
         }
 
-        /// <summary>The visible view with that id name, in the dialog on top or else on the screen.</summary>
+        /// <summary>
+        /// The visible view with that id name, in the dialog on top or else on the screen;
+        /// "NAME#N" is the one of a list's item N (from 0), where every item has a view of that name.
+        /// </summary>
         private static View? Find(string? name)
         {
             if (name == null)
                 return null;
-            int id = IdOf(name);
+            var parts = name.Split('#');
+            int id = IdOf(parts[0]);
             var root = Dialogs().LastOrDefault()?.Window.DecorView ?? ActivityThread.TopActivity?.Window.DecorView;
-            return root == null ? null : Views(root).FirstOrDefault(v => v.Id == id);
+            return root == null ? null : Views(root).Where(v => v.Id == id).ElementAtOrDefault(parts.Length > 1 ? int.Parse(parts[1]) : 0);
         }
 
         /// <summary>The dialogs shown over the screen on top (those of activities below are hidden with them).</summary>

@@ -23,13 +23,18 @@ namespace AndroidX.RecyclerView.Widget
 
         public virtual void SetLayoutManager(LayoutManager layout) => layoutManager = layout;
 
-        /// <summary>Sets the adapter and shows its items.</summary>
+        /// <summary>Sets the adapter; its items are shown on the next pass of the UI loop (the layout pass).</summary>
         public virtual void SetAdapter(Adapter adapter)
         {
             this.adapter?.Detach(this);
             this.adapter = adapter;
             adapter?.Attach(this);
-            Rebuild();
+            RemoveAllViews();
+            Android.OS.Looper.MainLooper.Post(() =>
+            {
+                if (this.adapter == adapter)
+                    Rebuild();
+            });
         }
 
         /// <summary>Creates and binds a holder for each item of the adapter, in order, as the children.</summary>

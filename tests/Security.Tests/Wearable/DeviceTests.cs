@@ -112,18 +112,22 @@ namespace Security.Tests.Wearable
             }.Concat(then).ToArray());
 
         [Fact]
-        public void ATravelPlanStartsTomorrowAtTheEarliestAndReturnsNoEarlierThanItStarts()
+        public void ATravelPlanStartsTomorrowAtTheEarliestAndReturnsNoEarlierThanItStartsAndIsSavedForTheChosenMembers()
         {
             string Day(int days) => DateTime.Today.AddDays(days).ToString("yyyy-MM-dd");
             var output = RunSignedIn("select navigation nav_menu", "tap menu_travels_plans", "wait 2", "tap addTravelPlanButton",
                 "tap start_date_edittext", "select calendar_view " + Day(0), "select calendar_view " + Day(3), "dialog OK",
-                "tap return_date_edittext", "select calendar_view " + Day(2), "select calendar_view " + Day(5), "dialog OK");
+                "tap return_date_edittext", "select calendar_view " + Day(2), "select calendar_view " + Day(5), "dialog OK",
+                "check TripMemberButton#1", "tap continue_button", "wait 2", "tap btn_confirm", "wait 3", "tap travel_plans_result_ok", "wait 2");
 
             Assert.Contains("! the calendar does not offer " + Day(0), output);
             Assert.Contains("! the calendar does not offer " + Day(2), output);
-            var screen = LastScreen(output);
-            Assert.Contains($"start_date_edittext: <{DateTime.Today.AddDays(3):MM/dd/yyyy}>", screen);
-            Assert.Contains($"return_date_edittext: <{DateTime.Today.AddDays(5):MM/dd/yyyy}>", screen);
+            var dates = $"{DateTime.Today.AddDays(3):MM/dd/yyyy} - {DateTime.Today.AddDays(5):MM/dd/yyyy}";
+            Assert.Contains("TripMemberNameTextView: Dan", output);
+            Assert.Contains("travel_plans_result_text: Travel Plan Saved", output);
+            var plans = LastScreen(output);
+            Assert.StartsWith("=== TravelPlanActivity", plans);
+            Assert.Contains($"travel_plan_dates: {dates}\n", plans);
         }
 
         [Fact]
