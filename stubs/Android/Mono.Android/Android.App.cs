@@ -86,6 +86,9 @@ namespace Android.App
         /// <summary>
         /// Creates the activity the intent names, takes it to the resumed state on top of the
         /// stack and stops the one below; a result goes back to the caller when requestCode >= 0.
+        /// NewTask with ClearTask first finishes every activity; ClearTop finishes those above
+        /// the newest activity of that class (and it too, unless SingleTop, which hands it the
+        /// intent instead); SingleTop alone hands the intent to such an activity on top.
         /// </summary>
         internal static void StartActivity(Activity caller, Intent intent, int requestCode, Action<Java.Lang.Object> resultCallback = null)
         {
@@ -93,6 +96,31 @@ namespace Android.App
                 throw new ActivityNotFoundException($"No Activity found to handle {intent.Action}");
             Looper.MainLooper.Post(() =>
             {
+                List<Activity> stack;
+                lock (activities)
+                    stack = activities.ToList();
+                bool singleTop = intent.Flags.HasFlag(ActivityFlags.SingleTop);
+                int target = stack.FindLastIndex(a => a.GetType() == intent.Component && !a.IsFinishing);
+                int keep = intent.Flags.HasFlag(ActivityFlags.NewTask | ActivityFlags.ClearTask) ? 0
+                    : intent.Flags.HasFlag(ActivityFlags.ClearTop) && target >= 0 ? (singleTop ? target + 1 : target)
+                    : stack.Count;
+                var reused = singleTop && keep == target + 1 && target >= 0 ? stack[target] : null;
+                for (int i = stack.Count - 1; i >= keep; i--)
+                {
+                    stack[i].IsFinishing = true;
+                    Remove(stack[i]);
+                }
+                if (reused != null)
+                {
+                    bool wasResumed = reused.IsResumedState;
+                    if (wasResumed)
+                        reused.PerformPause();
+                    reused.PerformNewIntent(intent);
+                    if (!wasResumed)
+                        reused.PerformStart();
+                    reused.PerformResume();
+                    return;
+                }
                 var below = TopActivity;
                 below?.PerformPause();
                 var activity = (Activity)Activator.CreateInstance(intent.Component);
@@ -163,18 +191,31 @@ namespace Android.App
                 if (wasTop)
                     activity.PerformPause();
                 lock (activities)
-                    activities.Remove(activity);
-                if (activity.ResultTo.caller != null)
-                    activity.ResultTo.caller.PerformActivityResult(activity.ResultTo.requestCode, activity.ResultCode, activity.ResultData);
-                activity.ResultCallback?.Invoke(activity.ResultData);
+                {
+                    if (!activities.Contains(activity))
+                        return;
+                }
+                Remove(activity);
                 if (wasTop && TopActivity is Activity top)
                 {
                     top.PerformStart();
                     top.PerformResume();
                 }
-                activity.PerformStop();
-                activity.PerformDestroy();
             });
+        }
+
+        /// <summary>Takes the activity off the stack, sends its result and destroys it.</summary>
+        private static void Remove(Activity activity)
+        {
+            if (activity.IsResumedState)
+                activity.PerformPause();
+            lock (activities)
+                activities.Remove(activity);
+            if (activity.ResultTo.caller != null)
+                activity.ResultTo.caller.PerformActivityResult(activity.ResultTo.requestCode, activity.ResultCode, activity.ResultData);
+            activity.ResultCallback?.Invoke(activity.ResultData);
+            activity.PerformStop();
+            activity.PerformDestroy();
         }
 
         internal static Java.Lang.Object GetSystemService(Context context, string name)
@@ -433,7 +474,7 @@ namespace Android.App
         }
 
         public Intent Intent { get; set; }
-        public bool IsFinishing { get; private set; }
+        public bool IsFinishing { get; internal set; }
         public bool IsDestroyed { get; private set; }
         public IWindowManager WindowManager { get; } = new WindowManagerImpl();
         public Window Window { get; } = new Window();
@@ -660,6 +701,8 @@ namespace Android.App
             foreach (var callback in Callbacks)
                 callback.OnActivityDestroyed(this);
         }
+
+        internal void PerformNewIntent(Intent intent) => OnNewIntent(intent);
 
         internal void PerformActivityResult(int requestCode, Result resultCode, Intent data) =>
             OnActivityResult(requestCode, resultCode, data);

@@ -159,6 +159,8 @@ namespace Android.Content
             Action = o.Action;
             Component = o.Component;
             Package = o.Package;
+            Flags = o.Flags;
+            Data = o.Data;
             if (o.Extras != null)
                 ReplaceExtras(o.Extras);
         }

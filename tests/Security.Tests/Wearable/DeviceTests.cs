@@ -118,16 +118,16 @@ namespace Security.Tests.Wearable
             var output = RunSignedIn("select navigation nav_menu", "tap menu_travels_plans", "wait 2", "tap addTravelPlanButton",
                 "tap start_date_edittext", "select calendar_view " + Day(0), "select calendar_view " + Day(3), "dialog OK",
                 "tap return_date_edittext", "select calendar_view " + Day(2), "select calendar_view " + Day(5), "dialog OK",
-                "check TripMemberButton#1", "tap continue_button", "wait 2", "tap btn_confirm", "wait 3", "tap travel_plans_result_ok", "wait 2");
+                "check TripMemberButton#1", "tap continue_button", "wait 2", "tap btn_confirm", "wait 3", "tap travel_plans_result_ok", "wait 2", "back", "wait 1");
 
             Assert.Contains("! the calendar does not offer " + Day(0), output);
             Assert.Contains("! the calendar does not offer " + Day(2), output);
             var dates = $"{DateTime.Today.AddDays(3):MM/dd/yyyy} - {DateTime.Today.AddDays(5):MM/dd/yyyy}";
             Assert.Contains("TripMemberNameTextView: Dan", output);
             Assert.Contains("travel_plans_result_text: Travel Plan Saved", output);
-            var plans = LastScreen(output);
-            Assert.StartsWith("=== TravelPlanActivity", plans);
-            Assert.Contains($"travel_plan_dates: {dates}\n", plans);
+            // The saved plan's list replaces the screens of its making: back leaves the list.
+            Assert.Contains($"travel_plan_dates: {dates}\n", output.Split("=== ").Last(s => s.StartsWith("TravelPlanActivity")));
+            Assert.StartsWith("=== MenuActivity", LastScreen(output));
         }
 
         [Fact]
