@@ -157,6 +157,7 @@ namespace PanelServer
         public List<object> Feedback { get; } = new();
         public List<object> EchoEvents { get; } = new();
         public List<object> Outbox { get; } = new();
+        public List<Dictionary<string, string>> DcrPings { get; } = new();
 
         public IEnumerable<Panelist> Panelists => File.Households.SelectMany(h => h.Panelists);
 

@@ -226,7 +226,7 @@ namespace PanelServer
             });
         }
 
-        /// <summary>POST /event/{name}: Echo diagnostics, kept in memory and logged; GET /event lists them.</summary>
+        /// <summary>POST /event/{name}: Echo diagnostics, kept in memory and logged; GET /event lists them; GET /dcr takes DCR pings.</summary>
         private static void MapEcho(WebApplication app, Store store, ILogger log)
         {
             app.MapPost("/event/{name}", async (HttpContext ctx, string name) =>
@@ -245,6 +245,19 @@ namespace PanelServer
                 return Results.Json(new { @event = name, recorded = count }, Api.Json);
             });
             app.MapGet("/event", () => { lock (store.Sync) return Results.Json(store.EchoEvents.ToList(), Api.Json); });
+            // The audience-measurement collector: the wear-reminder pings (GET with the ping's fields as query).
+            app.MapGet("/dcr", (HttpContext ctx) =>
+            {
+                int count;
+                lock (store.Sync)
+                {
+                    store.DcrPings.Add(ctx.Request.Query.ToDictionary(q => q.Key, q => q.Value.ToString()));
+                    count = store.DcrPings.Count;
+                }
+                log?.LogInformation("DCR ping {Query}", ctx.Request.QueryString.Value);
+                return Results.Text($"ping {count} recorded");
+            });
+            app.MapGet("/dcr/pings", () => { lock (store.Sync) return Results.Json(store.DcrPings.ToList(), Api.Json); });
             // What would have been e-mailed or texted (password reset and MFA codes).
             app.MapGet("/outbox", () => { lock (store.Sync) return Results.Json(store.Outbox.ToList(), Api.Json); });
         }

@@ -53,6 +53,7 @@ namespace Security.Tests.Wearable
             start.Environment["DEVICE_DATA"] = Path.Combine(data, "phone");
             start.Environment["WEARABLE_ENVLOOKUP_URL"] = url + "/envlookup";
             start.Environment["WEARABLE_ECHO_URL"] = url + "/event/";
+            start.Environment["WEARABLE_DCR_URL"] = url + "/dcr";
             using var process = Process.Start(start)!;
             var error = process.StandardError.ReadToEndAsync();
             foreach (var command in commands.Append("quit"))
@@ -144,6 +145,9 @@ namespace Security.Tests.Wearable
             var reminders = LastScreen(output);
             Assert.StartsWith("=== WearRemindersActivity", reminders);
             Assert.Contains("wear_reminder_title: Morning", reminders);
+            // The new reminder is reported to the audience-measurement collector.
+            using var http = new System.Net.Http.HttpClient();
+            Assert.Contains("\"cg\":\"reminder-created\"", http.GetStringAsync(url + "/dcr/pings").Result);
         }
 
         [Fact]
