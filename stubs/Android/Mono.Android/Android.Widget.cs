@@ -56,14 +56,15 @@ namespace Android.Widget
         /// <summary>Raised after each change of the text, with the range replaced (the whole text here).</summary>
         public event System.EventHandler<TextChangedEventArgs> TextChanged;
 
-        private string text;
+        private string text = string.Empty;
 
-        /// <summary>The text; a change is told to AfterTextChanged, as typing or setting it does.</summary>
+        /// <summary>The text, never null (as Android's); a change is told to AfterTextChanged, as typing or setting it does.</summary>
         public string Text
         {
             get => text;
             set
             {
+                value ??= string.Empty;
                 if (value == text)
                     return;
                 foreach (var filter in Filters)

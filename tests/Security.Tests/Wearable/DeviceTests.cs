@@ -193,6 +193,18 @@ namespace Security.Tests.Wearable
         }
 
         [Fact]
+        public void ThePasswordIsChangedOnceAllThreeFieldsAreFilled()
+        {
+            var output = RunSignedIn("select navigation nav_menu", "tap menu_change_password", "type theCurrentPasswordEditText Sunrise#2024",
+                "type theNewPasswordEditText Harbor#2026x", "type confirmNewPasswordEditText Harbor#2026x", "tap theChangePasswordButton", "wait 4");
+
+            Assert.DoesNotContain("\n! ", output);
+            var screens = output.Split("=== ");
+            Assert.Contains("theChangePasswordButton:  (disabled)", screens.Last(s => s.Contains("theNewPasswordEditText: <Harbor#2026x>") && s.Contains("confirmNewPasswordEditText: <>")));
+            Assert.Contains("--- dialog:  Your password has been changed.", LastScreen(output));
+        }
+
+        [Fact]
         public void AWrongPasswordShowsTheErrorAndStaysOnTheLogInScreen()
         {
             var output = Run("tap login_button", "type loginEditText 40021871-2", "type passwordEditText Wrong#2024",
