@@ -680,6 +680,9 @@ namespace Android.Views
             var text = (string)element.Attribute(Android.Content.Res.Resources.AndroidNs + "text");
             if (view is Android.Widget.TextView textView && text != null)
                 textView.Text = text.StartsWith("@string/") ? Context.Resources.GetString(Context.Resources.GetIdentifier(text.Substring(8), "string")) : text;
+            var visibility = (string)element.Attribute(Android.Content.Res.Resources.AndroidNs + "visibility");
+            if (visibility != null)
+                view.Visibility = visibility == "gone" ? ViewStates.Gone : visibility == "invisible" ? ViewStates.Invisible : ViewStates.Visible;
             if (view is ViewGroup group)
             {
                 foreach (var child in element.Elements())

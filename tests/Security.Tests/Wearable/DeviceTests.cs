@@ -40,7 +40,10 @@ namespace Security.Tests.Wearable
         }
 
         /// <summary>Runs the device with these commands and returns what it printed.</summary>
-        private string Run(params string[] commands)
+        private string Run(params string[] commands) => Run(commands, null);
+
+        /// <summary>As Run, then the commands that <paramref name="then"/> makes once the first ones are given.</summary>
+        private string Run(string[] commands, Func<string[]> then)
         {
             // The device is built beside the tests, in the same configuration and framework.
             var here = AppContext.BaseDirectory.TrimEnd('/');
@@ -56,7 +59,9 @@ namespace Security.Tests.Wearable
             start.Environment["WEARABLE_DCR_URL"] = url + "/dcr";
             using var process = Process.Start(start)!;
             var error = process.StandardError.ReadToEndAsync();
-            foreach (var command in commands.Append("quit"))
+            foreach (var command in commands)
+                process.StandardInput.WriteLine(command);
+            foreach (var command in (then?.Invoke() ?? Array.Empty<string>()).Append("quit"))
                 process.StandardInput.WriteLine(command);
             process.StandardInput.Close();
             var output = process.StandardOutput.ReadToEndAsync();
@@ -87,6 +92,26 @@ namespace Security.Tests.Wearable
             var second = Run("wait 3", "dialog negative", "wait 4");
             Assert.DoesNotContain("=== LoginChooserActivity\n  login_button", LastScreen(second));
             Assert.Contains("dashboardActivityStatusBarNameTextView: Mari", LastScreen(second));
+        }
+
+        [Fact]
+        public void ALogInAskedForAnSmsCodeSignsInWithTheCodeSent()
+        {
+            var output = Run(new[] { "tap login_button", "type loginEditText 51187304-1", "type passwordEditText Granite#2024", "tap loginButton", "wait 5" }, () =>
+            {
+                // The code the panel server would have texted.
+                using var http = new System.Net.Http.HttpClient();
+                for (var tries = 0; ; tries++)
+                {
+                    var code = System.Text.RegularExpressions.Regex.Match(http.GetStringAsync(url + "/outbox").Result, "\"code\":\"(\\d+)\"");
+                    if (code.Success || tries == 60)
+                        return new[] { "type edit_text_verification_code " + code.Groups[1].Value, "tap button_submit_verification_code", "wait 5" };
+                    System.Threading.Thread.Sleep(1000);
+                }
+            });
+
+            Assert.Contains("/mfa?", output);
+            Assert.StartsWith("=== LoginSuccessfulActivity", LastScreen(output));
         }
 
         [Fact]
