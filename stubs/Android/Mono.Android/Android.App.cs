@@ -92,6 +92,9 @@ namespace Android.App
         /// </summary>
         internal static void StartActivity(Activity caller, Intent intent, int requestCode, Action<Java.Lang.Object> resultCallback = null)
         {
+            // The system's settings screens are there; other outside apps (a browser, a dialer) are not.
+            if (intent.Component == null && intent.Action?.StartsWith("android.settings.", StringComparison.Ordinal) == true)
+                intent = new Intent(intent).SetClassName(typeof(SettingsScreen));
             if (intent.Component == null)
                 throw new ActivityNotFoundException($"No Activity found to handle {intent.Action}");
             Looper.MainLooper.Post(() =>
@@ -711,6 +714,18 @@ namespace Android.App
         {
             public Display DefaultDisplay { get; } = new Display();
             public WindowMetrics CurrentWindowMetrics { get; } = new WindowMetrics();
+        }
+    }
+
+    /// <summary>A system settings screen (Android's Settings app): it names its screen; back leaves it.</summary>
+    internal sealed class SettingsScreen : Activity
+    {
+        protected override void OnCreate(Bundle savedInstanceState)
+        {
+            base.OnCreate(savedInstanceState);
+            var content = new Android.Widget.LinearLayout(this);
+            content.AddView(new Android.Widget.TextView(this) { Text = "System settings: " + Intent.Action });
+            SetContentView(content);
         }
     }
 

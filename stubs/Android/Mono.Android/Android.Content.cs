@@ -185,6 +185,12 @@ namespace Android.Content
         internal Type Component { get; private set; }
         internal string Package { get; private set; }
 
+        internal Intent SetClassName(Type type)
+        {
+            Component = type;
+            return this;
+        }
+
         public Intent SetAction(string action)
         {
             Action = action;
