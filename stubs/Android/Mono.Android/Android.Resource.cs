@@ -178,13 +178,17 @@ namespace Android.Content.Res
         }
 
         /// <summary>The text of a value resource, from the values/*.xml files of the part that names it.</summary>
+        /// <summary>The value from the folder of the configuration's language (values-es), else from values.</summary>
         private string Value(string type, string element, int id)
         {
             if (!names.TryGetValue((type, id), out var entry))
                 throw new NotFoundException($"{type} resource ID #0x{id:x}");
-            return Directory.EnumerateFiles(ValuesFolder(entry.assembly), "*.xml")
+            string Find(string folder) => !Directory.Exists(folder) ? null : Directory.EnumerateFiles(folder, "*.xml")
                 .SelectMany(file => XDocument.Load(file).Root.Elements(element))
-                .First(e => (string)e.Attribute("name") == entry.name).Value;
+                .FirstOrDefault(e => (string)e.Attribute("name") == entry.name)?.Value;
+            var language = Configuration.Locales?.Locales.FirstOrDefault()?.Language;
+            return (language == null ? null : Find(ValuesFolder(entry.assembly) + "-" + language))
+                ?? Find(ValuesFolder(entry.assembly)) ?? throw new NotFoundException($"{type} resource {entry.name}");
         }
 
         public class NotFoundException : Java.Lang.Exception

@@ -230,6 +230,15 @@ namespace Security.Tests.Wearable
         }
 
         [Fact]
+        public void SpanishChosenFromTheMenuIsTheLanguageOfTheScreensFromThenOn()
+        {
+            var output = RunSignedIn("select navigation nav_menu", "tap menu_language", "dialog Español", "wait 3", "tap menu_language");
+
+            Assert.Contains("--- dialog: Language", output);
+            Assert.Contains("--- dialog: Idioma\n  CompoundButton: [ ] English\n  CompoundButton: [x] Español\n  Button: Cancelar", LastScreen(output));
+        }
+
+        [Fact]
         public void AWrongPasswordShowsTheErrorAndStaysOnTheLogInScreen()
         {
             var output = Run("tap login_button", "type loginEditText 40021871-2", "type passwordEditText Wrong#2024",
