@@ -177,8 +177,10 @@ namespace Android.Content.Res
             return m.Groups[2].Value == "px" ? value : value * Density;
         }
 
-        /// <summary>The text of a value resource, from the values/*.xml files of the part that names it.</summary>
-        /// <summary>The value from the folder of the configuration's language (values-es), else from values.</summary>
+        /// <summary>
+        /// The text of a value resource, from the values-LANGUAGE/*.xml files of the part that names
+        /// it for the configuration's language (values-es), else from its values/*.xml.
+        /// </summary>
         private string Value(string type, string element, int id)
         {
             if (!names.TryGetValue((type, id), out var entry))
