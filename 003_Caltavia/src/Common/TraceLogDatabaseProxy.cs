@@ -39,11 +39,15 @@ namespace Caltavia.Common {
             TraceDB.DatabaseCorrupted += OnDatabaseCorrupted;
             try {
                 // The state becomes Ready only after the queued requests have been purged. A call
-                // arriving in between is still queued rather than running ahead of earlier writes.
+                // arriving in between is still queued rather than running ahead of earlier writes,
+                // and runs in a second purge once the state is Ready.
                 // Any initialization failure leaves the state NotInitialized.
                 TraceDB.Initialize();
-                await Task.Factory.StartNew(() => dbRequestQueue.Purge());
-                databaseState = DatabaseState.Ready;
+                await Task.Factory.StartNew(() => {
+                    dbRequestQueue.Purge();
+                    databaseState = DatabaseState.Ready;
+                    dbRequestQueue.Purge();
+                });
             } catch { }
         }
 

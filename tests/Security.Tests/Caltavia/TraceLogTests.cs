@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using Caltavia.Common;
 using Security.Tests.SQLite3;
 using Security.Tests.Utils;
@@ -129,6 +132,42 @@ namespace Security.Tests.Caltavia
 
             Assert.True(proxy.PrepareBugReportSync(folder.File("copy.db")));
             Assert.Equal((int)SystemEvent.AppStart, Read("copy.db", conn => conn.SelectScalar<int>("SELECT SysEventId FROM Report;")));
+        }
+
+        /// <summary>The app's UI thread: what is posted to it waits until the test runs it.</summary>
+        private sealed class QueuedContext : SynchronizationContext
+        {
+            public readonly BlockingCollection<Action> Posts = new BlockingCollection<Action>();
+
+            public override void Post(SendOrPostCallback d, object state) => Posts.Add(() => d(state));
+        }
+
+        [Fact]
+        public void ARequestMadeWhileTheProxyIsBecomingReadyIsNotLost()
+        {
+            // The app starts the proxy on its UI thread, so each step of Initialize waits behind
+            // that thread's other work; other threads ask for work at every such step.
+            var ui = new QueuedContext();
+            var proxy = new TraceLogDatabaseProxy(folder.File("proxy.db"), global::SQLite3.Android.NativeDatabaseConnectionImplFactory.Factory);
+            var requests = new List<Task>();
+            SynchronizationContext.SetSynchronizationContext(ui);
+            try
+            {
+                var init = proxy.Initialize();
+                while (!init.IsCompleted && ui.Posts.TryTake(out var next, 5000))
+                {
+                    SynchronizationContext.SetSynchronizationContext(null);
+                    requests.Add(proxy.DeleteOutdatedAsync());
+                    SynchronizationContext.SetSynchronizationContext(ui);
+                    next();
+                }
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(null);
+            }
+
+            Assert.True(Task.WaitAll(requests.ToArray(), 5000));
         }
     }
 }
