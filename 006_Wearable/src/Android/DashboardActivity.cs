@@ -146,8 +146,9 @@ namespace Wearable.Android
             if (savedInstanceState.GetBoolean(StateCantSwitchProfileErrorPopupShowing))
                 ShowCantSwitchProfileErrorPopup();
 
-            if (SupportFragmentManager.FindFragmentById(Resource.Id.dashboardActivityActionFragmentContainer) is ProfilesFragment)
+            if (SupportFragmentManager.FindFragmentById(Resource.Id.dashboardActivityActionFragmentContainer) is ProfilesFragment profilesFragment)
             {
+                JoinProfilesFragment(profilesFragment);
                 // Use "SetDuration(0)" to prevent the animation from running, so that
                 // the popup can be restored in the correct state. Otherwise, the chevron
                 // indicator will stays at its default state after the activity is destroyed/restored.
@@ -206,6 +207,7 @@ namespace Wearable.Android
                     // The panelist currently being viewed is removed from the list, so the profile
                     // list shows only the profiles that can be switched to.
                     profilesFragment = ProfilesFragment.NewInstance(filteredPanelists.Where(p => !string.Equals(p.PanelistId, PanelistProfile.PanelistId)).ToList().AsReadOnly());
+                    JoinProfilesFragment(profilesFragment);
                     SupportFragmentManager.BeginTransaction().Add(Resource.Id.dashboardActivityActionFragmentContainer, profilesFragment).Commit();
                     // The chevron is flipped to match the open list. RemoveProfilesFragment is
                     // expected to flip it back.
@@ -220,6 +222,14 @@ namespace Wearable.Android
             {
                 RemoveProfilesFragment();
             }
+        }
+
+        /// <summary>The open profile list tells this screen of the profile picked, of its add row and of a touch outside it.</summary>
+        void JoinProfilesFragment(ProfilesFragment profilesFragment)
+        {
+            profilesFragment.ProfileSwitched += OnProfileSwitched;
+            profilesFragment.AddProfileSelected += OnAddProfileSelected;
+            profilesFragment.TouchedOutside += RemoveProfilesFragment;
         }
 
         /// <summary>Closes the open profile list, and the chevron turns back.</summary>

@@ -219,10 +219,11 @@ namespace Wearable.Android
                         string.Equals(body.PanelistId, PanelistProfile?.PanelistId))
                     {
                         var panelistProfile2 = body;
-                        // The server profile is given the locally stored avatar before publishing,
-                        // so the cached icon is kept across refreshes.
+                        // The server profile is given the locally stored avatar, if any, before
+                        // publishing, so the cached icon is kept across refreshes.
                         var text = await GetLocalAvatar(body.PanelistId);
-                        panelistProfile2.ProfileIcon = text;
+                        if (!string.IsNullOrEmpty(text))
+                            panelistProfile2.ProfileIcon = text;
 
                         // Re-checked after the avatar lookup so a cancelled loop never publishes.
                         cancellationToken.ThrowIfCancellationRequested();

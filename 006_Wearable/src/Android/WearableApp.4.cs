@@ -204,6 +204,10 @@ namespace Wearable.Android
                         if(response == null)
                             throw new InvalidOperationException();
 
+                        // The avatar chosen on this phone replaces the server's, as the refresh loop does.
+                        if (response.Body != null)
+                            await loadAvatar(response.Body);
+
                         Common.PanelistProfile profile;
                         // AppOwnerProfile == null is checked again because it may have been set
                         // while the request was being awaited; the first stored profile is kept.
@@ -268,6 +272,9 @@ namespace Wearable.Android
 
                         if(response == null)
                             throw new InvalidOperationException();
+
+                        if (response.Body?.Panelists != null)
+                            await Task.WhenAll(response.Body.Panelists.Select(loadAvatar));
 
                         Common.HouseholdProfile hhProfile;
                         // Same re-check as for the app owner profile: a profile stored during the

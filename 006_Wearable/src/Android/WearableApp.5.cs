@@ -200,11 +200,20 @@ namespace Wearable.Android
             return updateNotificationSettingEv.WaitOne();
         }
 
-        private async Task<string> loadAvatar(HouseholdPanelistProfile p)
+        internal async Task<string> loadAvatar(HouseholdPanelistProfile p)
         {
             string uri = await GetLocalAvatar(p.PanelistId);
 
-            return (p.ProfileIcon = uri);
+            // A member with no avatar chosen on this phone keeps the server's.
+            return string.IsNullOrEmpty(uri) ? p.ProfileIcon : (p.ProfileIcon = uri);
+        }
+
+        /// <summary>The avatar chosen on this phone replaces the server's in a fetched profile.</summary>
+        internal async Task loadAvatar(PanelistProfile p)
+        {
+            string uri = await GetLocalAvatar(p.PanelistId);
+            if (!string.IsNullOrEmpty(uri))
+                p.ProfileIcon = uri;
         }
 
         /// <inheritdoc />

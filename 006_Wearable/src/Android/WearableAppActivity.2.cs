@@ -509,8 +509,11 @@ namespace Wearable.Android
 					// A reply without a body is turned into an exception rather than a null profile.
 					// The exception is handled by CallAndHandleNetworkErrors. The profile asked for
 					// with the token alone is the app owner's, who is then also the one viewed.
-					PanelistProfile = AppOwnerProfile = new ReadOnlyPanelistProfile(response.Body ??
-						throw new ArgumentException("Invalid panelist profile"));
+					var body = response.Body ?? throw new ArgumentException("Invalid panelist profile");
+					// The avatar chosen on this phone replaces the server's, as the refresh loop does.
+					if (ApplicationContext is WearableApp app)
+						await app.loadAvatar(body);
+					PanelistProfile = AppOwnerProfile = new ReadOnlyPanelistProfile(body);
 					OnPanelistProfileUpdated();
 					return CachedDataLoadStatus.Success;
 				});
@@ -575,8 +578,10 @@ namespace Wearable.Android
 
 					// The viewed panelist replaces the shared PanelistProfile. Later
 					// FetchPanelistProfile calls will then return this profile from the cache.
-					PanelistProfile = new ReadOnlyPanelistProfile(response.Body ??
-						throw new ArgumentException("Invalid panelist profile"));
+					var body = response.Body ?? throw new ArgumentException("Invalid panelist profile");
+					if (ApplicationContext is WearableApp app)
+						await app.loadAvatar(body);
+					PanelistProfile = new ReadOnlyPanelistProfile(body);
 					OnPanelistProfileUpdated();
 					return CachedDataLoadStatus.Success;
 				});
@@ -613,8 +618,11 @@ namespace Wearable.Android
 					if (response?.StatusCode != HttpStatusCode.OK)
 						return CachedDataLoadStatus.GenericFailure;
 
-					HouseholdProfile = new ReadOnlyHouseholdProfile(response.Body ??
-						throw new ArgumentException("Invalid household profile"));
+					var body = response.Body ?? throw new ArgumentException("Invalid household profile");
+					// The avatars chosen on this phone replace the server's, as the refresh loop does.
+					if (body.Panelists != null && ApplicationContext is WearableApp app)
+						await Task.WhenAll(body.Panelists.Select(app.loadAvatar));
+					HouseholdProfile = new ReadOnlyHouseholdProfile(body);
 					OnHouseholdProfileUpdated();
 					return CachedDataLoadStatus.Success;
 				});

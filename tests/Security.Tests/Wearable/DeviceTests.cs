@@ -138,6 +138,19 @@ namespace Security.Tests.Wearable
             }.Concat(then).ToArray());
 
         [Fact]
+        public void AProfilePickedOnTheDashboardIsShownThereUntilTheOwnerIsPickedAgain()
+        {
+            const string Open = "tap dashboardActivityStatusBarExpandCollapseLinearLayout";
+            var output = RunSignedIn(Open, "wait 2", "select listViewProfile 0", "wait 3", Open, "wait 2", "select listViewProfile 0", "wait 3");
+
+            var sofi = output.Split("=== ").First(s => s.Contains("dashboardActivityStatusBarNameTextView: Sofi"));
+            Assert.Contains("dashboardActivityStatusBarAvatarImageView: butterfly_bg", sofi);
+            Assert.DoesNotContain("tvProfileName", sofi);
+            Assert.Contains("tvProfileName: Mari", output);
+            Assert.Contains("dashboardActivityStatusBarNameTextView: Mari", LastScreen(output));
+        }
+
+        [Fact]
         public void ATravelPlanStartsTomorrowAtTheEarliestAndReturnsNoEarlierThanItStartsAndIsSavedForTheChosenMembers()
         {
             string Day(int days) => DateTime.Today.AddDays(days).ToString("yyyy-MM-dd");
