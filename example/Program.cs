@@ -43,6 +43,8 @@ namespace Security.Example
                 Environment.SetEnvironmentVariable("WEARABLE_ECHO_URL", server + "/event/");
             if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("WEARABLE_DCR_URL")))
                 Environment.SetEnvironmentVariable("WEARABLE_DCR_URL", server + "/dcr");
+            if (string.IsNullOrEmpty(Environment.GetEnvironmentVariable("WEARABLE_AUTH_PROVIDER_URL")))
+                Environment.SetEnvironmentVariable("WEARABLE_AUTH_PROVIDER_URL", server + "/");
 
             // The device's log shows a crash before the app handles it (the app then ends its process).
             Android.Runtime.AndroidEnvironment.UnhandledExceptionRaiser += (s, e) => Console.Error.WriteLine("E/AndroidRuntime: " + e.Exception);

@@ -161,6 +161,10 @@ namespace PanelServer
 
         public IEnumerable<Panelist> Panelists => File.Households.SelectMany(h => h.Panelists);
 
+        /// <summary>A code the panelist's recovery email or phone (by text) would receive: it lands in the outbox.</summary>
+        public void SendCode(Panelist p, bool bySms, string text, string code) =>
+            Outbox.Add(new { at = DateTime.UtcNow.ToString("O"), panelistId = p.PanelistId, channel = bySms ? "sms" : "email", to = bySms ? p.RecoveryPhone : p.RecoveryEmail, text, code });
+
         public Store(string path)
         {
             var options = new JsonSerializerOptions { PropertyNameCaseInsensitive = true, ReadCommentHandling = JsonCommentHandling.Skip };

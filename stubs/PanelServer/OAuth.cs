@@ -109,7 +109,9 @@ namespace PanelServer
     public static class OAuth
     {
         private static readonly TimeSpan CodeLifetime = TimeSpan.FromMinutes(5), SessionLifetime = TimeSpan.FromMinutes(3),
-            ResetCodeLifetime = TimeSpan.FromHours(1), RefreshLifetime = TimeSpan.FromDays(30), LockTime = TimeSpan.FromMinutes(5);
+            RefreshLifetime = TimeSpan.FromDays(30), LockTime = TimeSpan.FromMinutes(5);
+
+        internal static readonly TimeSpan ResetCodeLifetime = TimeSpan.FromHours(1);
 
         private const string Callback = "http://localhost";
         private const string BadLogin = "Incorrect username or password.";
@@ -141,9 +143,8 @@ namespace PanelServer
 
             void Send(Panelist p, bool bySms, string text, string code)
             {
-                var to = bySms ? p.RecoveryPhone : p.RecoveryEmail;
-                store.Outbox.Add(new { at = DateTime.UtcNow.ToString("O"), panelistId = p.PanelistId, channel = bySms ? "sms" : "email", to, text, code });
-                log?.LogInformation("To {To} ({PanelistId}): {Text} Code: {Code}", to, p.PanelistId, text, code);
+                store.SendCode(p, bySms, text, code);
+                log?.LogInformation("To {To} ({PanelistId}): {Text} Code: {Code}", bySms ? p.RecoveryPhone : p.RecoveryEmail, p.PanelistId, text, code);
             }
 
             // ---- /login ----
@@ -431,6 +432,7 @@ namespace PanelServer
             if (error != null) return ("InvalidPasswordException", error);
             store.ResetCodes.Remove(p.PanelistId);
             p.Password = password;
+            p.MustChangePassword = false;
             p.LockedUntil = DateTime.MinValue;
             return (null, null);
         }

@@ -535,6 +535,10 @@ namespace PanelServer
                         p.RecoveryPhone = phone;
                     }
                     else return Api.Missing("selected_contact_method (email or phone)");
+                    // The chosen contact gets the code that sets the new user's password (ConfirmForgotPassword).
+                    var code = RandomNumberGenerator.GetInt32(1000000).ToString("D6");
+                    store.ResetCodes[p.PanelistId] = (code, DateTime.UtcNow + OAuth.ResetCodeLifetime, 0);
+                    store.SendCode(p, method == "phone", "Your verification code is " + code + ".", code);
                     return Api.Ok(new
                     {
                         panelist_id = p.PanelistId,

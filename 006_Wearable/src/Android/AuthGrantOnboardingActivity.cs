@@ -27,7 +27,7 @@ namespace Wearable.Android
                 // A missing or empty "ExtraProfile" yields a null profile, and reading PanelistId
                 // from it then throws.
                 var profile = string.IsNullOrEmpty(profileSerialized) ? null : JsonConvert.DeserializeObject<HouseholdPanelistProfile>(profileSerialized);
-                StartSetupProfile(profile.PanelistId);
+                StartSetupProfile(profile.PanelistId, profile.MeterSerial);
             }
         }
 

@@ -281,7 +281,7 @@ namespace Wearable.Android
                     UpdateContentView();
                 }
                 else if (profile.StatusCode == (HttpStatusCode?)401)
-                    await LinkProfile(hhProfile);
+                    await ValidateUser(hhProfile);
                 else if (profile.ErrorCode == 301)
                     ShowErrorPopup(Resource.String.common_apiErrorLinkOthersAsGuestMessage);
                 else if (await WaitForResumedStateAsync())

@@ -128,7 +128,7 @@ namespace Wearable.Android
         }
 
         private void OnAddProfile(ReadOnlyHouseholdPanelistProfile profile)
-             => LinkProfile(profile);
+             => ValidateUser(profile);
 
         private void OnRemoveProfile(ReadOnlyHouseholdPanelistProfile profile)
         {

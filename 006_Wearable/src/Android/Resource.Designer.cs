@@ -1104,6 +1104,14 @@ namespace Wearable.Android {
 			public const int menu_logout = 2131165612;
 			
 			public const int nav_menu = 2131165613;
+			
+			public const int profile_setup_get_started_panelist_id_entry = 2131165614;
+			
+			public const int profile_setup_get_started_serial_number_entry = 2131165615;
+			
+			public const int profile_setup_get_started_error_msg = 2131165616;
+			
+			public const int profile_setup_get_started_continue_button = 2131165617;
 		}
 		
 		public partial class Integer {
@@ -1288,6 +1296,8 @@ namespace Wearable.Android {
 			public const int home_last_sync_info_fragment = 2131296341;
 			
 			public const int activity_menu = 2131296342;
+			
+			public const int profile_setup_get_started = 2131296343;
 		}
 		
 		public partial class Menu {

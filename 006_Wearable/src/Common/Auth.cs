@@ -116,20 +116,20 @@ namespace Wearable.Common {
         public const string ContactUsEmailSubjectFormat = "__ ie: APP PID#{0}";
 
         /// <summary>
-        /// All companion echo event calls are made against this API base, read from the setting
-        /// WEARABLE_ECHO_URL, e.g. http://127.0.0.1:5080/event/ (a loopback address when unset).
+        /// All companion echo event calls are made against this API base, unless the setting
+        /// WEARABLE_ECHO_URL names another (e.g. http://127.0.0.1:5080/event/).
+        /// </summary>
+        public static readonly string EchoHostName = Environment.GetEnvironmentVariable("WEARABLE_ECHO_URL") is string echoUrl ? new Uri(echoUrl).Host : "echo.panelstudy.example";
+        /// <summary>
         /// The trailing slash lets event names be appended directly after the base.
         /// </summary>
-        public static readonly string EchoBaseUrl = Environment.GetEnvironmentVariable("WEARABLE_ECHO_URL") ?? "http://127.0.0.1/event/";
-        /// <summary>
-        /// Host of the echo API base.
-        /// </summary>
-        public static readonly string EchoHostName = new Uri(EchoBaseUrl).Host;
+        public static readonly string EchoBaseUrl = Environment.GetEnvironmentVariable("WEARABLE_ECHO_URL") ?? $"https://{EchoHostName}/event/";
 
         /// <summary>
-        /// The API endpoint for prior site-wide credentials authorization and token retrieval.
+        /// The API endpoint for prior site-wide credentials authorization and token retrieval,
+        /// unless the setting WEARABLE_AUTH_PROVIDER_URL names another.
         /// </summary>
-        public const string AuthProviderApiUrl = "https://cognito-idp.us-east-1.amazonaws.com/";
+        public static readonly string AuthProviderApiUrl = Environment.GetEnvironmentVariable("WEARABLE_AUTH_PROVIDER_URL") ?? "https://cognito-idp.us-east-1.amazonaws.com/";
 
         /// <summary>
         /// HTTP page extensions and arguments for in-app explanation of our usage terms and conditions.

@@ -623,7 +623,7 @@ namespace Android.Views
     /// <summary>
     /// Builds a view tree from a layout resource: each element becomes the view class it names (a
     /// widget of Android.Widget or Android.Views, or a class by its full name), and android:id
-    /// "@+id/x" becomes the id Resource.Id.x.
+    /// "@+id/x" becomes the id Resource.Id.x; an include element brings in another layout.
     /// </summary>
     public class LayoutInflater : Java.Lang.Object
     {
@@ -666,6 +666,9 @@ namespace Android.Views
         {
             if (element.Name.LocalName == "fragment")
                 return BuildFragment(element);
+            // An include element stands for the tree of the layout it names.
+            if (element.Name.LocalName == "include")
+                return Build(Context.Resources.GetLayout(Context.Resources.GetIdentifier((string)element.Attribute("layout"), "layout", null)).Root);
             var typeName = element.Name.LocalName;
             var type = Type.GetType(typeName) ?? AppDomain.CurrentDomain.GetAssemblies()
                 .Select(a => a.GetType(typeName) ?? a.GetType("Android.Widget." + typeName) ?? a.GetType("Android.Views." + typeName))

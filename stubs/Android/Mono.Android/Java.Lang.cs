@@ -1,7 +1,8 @@
 // Stand-in of Mono.Android's Java.Lang binding: the base of every bound Java object, Java
 // exceptions, enums, boxed values and reflection. There is no Java VM here, so an object is a
-// plain managed object: its handle is zero, its member table reaches no Java class, GetObject finds
-// no peer for a handle (null), and reflection finds no Java class or method (null).
+// plain managed object: its handle is a number of its own until it is disposed (as a live peer's
+// is), its member table reaches no Java class, GetObject finds no peer for a handle (null), and
+// reflection finds no Java class or method (null).
 using System;
 using Android.Runtime;
 using Java.Interop;
@@ -12,13 +13,17 @@ namespace Java.Lang
     {
         private static readonly JniPeerMembers _members = new XAPeerMembers("java/lang/Object", typeof(Object));
 
+        private static long lastHandle;
+
         public Object()
         {
+            Handle = new IntPtr(System.Threading.Interlocked.Increment(ref lastHandle));
         }
 
-        public Object(IntPtr handle, JniHandleOwnership transfer)
+        public Object(IntPtr handle, JniHandleOwnership transfer) : this()
         {
-            Handle = handle;
+            if (handle != IntPtr.Zero)
+                Handle = handle;
         }
 
         public IntPtr Handle { get; private set; }
@@ -55,6 +60,7 @@ namespace Java.Lang
         public void Dispose()
         {
             Dispose(true);
+            Handle = IntPtr.Zero;
             GC.SuppressFinalize(this);
         }
 

@@ -57,6 +57,7 @@ namespace Security.Tests.Wearable
             start.Environment["WEARABLE_ENVLOOKUP_URL"] = url + "/envlookup";
             start.Environment["WEARABLE_ECHO_URL"] = url + "/event/";
             start.Environment["WEARABLE_DCR_URL"] = url + "/dcr";
+            start.Environment["WEARABLE_AUTH_PROVIDER_URL"] = url + "/";
             using var process = Process.Start(start)!;
             var error = process.StandardError.ReadToEndAsync();
             foreach (var command in commands)
@@ -97,18 +98,8 @@ namespace Security.Tests.Wearable
         [Fact]
         public void ALogInAskedForAnSmsCodeSignsInWithTheCodeSent()
         {
-            var output = Run(new[] { "tap login_button", "type loginEditText 51187304-1", "type passwordEditText Granite#2024", "tap loginButton", "wait 5" }, () =>
-            {
-                // The code the panel server would have texted.
-                using var http = new System.Net.Http.HttpClient();
-                for (var tries = 0; ; tries++)
-                {
-                    var code = System.Text.RegularExpressions.Regex.Match(http.GetStringAsync(url + "/outbox").Result, "\"code\":\"(\\d+)\"");
-                    if (code.Success || tries == 60)
-                        return new[] { "type edit_text_verification_code " + code.Groups[1].Value, "tap button_submit_verification_code", "wait 5" };
-                    System.Threading.Thread.Sleep(1000);
-                }
-            });
+            var output = Run(new[] { "tap login_button", "type loginEditText 51187304-1", "type passwordEditText Granite#2024", "tap loginButton", "wait 5" },
+                () => new[] { "type edit_text_verification_code " + SentCode(), "tap button_submit_verification_code", "wait 5" });
 
             Assert.Contains("/mfa?", output);
             Assert.StartsWith("=== LoginSuccessfulActivity", LastScreen(output));
@@ -128,14 +119,50 @@ namespace Security.Tests.Wearable
             Assert.StartsWith("=== LoginSuccessfulActivity", LastScreen(output));
         }
 
-        /// <summary>The device's input to sign Maria in and reach the dashboard, then the given commands.</summary>
-        private string RunSignedIn(params string[] then) =>
-            Run(new[]
+        /// <summary>The code the panel server would have sent (by text or email), once there is one.</summary>
+        private string SentCode()
+        {
+            using var http = new System.Net.Http.HttpClient();
+            for (var tries = 0; ; tries++)
             {
-                "tap login_button", "type loginEditText 40021871-1", "type passwordEditText Sunrise#2024", "tap loginButton", "wait 3",
-                "tap button_location_permission", "dialog Allow", "tap button_location_permission", "dialog Allow",
-                "tap button_location_permission", "dialog negative", "wait 3",
-            }.Concat(then).ToArray());
+                var code = System.Text.RegularExpressions.Regex.Match(http.GetStringAsync(url + "/outbox").Result, "\"code\":\"(\\d+)\"");
+                if (code.Success || tries == 60)
+                    return code.Groups[1].Value;
+                System.Threading.Thread.Sleep(1000);
+            }
+        }
+
+        /// <summary>The device's input to sign Maria in and reach the dashboard.</summary>
+        private static readonly string[] SignIn =
+        {
+            "tap login_button", "type loginEditText 40021871-1", "type passwordEditText Sunrise#2024", "tap loginButton", "wait 3",
+            "tap button_location_permission", "dialog Allow", "tap button_location_permission", "dialog Allow",
+            "tap button_location_permission", "dialog negative", "wait 3",
+        };
+
+        /// <summary>Signs Maria in, then the given commands.</summary>
+        private string RunSignedIn(params string[] then) => Run(SignIn.Concat(then).ToArray());
+
+        [Fact]
+        public void ANewMemberAddedToTheHouseholdSetsUpTheProfileWithTheCodeSentAndIsAdded()
+        {
+            const string Password = "type profile_setup_create_password_entry River#2025x";
+            var output = Run(SignIn.Concat(new[]
+            {
+                "select navigation nav_menu", "tap menu_hh_profiles", "wait 3", "tap add#1", "wait 3", "dialog Email l***@e***.com", "wait 2",
+                "type edit_text_verification_code 000000", "tap button_submit_verification_code", Password,
+                "type profile_setup_create_password_confirm_entry River#2025x", "tap profile_setup_create_password_submit_button", "wait 3",
+            }).ToArray(), () => new[]
+            {
+                "type edit_text_verification_code " + SentCode(), "tap button_submit_verification_code",
+                "tap profile_setup_create_password_submit_button", "wait 4", "tap profile_setup_completed_continue_button", "wait 4",
+            });
+
+            Assert.Contains("=== AuthGrantOnboardingActivity", output);
+            Assert.Contains("text_view_code_error_message: The code is incorrect.", output);
+            Assert.StartsWith("=== HouseholdProfilesActivity", LastScreen(output));
+            Assert.Contains("panelist_name: Leo\n  profile_image: frog_bg\n  profile_image_area:\n  remove:", LastScreen(output));
+        }
 
         [Fact]
         public void AProfilePickedOnTheDashboardIsShownThereUntilTheOwnerIsPickedAgain()

@@ -38,12 +38,12 @@ namespace Security.Tests.Wearable
             Assert.Equal(new[] { ChargeStatus.Good, ChargeStatus.Moderate }, charge.Skip(today - 1).Take(2));
             Assert.Equal(ChargeStatus.Bad, charge[today - 9]);
             Assert.Equal((PaymentType.Check, "100483", 25f, 5), (payment.PaymentType, payment.CheckNo, payment.BonusTotal, payment.Details.Count));
-            Assert.Equal(new[] { Maria, Dan, Sofia }, household.Panelists.Select(p => p.PanelistId));
+            Assert.Equal(new[] { Maria, Dan, Sofia, "40021871-4" }, household.Panelists.Select(p => p.PanelistId));
             Assert.Contains(HouseholdProfile.TagWearableBetaAndProduction, household.Tags);
             // The server's leaderboard counts this week's points as the app does.
             Assert.All(household.Panelists, p =>
                 Assert.Equal(household.LeaderboardFrac[p.PanelistId], p.MotionPoints.GetCurrentWeekPoints(offset).Sum() ?? 0));
-            Assert.All(AppUtils.GetWeeklySeparatedPointsNullable(household.Panelists, offset), week => Assert.Equal(3, week.Count));
+            Assert.All(AppUtils.GetWeeklySeparatedPointsNullable(household.Panelists, offset), week => Assert.Equal(4, week.Count));
         }
 
         [Fact]
