@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 using Android.App;
+using Android.Bluetooth;
 using Android.Content;
 using Android.OS;
 using Android.Views;
@@ -26,7 +27,7 @@ namespace Security.Example
     public static class Program
     {
         private const string Help =
-            "commands: tap ID | type ID TEXT | check ID | select ID INDEX|ITEM | back | dialog BUTTON | web FIELD=VALUE ... | wait [SECONDS] | quit";
+            "commands: tap ID | type ID TEXT | check ID | select ID INDEX|ITEM | back | dialog BUTTON | web FIELD=VALUE ... | bluetooth on|off | wait [SECONDS] | quit";
 
         public static int Main()
         {
@@ -128,6 +129,10 @@ namespace Security.Example
                     return Find(Arg(1)) is CompoundButton box ? Do(() => box.PerformClick()) : "no check box " + Arg(1);
                 case "select":
                     return Select(Find(Arg(1)), Arg(2));
+                case "bluetooth":
+                    // The user switches Bluetooth in the phone's quick settings.
+                    var adapter = ((BluetoothManager)ActivityThread.CurrentApplication.GetSystemService(Context.BluetoothService)!).Adapter;
+                    return Do(() => (Arg(1) == "off" ? (Func<bool>)adapter.Disable : adapter.Enable)());
                 case "back":
                     if (Dialogs().LastOrDefault() is Dialog dialog)
                         return Do(dialog.Cancel);
@@ -274,6 +279,9 @@ namespace Security.Example
             Console.Write(text);
         }
 
+        private static string? DrawableName(int id) =>
+            typeof(Resource.Drawable).GetFields().FirstOrDefault(f => f.IsLiteral && (int)f.GetRawConstantValue()! == id)?.Name;
+
         private static void Describe(View root, StringBuilder text)
         {
             foreach (var view in Views(root))
@@ -287,9 +295,9 @@ namespace Security.Example
                     NavigationBarView bar => "selected " + NameOf(bar.SelectedItemId),
                     TabLayout tabs => $"tab {tabs.SelectedTabPosition} of {tabs.TabCount}",
                     ViewPager2 pager => "page " + pager.CurrentItem,
-                    ImageView image when image.ImageResource != 0 =>
-                        typeof(Resource.Drawable).GetFields().FirstOrDefault(f => f.IsLiteral && (int)f.GetRawConstantValue()! == image.ImageResource)?.Name,
+                    ImageView image when image.ImageResource != 0 => DrawableName(image.ImageResource),
                     CalendarView calendar => DateTimeOffset.FromUnixTimeMilliseconds(calendar.Date).LocalDateTime.ToString("yyyy-MM-dd"),
+                    _ when view.BackgroundResource != 0 => DrawableName(view.BackgroundResource),
                     _ => null,
                 };
                 if (name == null && string.IsNullOrWhiteSpace(state))

@@ -423,6 +423,7 @@ namespace PanelServer
                 if (string.IsNullOrWhiteSpace(status)) return Api.Missing("status");
                 var resultId = store.NextId++;
                 store.FindMeterResults.Add(new { id = resultId, panelistId = p.PanelistId, start, end, status, insertUser = Api.Str(body, "insertUser"), by = c.Me.PanelistId });
+                log?.LogInformation("Find-meter result of {PanelistId}: {Status}", p.PanelistId, status);
                 return Api.Ok(new { id = resultId });
             });
 

@@ -52,6 +52,11 @@ namespace Wearable.Android
         }
 
         /// <summary>
+        /// Hands the machine what the gateway reports of the member's meter, or an interruption.
+        /// </summary>
+        public void SendMessage(IHcmfMessage message) => uxMachine.SendMessage(message);
+
+        /// <summary>
         /// The member found the meter: the search ends as found.
         /// </summary>
         public void OnMeterFound()

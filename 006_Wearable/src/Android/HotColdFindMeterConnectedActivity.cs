@@ -40,6 +40,36 @@ namespace Wearable.Android {
     private ColorStateList subtitleColorLost;
     private string profileName;
 
+    protected override void OnCreate(global::Android.OS.Bundle? savedInstanceState) {
+      base.OnCreate(savedInstanceState);
+      SetContentView(Resource.Layout.activity_hcmf_connected);
+
+      profileName = MeterFinderMachine?.Profile?.UsedName ?? string.Empty;
+      var avatar = FindViewById<ImageView>(Resource.Id.hcmf_profile_avatar);
+      avatar.SetViewClipToOutline();
+      avatar.SetAvatar(MeterFinderMachine?.Profile?.ProfileIcon);
+
+      subtitle = FindViewById<TextView>(Resource.Id.hcmf_subtitle);
+      explanationView = FindViewById<TextView>(Resource.Id.hcmf_connected_explanation);
+      pulseView = FindViewById(Resource.Id.hcmf_pulse_view);
+      rssiCircles = new[] {
+        FindViewById(Resource.Id.hot_cold_pulse_circle_1),
+        FindViewById(Resource.Id.hot_cold_pulse_circle_2),
+        FindViewById(Resource.Id.hot_cold_pulse_circle_3),
+      };
+      hearBeepView = FindViewById<TextView>(Resource.Id.hcmf_hear_beep);
+      foundButton = FindViewById<OneClickButton>(Resource.Id.hcmf_found_btn);
+
+      pulseAnimation = AnimationUtils.LoadAnimation(this, Resource.Animation.hot_cold_pulse_circle_fade_in);
+      beepPlayer = MediaPlayer.Create(this, Resource.Raw.hcmf_beep);
+      beepPlayer.Completion += OnBeepPlaybackComplete;
+      subtitleColorInRange = new ColorStateList(new[] { new int[0] }, new[] { AndroidX.Core.Content.ContextCompat.GetColor(this, Resource.Color.colorAccent) });
+      subtitleColorLost = new ColorStateList(new[] { new int[0] }, new[] { AndroidX.Core.Content.ContextCompat.GetColor(this, Resource.Color.secondaryTextColor) });
+
+      // Navigation from outside is turned off while the meter is being searched for, as while connecting.
+      ExternalNavigationEnabled = false;
+    }
+
     protected override void OnDestroy() {
       base.OnDestroy();
       // Unhooked before Release so a completion callback cannot reach a released player.

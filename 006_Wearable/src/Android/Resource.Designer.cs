@@ -1112,6 +1112,14 @@ namespace Wearable.Android {
 			public const int profile_setup_get_started_error_msg = 2131165616;
 			
 			public const int profile_setup_get_started_continue_button = 2131165617;
+			
+			public const int hcmf_pulse_view = 2131165618;
+			
+			public const int hcmf_found_btn = 2131165619;
+			
+			public const int hcmf_hear_beep = 2131165620;
+			
+			public const int hcmf_connected_explanation = 2131165621;
 		}
 		
 		public partial class Integer {
@@ -1298,6 +1306,13 @@ namespace Wearable.Android {
 			public const int activity_menu = 2131296342;
 			
 			public const int profile_setup_get_started = 2131296343;
+			
+			public const int activity_hcmf_connected = 2131296344;
+		}
+		
+		public partial class Raw {
+			
+			public const int hcmf_beep = 2131623936;
 		}
 		
 		public partial class Menu {

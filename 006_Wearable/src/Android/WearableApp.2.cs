@@ -514,8 +514,13 @@ namespace Wearable.Android
         BLEDevice.StateChanged -= OnBTStateChanged;
     }
 
-    void OnBTStateChanged(object _1, LocalBTStateArgs args) =>     
+    void OnBTStateChanged(object _1, LocalBTStateArgs args)
+    {
         TraceLogDB.AddSystemTrace(SystemEvent.BluetoothStatusChange, "bluetooth " + ( args.IsEnabled ? "on" : "off"));
+        // Without Bluetooth the gateway cannot reach the meter being searched for.
+        if (!args.IsEnabled)
+            MeterFinderMachine?.SendMessage(new HcmfMessageInterrupt(HcmfInterruptionReason.BluetoothDisabled));
+    }
 
     protected override void OnWentToForeground()
     {

@@ -459,6 +459,7 @@ namespace Wearable.Android
                 var filter = new IntentFilter();
                 filter.AddAction("com.caltavia.mqttsn.snconnection");
                 filter.AddAction("com.caltavia.mqttsn.log");
+                filter.AddAction(MQTTSNGateway.Android.GatewayControlService.Btnotification);
                 app.RegisterReceiver(this, filter);
             }
 
@@ -490,7 +491,26 @@ namespace Wearable.Android
                         var msg = intent.GetStringExtra("com.caltavia.mqttsn.logmessage");
                         OnLogNotification(time, evt, level, msg);
                         break;
+                    case MQTTSNGateway.Android.GatewayControlService.Btnotification:
+                        OnMeterNotification(intent);
+                        break;
                 }
+            }
+
+            /// <summary>
+            /// The gateway reached a meter over Bluetooth: the finder searching for that meter hears
+            /// of its movement strength and of it being connected or not.
+            /// </summary>
+            private void OnMeterNotification(Intent intent)
+            {
+                if (!wApp.TryGetTarget(out var app) || app.MeterFinderMachine is not HcmfMachine finder ||
+                    !string.Equals(finder.Profile.DeviceId, intent.GetStringExtra(MQTTSNGateway.Android.GatewayControlService.Btnotificationdeviceidextra)))
+                    return;
+
+                if (intent.HasExtra(MQTTSNGateway.Android.GatewayControlService.Btnotificationmovementextra))
+                    finder.SendMessage(new HcmfMessageMovement((HcmfMovementStrength)intent.GetIntExtra(MQTTSNGateway.Android.GatewayControlService.Btnotificationmovementextra, 0)));
+                finder.SendMessage(intent.GetBooleanExtra(MQTTSNGateway.Android.GatewayControlService.Btnotificationconnectedextra, false)
+                    ? new HcmfMessageConnected() : new HcmfMessageDisconnected());
             }
 
             private void OnLogNotification(DateTime time, int ev, int? level, string message)

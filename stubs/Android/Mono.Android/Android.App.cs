@@ -261,17 +261,22 @@ namespace Android.App
         }
 
         /// <summary>
-        /// Creates the service the intent names once, when the stand-in can run it (a managed class
-        /// with a public parameterless constructor); a bound Java service has no code here.
+        /// Creates the service the intent names once, when the stand-in can run it: a managed
+        /// class with a parameterless constructor, or, for a binding of a service whose code lives
+        /// only in Java, the stand-in of this library registered under the same Java name.
         /// </summary>
         internal static ComponentName StartService(Intent intent)
         {
-            if (intent.Component == null || intent.Component.GetConstructor(Type.EmptyTypes) == null)
+            var type = intent.Component?.GetCustomAttributes(typeof(RegisterAttribute), false).OfType<RegisterAttribute>().FirstOrDefault() is { DoNotGenerateAcw: true } java
+                ? typeof(ActivityThread).Assembly.GetTypes().FirstOrDefault(t => t.IsSubclassOf(typeof(Service)) &&
+                    t.GetCustomAttributes(typeof(RegisterAttribute), false).OfType<RegisterAttribute>().Any(r => r.Name == java.Name))
+                : intent.Component;
+            if (type?.GetConstructor(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, Type.EmptyTypes) == null)
                 return null;
             lock (runningServices)
             {
                 if (!runningServices.ContainsKey(intent.Component))
-                    runningServices[intent.Component] = (Service)Activator.CreateInstance(intent.Component);
+                    runningServices[intent.Component] = (Service)Activator.CreateInstance(type, nonPublic: true);
             }
             return new ComponentName(intent.Component);
         }
@@ -430,6 +435,9 @@ namespace Android.App
         public void SetRepeating([GeneratedEnum] AlarmType type, long triggerAtMillis, long intervalMillis, PendingIntent operation) =>
             Schedule(type, triggerAtMillis, intervalMillis, operation);
 
+        /// <summary>The longest a timer waits at once (about 49 days); a later alarm waits in steps.</summary>
+        private const long MaxWait = 4294967294;
+
         private void Schedule(AlarmType type, long triggerAtMillis, long intervalMillis, PendingIntent operation)
         {
             var now = type == AlarmType.ElapsedRealtime || type == AlarmType.ElapsedRealtimeWakeup
@@ -438,18 +446,30 @@ namespace Android.App
             Cancel(operation);
             lock (alarms)
             {
+                long fireAt = Environment.TickCount64 + Math.Max(0, triggerAtMillis - now);
                 Timer timer = null;
                 timer = new Timer(_ =>
                 {
+                    long left = fireAt - Environment.TickCount64;
+                    if (left > 0)
+                    {
+                        timer.Change(Math.Min(left, MaxWait), Timeout.Infinite);
+                        return;
+                    }
                     if (intervalMillis == Timeout.Infinite)
                     {
                         lock (alarms)
                             alarms.RemoveAll(a => a.timer == timer);
                     }
+                    else
+                    {
+                        fireAt += intervalMillis;
+                        timer.Change(Math.Min(intervalMillis, MaxWait), Timeout.Infinite);
+                    }
                     operation.Send();
                 });
                 alarms.Add((operation, timer));
-                timer.Change(Math.Max(0, triggerAtMillis - now), intervalMillis);
+                timer.Change(Math.Clamp(fireAt - Environment.TickCount64, 0, MaxWait), Timeout.Infinite);
             }
         }
 
@@ -647,8 +667,14 @@ namespace Android.App
                 callback.OnActivityCreated(this, savedInstanceState);
         }
 
+        /// <summary>True from start to stop: an activity is started (and stopped) once, as on Android.</summary>
+        internal bool IsStartedState { get; private set; }
+
         internal void PerformStart()
         {
+            if (IsStartedState)
+                return;
+            IsStartedState = true;
             OnStart();
             foreach (var callback in Callbacks)
                 callback.OnActivityStarted(this);
@@ -691,6 +717,9 @@ namespace Android.App
 
         internal void PerformStop()
         {
+            if (!IsStartedState)
+                return;
+            IsStartedState = false;
             OnStop();
             foreach (var callback in Callbacks)
                 callback.OnActivityStopped(this);

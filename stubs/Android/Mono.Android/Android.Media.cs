@@ -25,6 +25,10 @@ namespace Android.Media
         {
         }
 
+        /// <summary>A player of the raw sound resource, prepared; null when there is no such sound.</summary>
+        public static MediaPlayer Create(Android.Content.Context context, int resid) =>
+            context.Resources.HasRaw(resid) ? new MediaPlayer { state = State.Prepared } : null;
+
         private EventHandler completion;
 
         /// <summary>Raised when the playback reaches the end of the sound.</summary>

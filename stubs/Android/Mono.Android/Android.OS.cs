@@ -140,15 +140,38 @@ namespace Android.OS
         public static Message Obtain(Handler h, int what, Java.Lang.Object obj) => new Message { What = what, Obj = obj };
     }
 
-    /// <summary>Sends messages to the service behind a binder; with no Java service, nothing receives them.</summary>
+    /// <summary>
+    /// Carries messages to a handler: made on the handler, its Binder is what a bound service
+    /// hands out; made on that binder, Send delivers to the handler on its looper.
+    /// </summary>
     public sealed class Messenger : Java.Lang.Object
     {
+        private readonly Handler target;
+
+        public Messenger(Handler target)
+        {
+            this.target = target;
+        }
+
         public Messenger(IBinder target)
         {
+            this.target = (target as HandlerBinder)?.Handler;
         }
+
+        public IBinder Binder => new HandlerBinder(target);
 
         public void Send(Message message)
         {
+            if (target == null)
+                throw new RemoteException("The messenger's target is gone");
+            target.SendMessage(message);
+        }
+
+        private sealed class HandlerBinder : Java.Lang.Object, IBinder
+        {
+            public HandlerBinder(Handler handler) => Handler = handler;
+
+            public Handler Handler { get; }
         }
     }
 
@@ -172,6 +195,13 @@ namespace Android.OS
         }
 
         public bool Post(Java.Lang.IRunnable r) => Post(r.Run);
+
+        /// <summary>Queues the message for HandleMessage on this handler's looper.</summary>
+        internal void SendMessage(Message message) => looper.Post(() => HandleMessage(message));
+
+        public virtual void HandleMessage(Message msg)
+        {
+        }
 
         /// <summary>Queues the action on the looper once delayMillis have passed.</summary>
         public bool PostDelayed(Action action, long delayMillis)

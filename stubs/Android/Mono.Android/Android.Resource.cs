@@ -126,6 +126,15 @@ namespace Android.Content.Res
             return XDocument.Load(Path.Combine(AppContext.BaseDirectory, "AndroidResources", entry.assembly.GetName().Name, "layout", entry.name + ".xml"));
         }
 
+        /// <summary>Whether a raw resource (a sound) has its file in the raw folder of the part that names it.</summary>
+        internal bool HasRaw(int id)
+        {
+            if (!names.TryGetValue(("Raw", id), out var entry))
+                return false;
+            var folder = Path.Combine(AppContext.BaseDirectory, "AndroidResources", entry.assembly.GetName().Name, "raw");
+            return Directory.Exists(folder) && Directory.EnumerateFiles(folder, entry.name + ".*").Any();
+        }
+
         /// <summary>The XML of a menu resource, from the menu folder of the part that names it.</summary>
         internal XDocument GetMenu(int id)
         {

@@ -22,6 +22,9 @@ namespace Security.Tests.Wearable
         private readonly string url;
         private readonly string data = Directory.CreateTempSubdirectory("security-device-").FullName;
 
+        /// <summary>The phone's settings for the next runs of the device (ANDROID_BLUETOOTH, ...).</summary>
+        private readonly System.Collections.Generic.Dictionary<string, string> phone = new();
+
         public DeviceTests()
         {
             server = PanelServerApp.Build(new[]
@@ -58,6 +61,8 @@ namespace Security.Tests.Wearable
             start.Environment["WEARABLE_ECHO_URL"] = url + "/event/";
             start.Environment["WEARABLE_DCR_URL"] = url + "/dcr";
             start.Environment["WEARABLE_AUTH_PROVIDER_URL"] = url + "/";
+            foreach (var setting in phone)
+                start.Environment[setting.Key] = setting.Value;
             using var process = Process.Start(start)!;
             var error = process.StandardError.ReadToEndAsync();
             foreach (var command in commands)
@@ -175,6 +180,22 @@ namespace Security.Tests.Wearable
             Assert.DoesNotContain("tvProfileName", sofi);
             Assert.Contains("tvProfileName: Mari", output);
             Assert.Contains("dashboardActivityStatusBarNameTextView: Mari", LastScreen(output));
+        }
+
+        [Fact]
+        public void TheGatewaysReportOfAMeterInRangeTakesTheFinderToConnected()
+        {
+            // Signed in once, the app sets the gateway up at its next start; Maria's meter is in range.
+            RunSignedIn();
+            phone["ANDROID_BLUETOOTH"] = phone["ANDROID_LOCATION"] = "on";
+            phone["ANDROID_METER"] = "WM004117";
+            var output = Run("wait 10", "select navigation nav_menu", "tap menu_find_meter", "wait 3", "select hcmfMembersView 0", "wait 8");
+
+            Assert.Contains("=== HotColdFindMeterConnectingActivity", output);
+            var connected = LastScreen(output);
+            Assert.StartsWith("=== HotColdFindMeterConnectedActivity", connected);
+            Assert.Contains("hcmf_subtitle: You are near the meter of Mari.", connected);
+            Assert.Contains("hot_cold_pulse_circle_1: hot_cold_pulse_circle_dark", connected);
         }
 
         [Fact]
