@@ -27,7 +27,8 @@ namespace Security.Example
     public static class Program
     {
         private const string Help =
-            "commands: tap ID | type ID TEXT | check ID | select ID INDEX|ITEM | back | dialog BUTTON | web FIELD=VALUE ... | bluetooth on|off | wait [SECONDS] | quit";
+            "commands: tap ID | type ID TEXT | check ID | select ID INDEX|ITEM | back | dialog BUTTON | web FIELD=VALUE ... | bluetooth on|off | " +
+            "push KEY=VALUE ... | token TOKEN | broadcast ACTION [EXTRA=VALUE ...] | alarm [ACTION] | notification ID | wait [SECONDS] | quit";
 
         public static int Main()
         {
@@ -133,6 +134,24 @@ namespace Security.Example
                     // The user switches Bluetooth in the phone's quick settings.
                     var adapter = ((BluetoothManager)ActivityThread.CurrentApplication.GetSystemService(Context.BluetoothService)!).Adapter;
                     return Do(() => (Arg(1) == "off" ? (Func<bool>)adapter.Disable : adapter.Enable)());
+                case "push":
+                    // A message reaches the phone: its keys and values, "gcm.notification.body=..." for a shown one.
+                    var message = new Bundle();
+                    foreach (var pair in Pairs(line))
+                        message.PutString(pair.Key, pair.Value);
+                    return Do(() => Firebase.Messaging.FirebaseMessagingService.Deliver(new Firebase.Messaging.RemoteMessage(message)));
+                case "token":
+                    return Arg(1) is string token ? Do(() => Firebase.Messaging.FirebaseMessagingService.DeliverNewToken(token)) : Help;
+                case "broadcast":
+                    // The system's broadcast (a time-zone change, ...) with its extras as text.
+                    var broadcast = new Intent(Arg(1));
+                    foreach (var pair in Pairs(line))
+                        broadcast.PutExtra(pair.Key, pair.Value);
+                    return Do(() => ActivityThread.CurrentApplication.SendBroadcast(broadcast));
+                case "alarm":
+                    return ((AlarmManager)ActivityThread.CurrentApplication.GetSystemService(Context.AlarmService)!).Fire(Arg(1)) ? null : "no alarm pending";
+                case "notification":
+                    return int.TryParse(Arg(1), out var id) && Notifications().Tap(id) ? null : "no notification " + Arg(1);
                 case "back":
                     if (Dialogs().LastOrDefault() is Dialog dialog)
                         return Do(dialog.Cancel);
@@ -142,14 +161,19 @@ namespace Security.Example
                 case "web":
                     if (WebView.Live.LastOrDefault() is not WebView web)
                         return "no web page";
-                    var fields = line.Substring("web".Length).Split(' ', StringSplitOptions.RemoveEmptyEntries)
-                        .Select(f => f.Split('=', 2)).Where(f => f.Length == 2).ToDictionary(f => f[0], f => f[1]);
-                    web.SubmitForm(fields);
+                    web.SubmitForm(Pairs(line));
                     return null;
                 default:
                     return Help;
             }
         }
+
+        /// <summary>The KEY=VALUE pairs of the line; a value runs up to the next KEY= (it may hold spaces).</summary>
+        private static Dictionary<string, string> Pairs(string line) =>
+            System.Text.RegularExpressions.Regex.Matches(line, @"(\S+?)=(.*?)(?=\s+\S+?=|\s*$)").ToDictionary(m => m.Groups[1].Value, m => m.Groups[2].Value);
+
+        private static NotificationManager Notifications() =>
+            (NotificationManager)ActivityThread.CurrentApplication.GetSystemService(Context.NotificationService)!;
 
         private static string? Do(Action action)
         {
@@ -273,6 +297,8 @@ namespace Security.Example
                 }
                 foreach (var web in WebView.Live)
                     text.AppendLine($"--- web page {web.Url}").AppendLine(web.PageText);
+                foreach (var posted in Notifications().PostedNotifications)
+                    text.AppendLine($"--- notification {posted.Key}: {posted.Value.Title}: {posted.Value.Text}");
                 if (Toast.LastShown != null && Toast.LastShown != lastToast)
                     text.AppendLine("--- toast: " + (lastToast = Toast.LastShown));
             });

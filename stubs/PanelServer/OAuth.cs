@@ -117,7 +117,9 @@ namespace PanelServer
         private const string BadLogin = "Incorrect username or password.";
         private const string Locked = "Password attempts exceeded: the application is busy, try again later.";
         private const string SessionExpired = "Invalid session for the user, session is expired. The sign-in requires authentication again.";
-        private const string BadCode = "Invalid verification code provided, please try again.";
+        // A wrong code and too many of them read apart as the app's check of the page's text
+        // expects: only the second names the verification code.
+        private const string BadCode = "Invalid code provided, please try again.";
 
         public static void Map(WebApplication app, Settings settings, Store store, TokenIssuer tokens, ILogger log)
         {
@@ -423,7 +425,7 @@ namespace PanelServer
                 if (c.attempts + 1 >= 5)
                 {
                     store.ResetCodes.Remove(p.PanelistId);
-                    return ("LimitExceededException", "Attempt limit exceeded, please try after some time.");
+                    return ("LimitExceededException", "Attempt limit exceeded for the verification code, please try after some time.");
                 }
                 store.ResetCodes[p.PanelistId] = (c.code, c.expires, c.attempts + 1);
                 return ("CodeMismatchException", BadCode);

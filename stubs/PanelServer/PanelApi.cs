@@ -351,6 +351,7 @@ namespace PanelServer
                 install.DeviceId = Api.Str(body, "deviceID");
                 install.OsVersion = Api.Str(body, "osVersion");
                 install.FbRegToken = Api.Str(body, "fbRegToken");
+                log?.LogInformation("Install {AppId} of {PanelistId}, registration token {Token}", appId, install.PanelistId, install.FbRegToken);
                 var self = new Uri(Settings.Self(ctx));
                 return Api.Ok(new
                 {

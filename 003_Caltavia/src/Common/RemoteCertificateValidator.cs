@@ -80,8 +80,8 @@ namespace Caltavia.Common {
         private RemoteCertificateValidator() { }
 
         public static bool ValidateRemoteCertificateChain(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors) {
-            var ret = sslPolicyErrors == SslPolicyErrors.None && chain.ChainElements.Count > 0
-                      && string.Equals(certificate.GetRawCertDataString(), chain.ChainElements[0].Certificate.GetRawCertDataString());
+            var ret = sslPolicyErrors == SslPolicyErrors.None && chain.ChainPolicy.ExtraStore.Count > 0
+                      && string.Equals(certificate.GetRawCertDataString(), chain.ChainPolicy.ExtraStore[0].GetRawCertDataString());
 
             switch (sender) {
                 case HttpWebRequest webRequest:
@@ -176,9 +176,9 @@ namespace Caltavia.Common {
                                 });
         }
 
-        private static List<Org.BouncyCastle.X509.X509Certificate> GetCertificates(X509Chain chain) => Enumerable.Range(0, chain.ChainElements.Count)
+        private static List<Org.BouncyCastle.X509.X509Certificate> GetCertificates(X509Chain chain) => Enumerable.Range(0, chain.ChainPolicy.ExtraStore.Count)
                                                                                             .Reverse()
-                                                                                            .Select(idx => DotNetUtilities.FromX509Certificate(chain.ChainElements[idx].Certificate))
+                                                                                            .Select(idx => DotNetUtilities.FromX509Certificate(chain.ChainPolicy.ExtraStore[idx]))
                                                                                             .ToList();
 
         async Task PlaceEchoCallOnPinnedHostTrustFailureIf(HttpWebRequest webRequest)

@@ -60,6 +60,17 @@ namespace Wearable.Android
             }
         }
 
+        /// <summary>
+        /// External navigation that finds this screen on top (SingleTop) brings the item it asks
+        /// for here; OnResume, which follows, opens it.
+        /// </summary>
+        protected override void OnNewIntent(Intent? intent)
+        {
+            base.OnNewIntent(intent);
+            if (intent?.GetIntExtra("ExtraNavigationItemId", 0) is int itemId && itemId != 0)
+                Intent!.PutExtra("ExtraNavigationItemId", itemId);
+        }
+
         protected override void OnPause()
         {
             base.OnPause();

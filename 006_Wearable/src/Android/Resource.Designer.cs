@@ -519,8 +519,6 @@ namespace Wearable.Android {
 			
 			public const int message = 2131165386;
 			
-			public const int MessagesMenuItem = 2131165190;
-			
 			public const int meter_charge_view_pager = 2131165387;
 			
 			public const int middle_initial_edit_text = 2131165388;
@@ -530,8 +528,6 @@ namespace Wearable.Android {
 			public const int month_name = 2131165390;
 			
 			public const int navigation = 2131165395;
-			
-			public const int navigation_rewards = 2131165396;
 			
 			public const int nav_dashboard = 2131165391;
 			
@@ -838,8 +834,6 @@ namespace Wearable.Android {
 			public const int SweepstakesInfoViewpagerIndicator = 2131165220;
 			
 			public const int sweepstakes_additional_info = 2131165515;
-			
-			public const int tabbarBtnDashboard = 2131165517;
 			
 			public const int tabLayout = 2131165516;
 			

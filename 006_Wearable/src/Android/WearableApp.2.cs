@@ -257,43 +257,13 @@ namespace Wearable.Android
             return AppInstallInfo;
         }
 
-        private int runningNetworkTasks;
-        private int indeterminateProgressNetworkTasks;
-
         /// <summary>
-        /// Network tasks started through RunTrackedNetworkTask that have not finished yet.
-        /// </summary>
-        public int RunningNetworkTasks
-        {
-            get
-            {
-                CheckUIThread();
-                return runningNetworkTasks;
-            }
-        }
-
-        /// <summary>
-        /// True while a running tracked task asked for an indeterminate progress bar.
-        /// </summary>
-        public bool IsIndeterminateNetworkProgressRequested
-        {
-            get
-            {
-                CheckUIThread();
-                return indeterminateProgressNetworkTasks > 0;
-            }
-        }
-
-        /// <summary>
-        /// Runs a network task on the UI thread and keeps count of it while it runs. A request that
-        /// fails for want of a connection (an HTTP, web or I/O error) yields false.
+        /// Runs a network task on the UI thread. A request that fails for want of a connection (an
+        /// HTTP, web or I/O error) yields false.
         /// </summary>
         public async Task<bool> RunTrackedNetworkTask(Func<Task<bool>> task, bool useIndeterminateProgressBar = false)
         {
             CheckUIThread();
-            ++runningNetworkTasks;
-            if (useIndeterminateProgressBar)
-                ++indeterminateProgressNetworkTasks;
             try
             {
                 return await task();
@@ -302,12 +272,6 @@ namespace Wearable.Android
             {
                 Log.Warning("Tracked network task failed: {0}", e.Message);
                 return false;
-            }
-            finally
-            {
-                --runningNetworkTasks;
-                if (useIndeterminateProgressBar)
-                    --indeterminateProgressNetworkTasks;
             }
         }
 

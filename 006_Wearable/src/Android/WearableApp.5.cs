@@ -216,10 +216,6 @@ namespace Wearable.Android
                 p.ProfileIcon = uri;
         }
 
-        /// <inheritdoc />
-        /// <summary>
-        /// Receiver of the periodic notifications reload request.
-        /// </summary>
         /// <summary>The wear reminder alarm: the app tells the panelist of the reminders now due.</summary>
         private sealed class WearReminderAlarmListener : BroadcastReceiver
         {
@@ -235,6 +231,10 @@ namespace Wearable.Android
             }
         }
 
+        /// <inheritdoc />
+        /// <summary>
+        /// Receiver of the periodic notifications reload request.
+        /// </summary>
         private sealed class AutoReloadNotificationsListener : BroadcastReceiver
         {
             private readonly WeakReference<WearableApp> wApp;

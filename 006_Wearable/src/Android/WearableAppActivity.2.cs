@@ -634,8 +634,7 @@ namespace Wearable.Android
 			// The household's members come from the household profile and the panelists the app
 			// owner may view from the server's permission list; the owner is always among them. A
 			// source that fails to load leaves the list empty, and the ids are then de-duplicated.
-			// A household profile already loaded is used as it is: fetching it again would tell the
-			// screen it changed, and a screen that asks for the permissions then would ask forever.
+			// A household profile already loaded is used as it is.
 			CachedDataLoadStatus status = HouseholdProfile != null ? CachedDataLoadStatus.Success : await FetchHouseholdProfile();
 			if (status == CachedDataLoadStatus.Success)
 			{
@@ -645,7 +644,7 @@ namespace Wearable.Android
 					profiles = HouseholdProfile!.Panelists?.Where(p => p.PanelistId == AppOwnerProfile?.PanelistId || response.Body.Contains(p.PanelistId)).ToArray() ?? profiles;
 			}
 
-			// Screens hear of the list only when it changed, for the same reason.
+			// Screens hear of the list only when it changed.
 			var authorized = profiles.Select(p => p.PanelistId!).Distinct().ToArray();
 			if (AuthorizedPanelists == null || !AuthorizedPanelists.SequenceEqual(authorized))
 			{

@@ -13,15 +13,11 @@ namespace AndroidX.RecyclerView.Widget
         {
         }
 
-        public LayoutManager GetLayoutManager() => layoutManager;
-
-        private LayoutManager layoutManager;
-
-        public Adapter GetAdapter() => adapter;
-
         private Adapter adapter;
 
-        public virtual void SetLayoutManager(LayoutManager layout) => layoutManager = layout;
+        public virtual void SetLayoutManager(LayoutManager layout)
+        {
+        }
 
         /// <summary>Sets the adapter; its items are shown on the next pass of the UI loop (the layout pass).</summary>
         public virtual void SetAdapter(Adapter adapter)
@@ -46,7 +42,6 @@ namespace AndroidX.RecyclerView.Widget
             for (int position = 0; position < adapter.ItemCount; position++)
             {
                 var holder = adapter.OnCreateViewHolder(this, adapter.GetItemViewType(position));
-                holder.Position = position;
                 holder.ItemViewType = adapter.GetItemViewType(position);
                 adapter.OnBindViewHolder(holder, position);
                 AddView(holder.ItemView);
@@ -88,15 +83,6 @@ namespace AndroidX.RecyclerView.Widget
 
             public View ItemView { get; }
 
-            /// <summary>The item position the holder was last bound to.</summary>
-            internal int Position { get; set; } = -1;
-
-            public int AdapterPosition => Position;
-
-            public int BindingAdapterPosition => Position;
-
-            public int LayoutPosition => Position;
-
             /// <summary>The view type of the item the holder was made for.</summary>
             public int ItemViewType { get; internal set; }
         }
@@ -111,10 +97,7 @@ namespace AndroidX.RecyclerView.Widget
     {
         public LinearLayoutManager(Context context)
         {
-            Context = context;
         }
-
-        internal Context Context { get; }
     }
 }
 

@@ -16,10 +16,6 @@ namespace AndroidX.ViewPager2.Widget
 
     public sealed class ViewPager2 : ViewGroup
     {
-        public const int ScrollStateIdle = 0;
-        public const int ScrollStateDragging = 1;
-        public const int ScrollStateSettling = 2;
-
         private readonly List<OnPageChangeCallback> callbacks = new List<OnPageChangeCallback>();
         private RecyclerView.Adapter adapter;
         private bool populatePending;
@@ -73,8 +69,6 @@ namespace AndroidX.ViewPager2.Widget
 
         public void RegisterOnPageChangeCallback(OnPageChangeCallback callback) => callbacks.Add(callback);
 
-        public void UnregisterOnPageChangeCallback(OnPageChangeCallback callback) => callbacks.Remove(callback);
-
         /// <summary>Makes and binds a page for each item of the adapter, in order, as the pager's children.</summary>
         private void Populate()
         {
@@ -84,23 +78,14 @@ namespace AndroidX.ViewPager2.Widget
             for (int position = 0; position < adapter.ItemCount; position++)
             {
                 var holder = adapter.OnCreateViewHolder(this, adapter.GetItemViewType(position));
-                holder.Position = position;
                 AddView(holder.ItemView);
                 adapter.OnBindViewHolder(holder, position);
             }
         }
 
-        /// <summary>Told when a page is selected (and, on a real device, while the pages scroll).</summary>
+        /// <summary>Told when a page is selected.</summary>
         public abstract class OnPageChangeCallback : Java.Lang.Object
         {
-            public virtual void OnPageScrollStateChanged(int state)
-            {
-            }
-
-            public virtual void OnPageScrolled(int position, float positionOffset, int positionOffsetPixels)
-            {
-            }
-
             public virtual void OnPageSelected(int position)
             {
             }
@@ -115,8 +100,7 @@ namespace AndroidX.ViewPager2.Adapter
     /// <summary>
     /// Pages that are fragments: the fragment of a page is made by CreateFragment the first time
     /// the page is bound, kept under the page's item id, and added (tag "f" + item id) to the
-    /// FragmentManager of the activity or fragment the adapter was made for, in the page's
-    /// container.
+    /// FragmentManager of the activity the adapter was made for, in the page's container.
     /// </summary>
     public abstract class FragmentStateAdapter : RecyclerView.Adapter
     {
@@ -124,10 +108,6 @@ namespace AndroidX.ViewPager2.Adapter
         private readonly Dictionary<long, Fragment.App.Fragment> fragments = new Dictionary<long, Fragment.App.Fragment>();
 
         protected FragmentStateAdapter(FragmentActivity fragmentActivity) : this(fragmentActivity.SupportFragmentManager)
-        {
-        }
-
-        protected FragmentStateAdapter(Fragment.App.Fragment fragment) : this(fragment.ChildFragmentManager)
         {
         }
 
@@ -140,8 +120,6 @@ namespace AndroidX.ViewPager2.Adapter
 
         /// <summary>A page's id is its position.</summary>
         public override long GetItemId(int position) => position;
-
-        public virtual bool ContainsItem(long itemId) => itemId >= 0 && itemId < ItemCount;
 
         public sealed override RecyclerView.ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType) => FragmentViewHolder.Create(parent);
 

@@ -33,18 +33,21 @@ namespace AndroidX.Core.App
         /// <summary>Collects what the notification shows; Build makes the platform notification.</summary>
         public class Builder : Java.Lang.Object
         {
-            private readonly string channelId;
             private string title, text;
             private PendingIntent contentIntent;
+            private bool autoCancel;
 
             public Builder(Context context, string channelId)
             {
-                this.channelId = channelId;
             }
 
             public Builder SetLargeIcon(Android.Graphics.Bitmap icon) => this;
             public Builder SetSmallIcon(int icon) => this;
-            public Builder SetAutoCancel(bool autoCancel) => this;
+            public Builder SetAutoCancel(bool autoCancel)
+            {
+                this.autoCancel = autoCancel;
+                return this;
+            }
             public Builder SetDefaults(int defaults) => this;
             public Builder SetStyle(Style style) => this;
             public Builder AddAction(int icon, string title, PendingIntent intent) => this;
@@ -67,7 +70,7 @@ namespace AndroidX.Core.App
                 return this;
             }
 
-            public Notification Build() => new Notification(channelId, title, text, contentIntent);
+            public Notification Build() => new Notification(title, text, contentIntent, autoCancel);
         }
     }
 

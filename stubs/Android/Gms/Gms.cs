@@ -35,10 +35,8 @@ namespace Android.Gms.Tasks
 
     public abstract class Task : Java.Lang.Object
     {
-        public abstract bool IsComplete { get; }
         public abstract bool IsSuccessful { get; }
         public abstract bool IsCanceled { get; }
-        public abstract Java.Lang.Exception Exception { get; }
 
         public abstract Task AddOnCompleteListener(IExecutor executor, IOnCompleteListener listener);
     }
@@ -50,20 +48,17 @@ namespace Android.Gms.Tasks
 
         public Task Task => task;
 
-        public void SetResult(Java.Lang.Object result) => task.Complete(true, false, null);
+        public void SetResult(Java.Lang.Object result) => task.Complete(true, false);
 
         private sealed class SourceTask : Task
         {
             private readonly List<(IExecutor executor, IOnCompleteListener listener)> listeners =
                 new List<(IExecutor, IOnCompleteListener)>();
 
-            public override bool IsComplete => complete;
             public override bool IsSuccessful => complete && successful;
             public override bool IsCanceled => canceled;
-            public override Java.Lang.Exception Exception => exception;
 
             private bool complete, successful, canceled;
-            private Java.Lang.Exception exception;
 
             public override Task AddOnCompleteListener(IExecutor executor, IOnCompleteListener listener)
             {
@@ -79,13 +74,13 @@ namespace Android.Gms.Tasks
                 return this;
             }
 
-            internal bool Complete(bool success, bool cancel, Java.Lang.Exception error)
+            internal bool Complete(bool success, bool cancel)
             {
                 lock (listeners)
                 {
                     if (complete)
                         return false;
-                    (complete, successful, canceled, exception) = (true, success, cancel, error);
+                    (complete, successful, canceled) = (true, success, cancel);
                 }
                 foreach (var (executor, listener) in listeners)
                     executor.Execute(new Runnable(() => listener.OnComplete(this)));

@@ -79,8 +79,6 @@ namespace Google.Android.Material.Tabs
                 listeners.Add(listener);
         }
 
-        public void RemoveOnTabSelectedListener(IOnTabSelectedListener listener) => listeners.Remove(listener);
-
         private void Dispatch(Action<IOnTabSelectedListener> toListener, Action toEvent)
         {
             foreach (var listener in listeners.ToArray())
@@ -117,16 +115,16 @@ namespace Google.Android.Material.Tabs
 
         public class TabUnselectedEventArgs : EventArgs
         {
-            public TabUnselectedEventArgs(Tab tab) => Tab = tab;
-
-            public Tab Tab { get; }
+            public TabUnselectedEventArgs(Tab tab)
+            {
+            }
         }
 
         public class TabReselectedEventArgs : EventArgs
         {
-            public TabReselectedEventArgs(Tab tab) => Tab = tab;
-
-            public Tab Tab { get; }
+            public TabReselectedEventArgs(Tab tab)
+            {
+            }
         }
 
         /// <summary>One tab: its text and its place in the layout (-1 until it is added).</summary>
@@ -142,16 +140,11 @@ namespace Google.Android.Material.Tabs
 
             public string Text { get; private set; }
 
-            public bool IsSelected => Parent != null && Parent.selectedTab == this;
-
             public Tab SetText(string text)
             {
                 Text = text;
                 return this;
             }
-
-            public Tab SetText(int resId) =>
-                SetText(Parent?.Context.GetString(resId) ?? throw new global::Java.Lang.IllegalArgumentException("Tab not attached to a TabLayout"));
 
             public void Select()
             {
@@ -183,8 +176,6 @@ namespace Google.Android.Material.Tabs
         private readonly AndroidX.ViewPager2.Widget.ViewPager2 viewPager;
         private readonly bool smoothScroll;
         private readonly ITabConfigurationStrategy tabConfigurationStrategy;
-        private PageCallback pageCallback;
-        private TabListener tabListener;
 
         public TabLayoutMediator(TabLayout tabLayout, AndroidX.ViewPager2.Widget.ViewPager2 viewPager, ITabConfigurationStrategy tabConfigurationStrategy)
             : this(tabLayout, viewPager, true, tabConfigurationStrategy)
@@ -209,10 +200,8 @@ namespace Google.Android.Material.Tabs
                 ?? throw new InvalidOperationException("TabLayoutMediator attached before ViewPager2 has an adapter");
             IsAttached = true;
 
-            pageCallback = new PageCallback(tabLayout);
-            viewPager.RegisterOnPageChangeCallback(pageCallback);
-            tabListener = new TabListener(viewPager, smoothScroll);
-            tabLayout.AddOnTabSelectedListener(tabListener);
+            viewPager.RegisterOnPageChangeCallback(new PageCallback(tabLayout));
+            tabLayout.AddOnTabSelectedListener(new TabListener(viewPager, smoothScroll));
 
             tabLayout.RemoveAllTabs();
             for (int i = 0; i < adapter.ItemCount; i++)
@@ -227,17 +216,6 @@ namespace Google.Android.Material.Tabs
                 if (current != tabLayout.SelectedTabPosition)
                     tabLayout.SelectTab(tabLayout.GetTabAt(current));
             }
-        }
-
-        public void Detach()
-        {
-            if (!IsAttached)
-                return;
-            viewPager.UnregisterOnPageChangeCallback(pageCallback);
-            tabLayout.RemoveOnTabSelectedListener(tabListener);
-            pageCallback = null;
-            tabListener = null;
-            IsAttached = false;
         }
 
         /// <summary>Configures a tab (its text, for one) for the page at the position.</summary>

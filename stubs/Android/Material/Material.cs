@@ -50,9 +50,6 @@ namespace Google.Android.Material.Navigation
             return badge;
         }
 
-        public Google.Android.Material.Badge.BadgeDrawable GetBadge(int menuItemId) =>
-            badges.TryGetValue(menuItemId, out var badge) ? badge : null;
-
         public void RemoveBadge(int menuItemId) => badges.Remove(menuItemId);
 
         public class ItemSelectedEventArgs : EventArgs
@@ -80,7 +77,5 @@ namespace Google.Android.Material.Badge
         public bool IsVisible { get; private set; } = true;
 
         public void SetVisible(bool visible) => IsVisible = visible;
-
-        public void ClearNumber() => Number = 0;
     }
 }

@@ -30,7 +30,6 @@ namespace Android.App
 
         public string Name { get; }
         public string Resource { get; set; }
-        public string Value { get; set; }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false)]
@@ -68,9 +67,7 @@ namespace Android.Content
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false)]
     public sealed class BroadcastReceiverAttribute : Attribute
     {
-        public bool Enabled { get; set; }
         public bool Exported { get; set; }
-        public string Permission { get; set; }
     }
 }
 

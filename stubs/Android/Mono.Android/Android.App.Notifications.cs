@@ -39,15 +39,16 @@ namespace Android.App
 
     public class Notification : Java.Lang.Object
     {
-        internal Notification(string channelId, string title, string text, PendingIntent contentIntent)
+        internal Notification(string title, string text, PendingIntent contentIntent, bool autoCancel)
         {
-            ChannelId = channelId;
             Title = title;
             Text = text;
             ContentIntent = contentIntent;
+            AutoCancel = autoCancel;
         }
 
-        public string ChannelId { get; }
+        internal bool AutoCancel { get; }
+
         public string Title { get; }
         public string Text { get; }
         public PendingIntent ContentIntent { get; }
@@ -104,6 +105,24 @@ namespace Android.App
         {
             lock (posted)
                 posted.Remove(id);
+        }
+
+        /// <summary>
+        /// The device's part: the user taps the posted notification, which sends its content
+        /// intent and, when it cancels itself on a tap, goes away; false when there is none.
+        /// </summary>
+        public bool Tap(int id)
+        {
+            Notification notification;
+            lock (posted)
+            {
+                if (!posted.TryGetValue(id, out notification))
+                    return false;
+                if (notification.AutoCancel)
+                    posted.Remove(id);
+            }
+            notification.ContentIntent?.Send();
+            return true;
         }
     }
 }

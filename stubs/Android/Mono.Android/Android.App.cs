@@ -92,9 +92,13 @@ namespace Android.App
         /// </summary>
         internal static void StartActivity(Activity caller, Intent intent, int requestCode, Action<Java.Lang.Object> resultCallback = null)
         {
-            // The system's settings screens are there; other outside apps (a browser, a dialer) are not.
-            if (intent.Component == null && intent.Action?.StartsWith("android.settings.", StringComparison.Ordinal) == true)
-                intent = new Intent(intent).SetClassName(typeof(SettingsScreen));
+            // The system's settings screens, a browser (for a web address) and a dialer (for a phone
+            // number) are there; other outside apps are not.
+            var data = intent.Data?.ToString() ?? string.Empty;
+            if (intent.Component == null && (intent.Action?.StartsWith("android.settings.", StringComparison.Ordinal) == true
+                || intent.Action == Intent.ActionView && (data.StartsWith("http://", StringComparison.Ordinal) || data.StartsWith("https://", StringComparison.Ordinal))
+                || intent.Action == Intent.ActionDial && data.StartsWith("tel:", StringComparison.Ordinal)))
+                intent = new Intent(intent).SetClassName(typeof(HostScreen));
             if (intent.Component == null)
                 throw new ActivityNotFoundException($"No Activity found to handle {intent.Action}");
             Looper.MainLooper.Post(() =>
@@ -134,9 +138,19 @@ namespace Android.App
                 lock (activities)
                     activities.Add(activity);
                 activity.PerformCreate(null);
+                // An activity that finishes in its OnCreate is never started: it goes, and the one
+                // below comes back.
+                if (activity.IsFinishing)
+                    return;
                 activity.PerformStart();
                 activity.PerformResume();
                 below?.PerformStop();
+                // An activity declared NoHistory leaves the stack once another one covers it.
+                if (below != null && below.GetType().GetCustomAttributes(typeof(ActivityAttribute), false).OfType<ActivityAttribute>().Any(a => a.NoHistory))
+                {
+                    below.IsFinishing = true;
+                    Remove(below);
+                }
             });
         }
 
@@ -304,7 +318,11 @@ namespace Android.App
             return true;
         }
 
-        /// <summary>Hands the intent to every receiver whose filter holds its action, on the main thread.</summary>
+        /// <summary>
+        /// Hands the intent to every registered receiver whose filter holds its action, and to a new
+        /// instance of each receiver that the app declares ([BroadcastReceiver] with an
+        /// [IntentFilter] holding it, as its manifest does), on the main thread.
+        /// </summary>
         internal static void SendBroadcast(Intent intent)
         {
             List<(BroadcastReceiver receiver, IntentFilter filter, Context context)> targets;
@@ -312,6 +330,19 @@ namespace Android.App
                 targets = receivers.Where(r => r.filter.HasAction(intent.Action)).ToList();
             foreach (var target in targets)
                 Looper.MainLooper.Post(() => target.receiver.OnReceive(target.context, intent));
+            var declared = CurrentApplication?.GetType().Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(BroadcastReceiver)) &&
+                t.IsDefined(typeof(BroadcastReceiverAttribute), false) &&
+                t.GetCustomAttributes(typeof(IntentFilterAttribute), false).OfType<IntentFilterAttribute>().Any(f => f.Actions.Contains(intent.Action)));
+            foreach (var type in declared ?? Enumerable.Empty<Type>())
+                Looper.MainLooper.Post(() => ((BroadcastReceiver)Activator.CreateInstance(type)).OnReceive(CurrentApplication, intent));
+        }
+
+        /// <summary>The running instance of the service the intent names, started if it is not yet.</summary>
+        internal static Service GetService(Intent intent)
+        {
+            StartService(intent);
+            lock (runningServices)
+                return runningServices.TryGetValue(intent.Component, out var service) ? service : null;
         }
     }
 
@@ -419,7 +450,15 @@ namespace Android.App
     /// <summary>Sends each pending intent when its time comes; a new alarm replaces a matching one.</summary>
     public class AlarmManager : Java.Lang.Object
     {
-        private readonly List<(PendingIntent operation, Timer timer)> alarms = new List<(PendingIntent, Timer)>();
+        private sealed class Alarm
+        {
+            public PendingIntent Operation;
+            public Timer Timer;
+            /// <summary>When it is due, on Environment.TickCount64's clock.</summary>
+            public long FireAt;
+        }
+
+        private readonly List<Alarm> alarms = new List<Alarm>();
 
         public void Set([GeneratedEnum] AlarmType type, long triggerAtMillis, PendingIntent operation) =>
             Schedule(type, triggerAtMillis, Timeout.Infinite, operation);
@@ -444,42 +483,55 @@ namespace Android.App
                 ? SystemClock.ElapsedRealtime()
                 : DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
             Cancel(operation);
-            lock (alarms)
+            var alarm = new Alarm { Operation = operation, FireAt = Environment.TickCount64 + Math.Max(0, triggerAtMillis - now) };
+            alarm.Timer = new Timer(_ =>
             {
-                long fireAt = Environment.TickCount64 + Math.Max(0, triggerAtMillis - now);
-                Timer timer = null;
-                timer = new Timer(_ =>
+                long left = Interlocked.Read(ref alarm.FireAt) - Environment.TickCount64;
+                if (left > 0)
                 {
-                    long left = fireAt - Environment.TickCount64;
-                    if (left > 0)
-                    {
-                        timer.Change(Math.Min(left, MaxWait), Timeout.Infinite);
-                        return;
-                    }
-                    if (intervalMillis == Timeout.Infinite)
-                    {
-                        lock (alarms)
-                            alarms.RemoveAll(a => a.timer == timer);
-                    }
-                    else
-                    {
-                        fireAt += intervalMillis;
-                        timer.Change(Math.Min(intervalMillis, MaxWait), Timeout.Infinite);
-                    }
-                    operation.Send();
-                });
-                alarms.Add((operation, timer));
-                timer.Change(Math.Clamp(fireAt - Environment.TickCount64, 0, MaxWait), Timeout.Infinite);
-            }
+                    alarm.Timer.Change(Math.Min(left, MaxWait), Timeout.Infinite);
+                    return;
+                }
+                if (intervalMillis == Timeout.Infinite)
+                {
+                    lock (alarms)
+                        alarms.Remove(alarm);
+                }
+                else
+                {
+                    Interlocked.Exchange(ref alarm.FireAt, Environment.TickCount64 + intervalMillis);
+                    alarm.Timer.Change(Math.Min(intervalMillis, MaxWait), Timeout.Infinite);
+                }
+                operation.Send();
+            });
+            lock (alarms)
+                alarms.Add(alarm);
+            alarm.Timer.Change(Math.Clamp(alarm.FireAt - Environment.TickCount64, 0, MaxWait), Timeout.Infinite);
+        }
+
+        /// <summary>
+        /// The device's part: sends the pending alarm for the action (or the first pending one)
+        /// now, as if its time had come; false when there is none.
+        /// </summary>
+        public bool Fire(string action = null)
+        {
+            Alarm alarm;
+            lock (alarms)
+                alarm = alarms.FirstOrDefault(a => action == null || a.Operation.Intent.Action == action);
+            if (alarm == null)
+                return false;
+            Interlocked.Exchange(ref alarm.FireAt, 0);
+            alarm.Timer.Change(0, Timeout.Infinite);
+            return true;
         }
 
         public void Cancel(PendingIntent operation)
         {
             lock (alarms)
             {
-                foreach (var alarm in alarms.Where(a => a.operation.Matches(operation)).ToList())
+                foreach (var alarm in alarms.Where(a => a.Operation.Matches(operation)).ToList())
                 {
-                    alarm.timer.Dispose();
+                    alarm.Timer.Dispose();
                     alarms.Remove(alarm);
                 }
             }
@@ -708,6 +760,8 @@ namespace Android.App
 
         internal void PerformPause()
         {
+            if (!IsResumedState)
+                return;
             IsResumedState = false;
             DispatchPaused();
             OnPause();
@@ -746,14 +800,22 @@ namespace Android.App
         }
     }
 
-    /// <summary>A system settings screen (Android's Settings app): it names its screen; back leaves it.</summary>
-    internal sealed class SettingsScreen : Activity
+    /// <summary>
+    /// A screen of another app (Android's Settings, a browser, the dialer): it names the settings
+    /// page, the web address or the phone number it was opened on; back leaves it.
+    /// </summary>
+    internal sealed class HostScreen : Activity
     {
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
             var content = new Android.Widget.LinearLayout(this);
-            content.AddView(new Android.Widget.TextView(this) { Text = "System settings: " + Intent.Action });
+            content.AddView(new Android.Widget.TextView(this)
+            {
+                Text = Intent.Action == Intent.ActionView ? "Browser: " + Intent.Data
+                    : Intent.Action == Intent.ActionDial ? "Phone: " + Intent.Data.ToString().Substring("tel:".Length)
+                    : "System settings: " + Intent.Action,
+            });
             SetContentView(content);
         }
     }

@@ -8,12 +8,6 @@ namespace Android.Util
 {
     public interface IAttributeSet : Android.Runtime.IJavaObject
     {
-        int AttributeCount { get; }
-
-        string GetAttributeName(int index);
-
-        string GetAttributeValue(int index);
-
         string GetAttributeValue(string @namespace, string name);
     }
 
@@ -26,12 +20,6 @@ namespace Android.Util
         {
             attributes = element.Attributes().Where(a => !a.IsNamespaceDeclaration).ToArray();
         }
-
-        public int AttributeCount => attributes.Length;
-
-        public string GetAttributeName(int index) => attributes[index].Name.LocalName;
-
-        public string GetAttributeValue(int index) => attributes[index].Value;
 
         public string GetAttributeValue(string @namespace, string name) =>
             attributes.FirstOrDefault(a => a.Name.LocalName == name && a.Name.NamespaceName == (@namespace ?? string.Empty))?.Value;
@@ -67,8 +55,6 @@ namespace Android.Content.Res
                 ? set.GetAttributeValue(Resources.AndroidNs.NamespaceName, char.ToLowerInvariant(framework.Name[0]) + framework.Name.Substring(1))
                 : set.GetAttributeValue(AppNs, resources.GetResourceEntryName(attr));
         }
-
-        public int Length() => values.Length;
 
         /// <summary>The text of the attribute (a @string/ reference is looked up); null if undefined.</summary>
         public string GetString(int index)
@@ -148,16 +134,6 @@ namespace Android.Content.Res
         {
             int index = Array.FindIndex(states, s => s.All(state => state < 0 ? !stateSet.Contains(-state) : stateSet.Contains(state)));
             return index < 0 ? defaultColor.ToArgb() : colors[index];
-        }
-
-        /// <summary>The colour for no particular state: that of the empty state set, else the first.</summary>
-        public int DefaultColor
-        {
-            get
-            {
-                int index = Array.FindIndex(states, s => s.Length == 0);
-                return colors.Length == 0 ? 0 : colors[index < 0 ? 0 : index];
-            }
         }
     }
 }

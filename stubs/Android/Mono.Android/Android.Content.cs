@@ -294,10 +294,7 @@ namespace Android.Content
     {
         internal ComponentName(Type type)
         {
-            ClassName = type.FullName;
         }
-
-        public string ClassName { get; }
     }
 
     [Flags]

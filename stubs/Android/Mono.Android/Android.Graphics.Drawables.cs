@@ -1,4 +1,4 @@
-// Stand-in of Mono.Android's Android.Graphics.Drawables: things a view can draw as a background; nothing is drawn here, so a drawable keeps what it would draw.
+// Stand-in of Mono.Android's Android.Graphics.Drawables: things a view can draw as a background; nothing is drawn here.
 namespace Android.Graphics.Drawables
 {
     public abstract class Drawable : Java.Lang.Object
@@ -10,9 +10,6 @@ namespace Android.Graphics.Drawables
     {
         public ColorDrawable(Android.Graphics.Color color)
         {
-            Color = color;
         }
-
-        public Android.Graphics.Color Color { get; set; }
     }
 }

@@ -1,8 +1,7 @@
-// Stand-in of Mono.Android's drawing (Android.Graphics): paths, paints and shaders keep what they
-// are set to, and a canvas keeps the list of what was drawn on it; no pixel is drawn. A view draws
-// its content (OnDraw) only when asked to draw on a canvas, as nothing draws the screen here.
+// Stand-in of Mono.Android's drawing (Android.Graphics): the paths, paints, shaders and canvas a
+// view's OnDraw would use. Nothing draws the screen here, so OnDraw is never called; what a path,
+// paint or canvas is given is not kept, and no pixel is drawn.
 using System;
-using System.Collections.Generic;
 
 namespace Android.Graphics
 {
@@ -23,29 +22,18 @@ namespace Android.Graphics
     /// <summary>How shapes are drawn: style, stroke width and shader.</summary>
     public class Paint : Java.Lang.Object
     {
-        public Paint()
-        {
-        }
-
         public Paint([Android.Runtime.GeneratedEnum] PaintFlags flags)
         {
-            Flags = flags;
         }
-
-        public PaintFlags Flags { get; set; }
 
         public float StrokeWidth { get; set; }
 
-        private Style style = Style.Fill;
-
-        public Style GetStyle() => style;
-
-        public void SetStyle(Style style) => this.style = style;
-
-        public Shader Shader { get; private set; }
+        public void SetStyle(Style style)
+        {
+        }
 
         /// <summary>Sets the shader that fills what is drawn (null for the plain colour) and returns it.</summary>
-        public Shader SetShader(Shader shader) => Shader = shader;
+        public Shader SetShader(Shader shader) => shader;
 
         public sealed class Style : Java.Lang.Object
         {
@@ -61,34 +49,15 @@ namespace Android.Graphics
         }
     }
 
-    /// <summary>A shape made of contours; here the circles added to it, in order.</summary>
+    /// <summary>A shape made of contours (here, circles).</summary>
     public class Path : Java.Lang.Object
     {
-        private readonly List<Circle> circles = new List<Circle>();
-
-        /// <summary>The circles added since the last Reset.</summary>
-        public IReadOnlyList<Circle> Circles => circles;
-
-        public bool IsEmpty => circles.Count == 0;
-
-        public void Reset() => circles.Clear();
-
-        public void AddCircle(float x, float y, float radius, Direction dir) => circles.Add(new Circle(x, y, radius, dir));
-
-        public readonly struct Circle
+        public void Reset()
         {
-            public Circle(float x, float y, float radius, Direction direction)
-            {
-                X = x;
-                Y = y;
-                Radius = radius;
-                Direction = direction;
-            }
+        }
 
-            public float X { get; }
-            public float Y { get; }
-            public float Radius { get; }
-            public Direction Direction { get; }
+        public void AddCircle(float x, float y, float radius, Direction dir)
+        {
         }
 
         public sealed class Direction : Java.Lang.Object
@@ -130,46 +99,14 @@ namespace Android.Graphics
                 throw new ArgumentException("needs >= 2 number of colors");
             if (stops != null && stops.Length != colors.Length)
                 throw new ArgumentException("color and position arrays must be of equal length");
-            CenterX = centerX;
-            CenterY = centerY;
-            Radius = radius;
-            Colors = (int[])colors.Clone();
-            Stops = (float[])stops?.Clone();
-            Mode = tileMode;
         }
-
-        public float CenterX { get; }
-        public float CenterY { get; }
-        public float Radius { get; }
-        public IReadOnlyList<int> Colors { get; }
-        public IReadOnlyList<float> Stops { get; }
-        public Shader.TileMode Mode { get; }
     }
 
-    /// <summary>What is drawn on: each drawing call is kept, in order, with the paint's state at the time.</summary>
+    /// <summary>What is drawn on.</summary>
     public class Canvas : Java.Lang.Object
     {
-        private readonly List<DrawnPath> paths = new List<DrawnPath>();
-
-        public IReadOnlyList<DrawnPath> DrawnPaths => paths;
-
-        public void DrawPath(Path path, Paint paint) =>
-            paths.Add(new DrawnPath(new List<Path.Circle>(path.Circles), paint.GetStyle(), paint.StrokeWidth, paint.Shader));
-
-        public readonly struct DrawnPath
+        public void DrawPath(Path path, Paint paint)
         {
-            public DrawnPath(IReadOnlyList<Path.Circle> circles, Paint.Style style, float strokeWidth, Shader shader)
-            {
-                Circles = circles;
-                Style = style;
-                StrokeWidth = strokeWidth;
-                Shader = shader;
-            }
-
-            public IReadOnlyList<Path.Circle> Circles { get; }
-            public Paint.Style Style { get; }
-            public float StrokeWidth { get; }
-            public Shader Shader { get; }
         }
     }
 }
@@ -178,15 +115,7 @@ namespace Android.Views
 {
     public partial class View
     {
-        /// <summary>Draws the view on the canvas: its content, through OnDraw.</summary>
-        public void Draw(Android.Graphics.Canvas canvas) => OnDraw(canvas);
-
         protected virtual void OnDraw(Android.Graphics.Canvas canvas)
-        {
-        }
-
-        /// <summary>Asks for the view to be drawn again; nothing draws the screen here.</summary>
-        public void Invalidate()
         {
         }
     }

@@ -275,11 +275,7 @@ namespace Android.OS
 
         public string[] GetStringArray(string key) => Get<string[]>(key, null);
 
-        public void PutBundle(string key, Bundle value) => values[key] = value;
-
         public Bundle GetBundle(string key) => Get<Bundle>(key, null);
-
-        public void PutParcelable(string key, IParcelable value) => values[key] = value;
 
         public IParcelable GetParcelable(string key) => Get<IParcelable>(key, null);
 

@@ -82,13 +82,11 @@ namespace Android.Text
         {
             Text = text;
             Start = start;
-            BeforeCount = beforeCount;
             AfterCount = afterCount;
         }
 
         public IEnumerable<char> Text { get; }
         public int Start { get; }
-        public int BeforeCount { get; }
         public int AfterCount { get; }
     }
 }
@@ -100,9 +98,6 @@ namespace Android.Text.Style
     {
         public StyleSpan([Android.Runtime.GeneratedEnum] Android.Graphics.TypefaceStyle style)
         {
-            Style = style;
         }
-
-        public Android.Graphics.TypefaceStyle Style { get; }
     }
 }

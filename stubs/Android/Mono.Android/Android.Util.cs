@@ -67,12 +67,12 @@ namespace Android.Graphics
         Italic = 2,
     }
 
-    /// <summary>A font; nothing is drawn here, so it keeps only the resource it came from.</summary>
+    /// <summary>A font; nothing is drawn here, so it holds nothing.</summary>
     public class Typeface : Java.Lang.Object
     {
-        internal Typeface(int resourceId) => ResourceId = resourceId;
-
-        internal int ResourceId { get; }
+        internal Typeface(int resourceId)
+        {
+        }
     }
 
     /// <summary>A colour as ARGB.</summary>
@@ -88,20 +88,17 @@ namespace Android.Graphics
         public int ToArgb() => argb;
     }
 
-    /// <summary>An image; nothing is drawn here, so it keeps only the resource it came from.</summary>
+    /// <summary>An image; nothing is drawn here, so it holds nothing.</summary>
     public sealed class Bitmap : Java.Lang.Object
     {
-        internal Bitmap(int resourceId)
+        internal Bitmap()
         {
-            ResourceId = resourceId;
         }
-
-        public int ResourceId { get; }
     }
 
     public static class BitmapFactory
     {
-        public static Bitmap DecodeResource(Android.Content.Res.Resources res, int id) => new Bitmap(id);
+        public static Bitmap DecodeResource(Android.Content.Res.Resources res, int id) => new Bitmap();
     }
 
     public sealed class Rect : Java.Lang.Object

@@ -31,7 +31,7 @@ namespace Android.Views
     /// </summary>
     public sealed class MotionEvent : Java.Lang.Object
     {
-        private float x, y;
+        private readonly float x, y;
 
         private MotionEvent(long downTime, long eventTime, MotionEventActions action, float x, float y, float rawX, float rawY, MetaKeyStates metaState)
         {
@@ -73,23 +73,6 @@ namespace Android.Views
         public float GetX() => x;
 
         public float GetY() => y;
-
-        public void SetLocation(float x, float y)
-        {
-            this.x = x;
-            this.y = y;
-        }
-
-        /// <summary>Moves the place in view coordinates; the place on the screen stays.</summary>
-        public void OffsetLocation(float deltaX, float deltaY)
-        {
-            x += deltaX;
-            y += deltaY;
-        }
-
-        public void Recycle()
-        {
-        }
 
         public override string ToString() => $"MotionEvent {{ action={Action}, x={x}, y={y}, rawX={RawX}, rawY={RawY}, eventTime={EventTime}, downTime={DownTime} }}";
     }
@@ -208,10 +191,6 @@ namespace Android.Views
         public GestureDetector(Context context, IOnGestureListener listener)
         {
             this.listener = listener ?? throw new ArgumentNullException(nameof(listener));
-        }
-
-        public GestureDetector(IOnGestureListener listener) : this(null, listener)
-        {
         }
 
         public bool OnTouchEvent(MotionEvent ev)

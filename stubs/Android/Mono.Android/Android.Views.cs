@@ -83,8 +83,6 @@ namespace Android.Views
         IMenuItem GetItem(int index);
 
         int Size();
-
-        void Clear();
     }
 
     /// <summary>An activity's options menu; an item shows its title.</summary>
@@ -259,7 +257,6 @@ namespace Android.Views
         /// <summary>An object the app keeps with the view.</summary>
         public Java.Lang.Object Tag { get; set; }
 
-        public float ScaleX { get; set; } = 1f;
         public float TranslationX { get; set; }
         public float TranslationY { get; set; }
         public float ScaleY { get; set; } = 1f;
@@ -364,25 +361,15 @@ namespace Android.Views
         {
             public LayoutChangeEventArgs(View v, int left, int top, int right, int bottom, int oldLeft, int oldTop, int oldRight, int oldBottom)
             {
-                V = v;
-                Left = left;
                 Top = top;
-                Right = right;
                 Bottom = bottom;
-                OldLeft = oldLeft;
                 OldTop = oldTop;
-                OldRight = oldRight;
                 OldBottom = oldBottom;
             }
 
-            public View V { get; }
-            public int Left { get; }
             public int Top { get; }
-            public int Right { get; }
             public int Bottom { get; }
-            public int OldLeft { get; }
             public int OldTop { get; }
-            public int OldRight { get; }
             public int OldBottom { get; }
         }
 
@@ -452,16 +439,14 @@ namespace Android.Views
     }
 
     /// <summary>
-    /// Holds the listeners told before the tree is drawn. Nothing is drawn here, so the pre-draw
-    /// listeners are kept but never asked.
+    /// Takes the listeners told before the tree is drawn. Nothing is drawn here, so a pre-draw
+    /// listener is neither kept nor asked.
     /// </summary>
     public sealed class ViewTreeObserver : Java.Lang.Object
     {
-        private readonly List<IOnPreDrawListener> preDrawListeners = new List<IOnPreDrawListener>();
-
-        public void AddOnPreDrawListener(IOnPreDrawListener listener) => preDrawListeners.Add(listener);
-
-        public void RemoveOnPreDrawListener(IOnPreDrawListener victim) => preDrawListeners.Remove(victim);
+        public void AddOnPreDrawListener(IOnPreDrawListener listener)
+        {
+        }
 
         public interface IOnPreDrawListener : Android.Runtime.IJavaObject
         {
@@ -483,12 +468,6 @@ namespace Android.Views
         public ViewPropertyAnimator SetDuration(long duration)
         {
             Duration = duration;
-            return this;
-        }
-
-        public ViewPropertyAnimator ScaleX(float value)
-        {
-            view.ScaleX = value;
             return this;
         }
 
@@ -531,10 +510,6 @@ namespace Android.Views
         private readonly List<View> children = new List<View>();
 
         public ViewGroup(Context context) : base(context)
-        {
-        }
-
-        protected ViewGroup(IntPtr javaReference, Android.Runtime.JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
 
@@ -741,12 +716,9 @@ namespace Android.Views.Animations
 {
     public class Animation : Java.Lang.Object
     {
-        internal Animation(int resourceId)
+        internal Animation()
         {
-            ResourceId = resourceId;
         }
-
-        public int ResourceId { get; }
 
         public event EventHandler<AnimationStartEventArgs> AnimationStart;
         public event EventHandler<AnimationEndEventArgs> AnimationEnd;
@@ -762,26 +734,20 @@ namespace Android.Views.Animations
         {
             public AnimationStartEventArgs(Animation animation)
             {
-                Animation = animation;
             }
-
-            public Animation Animation { get; }
         }
 
         public class AnimationEndEventArgs : EventArgs
         {
             public AnimationEndEventArgs(Animation animation)
             {
-                Animation = animation;
             }
-
-            public Animation Animation { get; }
         }
     }
 
     public static class AnimationUtils
     {
-        public static Animation LoadAnimation(Context context, int id) => new Animation(id);
+        public static Animation LoadAnimation(Context context, int id) => new Animation();
     }
 }
 

@@ -1,6 +1,5 @@
 // Stand-in of Mono.Android's Android.Widget lists whose items can be checked (AbsListView, GridView) and pop-up windows (PopupWindow): they keep the state the app sets; nothing is drawn.
 using System.Collections.Generic;
-using System.Linq;
 using Android.Content;
 using Android.Views;
 
@@ -59,9 +58,6 @@ namespace Android.Widget
             }
         }
 
-        /// <summary>The checked item in single choice mode; -1 if none.</summary>
-        public int CheckedItemPosition => choiceMode == ChoiceMode.Single && checkedPositions.Count == 1 ? checkedPositions.First() : -1;
-
         /// <summary>Checks or unchecks an item; in single choice mode checking one unchecks the other. Without a choice mode nothing is checked.</summary>
         public void SetItemChecked(int position, bool value)
         {
@@ -102,13 +98,9 @@ namespace Android.Widget
         public PopupWindow(View contentView, int width, int height)
         {
             ContentView = contentView;
-            Width = width;
-            Height = height;
         }
 
         public View ContentView { get; set; }
-        public int Width { get; set; }
-        public int Height { get; set; }
 
         /// <summary>Whether a touch outside the window dismisses it.</summary>
         public bool OutsideTouchable { get; set; }
@@ -120,9 +112,6 @@ namespace Android.Widget
         public Android.Graphics.Drawables.Drawable Background { get; private set; }
         public bool IsShowing { get; private set; }
 
-        /// <summary>The view the window is shown below while it shows.</summary>
-        internal View Anchor { get; private set; }
-
         public void SetBackgroundDrawable(Android.Graphics.Drawables.Drawable background) => Background = background;
 
         public void SetOnDismissListener(IOnDismissListener onDismissListener) => this.onDismissListener = onDismissListener;
@@ -133,7 +122,6 @@ namespace Android.Widget
             if (IsShowing || ContentView == null)
                 return;
             IsShowing = true;
-            Anchor = anchor;
         }
 
         /// <summary>Closes the window and tells the dismiss listener.</summary>
@@ -142,7 +130,6 @@ namespace Android.Widget
             if (!IsShowing)
                 return;
             IsShowing = false;
-            Anchor = null;
             onDismissListener?.OnDismiss();
         }
 

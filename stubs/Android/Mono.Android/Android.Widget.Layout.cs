@@ -23,10 +23,6 @@ namespace Android.Widget
         /// <summary>A child's size and margins in a linear layout, and its share (weight) of the free space.</summary>
         public new class LayoutParams : ViewGroup.MarginLayoutParams
         {
-            public LayoutParams(int width, int height) : base(width, height)
-            {
-            }
-
             public LayoutParams(int width, int height, float weight) : base(width, height)
             {
                 Weight = weight;
@@ -47,8 +43,6 @@ namespace Android.Widget
 
         /// <summary>Scrolls to the place; nothing is animated here, so it is reached at once.</summary>
         public void SmoothScrollTo(int x, int y) => ScrollTo(x, y);
-
-        public void SmoothScrollBy(int dx, int dy) => ScrollBy(dx, dy);
     }
 
     public partial class TextView

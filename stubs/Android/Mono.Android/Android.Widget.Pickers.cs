@@ -104,13 +104,11 @@ namespace Android.Widget
         {
             public DateChangeEventArgs(CalendarView view, int year, int month, int dayOfMonth)
             {
-                View = view;
                 Year = year;
                 Month = month;
                 DayOfMonth = dayOfMonth;
             }
 
-            public CalendarView View { get; }
             public int Year { get; }
 
             /// <summary>Zero-based: 0 is January.</summary>
@@ -221,7 +219,6 @@ namespace Android.App
             : base(context, 0)
         {
             this.callBack = callBack;
-            Is24HourView = is24HourView;
             UpdateTime(hourOfDay, minute);
             // The framework's own "OK" and "Cancel" labels.
             SetButton((int)DialogButtonType.Positive, "OK", (s, e) => this.callBack?.Invoke(this, new TimeSetEventArgs(HourOfDay, Minute)));
@@ -231,9 +228,6 @@ namespace Android.App
         /// <summary>The time the picker shows.</summary>
         internal int HourOfDay { get; private set; }
         internal int Minute { get; private set; }
-
-        /// <summary>Whether the picker shows 24 hours rather than 12 with AM/PM.</summary>
-        internal bool Is24HourView { get; }
 
         /// <summary>Sets the time the picker shows.</summary>
         public void UpdateTime(int hourOfDay, int minuteOfHour)

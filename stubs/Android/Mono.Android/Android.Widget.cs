@@ -410,16 +410,10 @@ namespace Android.Widget
         {
             public ItemClickEventArgs(AdapterView parent, View view, int position, long id)
             {
-                Parent = parent;
-                View = view;
                 Position = position;
-                Id = id;
             }
 
-            public AdapterView Parent { get; }
-            public View View { get; }
             public int Position { get; }
-            public long Id { get; }
         }
     }
 

@@ -52,15 +52,13 @@ namespace Java.Interop
         public string[] TypeParameters { get; }
     }
 
-    /// <summary>A Java class by its JNI name; without a VM it has no class reference.</summary>
+    /// <summary>A Java class; without a VM it has no class reference.</summary>
     public sealed class JniType
     {
         public JniType(string classname)
         {
-            Name = classname;
         }
 
-        public string Name { get; }
         public JniObjectReference PeerReference => default;
     }
 

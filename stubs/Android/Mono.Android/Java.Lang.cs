@@ -52,8 +52,6 @@ namespace Java.Lang
 
         public static implicit operator Object(int value) => new Integer(value);
 
-        public static implicit operator Object(bool value) => new Boolean(value);
-
         /// <summary>Unwraps a Java byte[]; only a Java array converts, so any object here gives null.</summary>
         public static explicit operator byte[](Object value) => null;
 

@@ -49,10 +49,6 @@ namespace Java.Util
 
     public abstract class TimerTask : Java.Lang.Object, Java.Lang.IRunnable
     {
-        protected TimerTask()
-        {
-        }
-
         protected TimerTask(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }

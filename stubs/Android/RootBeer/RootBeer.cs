@@ -1,4 +1,5 @@
-// Stand-in of RootBeer (root detection): this device is not rooted, so every check finds nothing.
+// Stand-in of RootBeer (root detection): this device is not rooted, so every check finds nothing,
+// unless the device's setting ANDROID_ROOTED=on says it is: then the su check finds root.
 using System;
 using Android.Content;
 
@@ -14,7 +15,7 @@ namespace Com.Scottyab.Rootbeer
         {
         }
 
-        public bool CheckSuExists() => false;
+        public bool CheckSuExists() => string.Equals(Environment.GetEnvironmentVariable("ANDROID_ROOTED"), "on", StringComparison.OrdinalIgnoreCase);
         public bool CheckForSuBinary() => false;
         public bool CheckForRootNative() => false;
         public bool CheckForRWPaths() => false;

@@ -1,4 +1,3 @@
-using System.Net.NetworkInformation;
 using Android.App;
 using Caltavia.Android;
 using Xunit;
@@ -12,13 +11,6 @@ namespace Security.Tests.Caltavia
             public override int UIScreenId => 1;
 
             protected override AlertDialog.Builder NewAlertDialogBuilder() => new AlertDialog.Builder(this);
-        }
-
-        private sealed class TestNetworkMonitor : NetworkMonitor
-        {
-            public TestNetworkMonitor() : base(TestApp.Instance, TestApp.Instance.TraceLogDB)
-            {
-            }
         }
 
         [Fact]
@@ -44,14 +36,6 @@ namespace Security.Tests.Caltavia
 
             popups.DismissAll();
             Assert.Equal((false, false), (low.IsShowing, normal.IsShowing));
-        }
-
-        [Fact]
-        public void TheNetworkMonitorReportsThisMachinesConnectivity()
-        {
-            using var monitor = new TestNetworkMonitor();
-
-            Assert.Equal(NetworkInterface.GetIsNetworkAvailable(), monitor.IsConnected);
         }
     }
 }

@@ -68,7 +68,11 @@ namespace Security.Tests.Caltavia
             using var chain = new X509Chain();
             chain.ChainPolicy.TrustMode = X509ChainTrustMode.CustomRootTrust;
             chain.ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
-            chain.ChainPolicy.CustomTrustStore.Add(X509CertificateLoader.LoadCertificate(root.GetEncoded()));
+            var serverRoot = X509CertificateLoader.LoadCertificate(root.GetEncoded());
+            chain.ChainPolicy.CustomTrustStore.Add(serverRoot);
+            // The TLS stack hands over the certificates the server sent, its own first.
+            chain.ChainPolicy.ExtraStore.Add(server);
+            chain.ChainPolicy.ExtraStore.Add(serverRoot);
             Assert.True(chain.Build(server));
             object sender = https ? System.Net.WebRequest.Create($"https://{host}/profile") : new WssWebRequest(host, new Uri($"wss://{host}/gateway"));
             return RemoteCertificateValidator.ValidateRemoteCertificateChain(sender, server, chain, SslPolicyErrors.None);
@@ -95,6 +99,23 @@ namespace Security.Tests.Caltavia
             Assert.False(Validate("api.panel.test", NewLeaf("api.panel.test", unknown), unknown.root, https: true));
             Assert.False(Validate("api.panel.test", NewLeaf("www.elsewhere.test", other), other.root));
             Assert.Equal(new[] { "pinned.panel.test", "api.panel.test", "api.panel.test" }, echo.Hosts);
+        }
+
+        [Fact]
+        public void APinnedHostIsNotServedByACachedRootOfTheSameNameWithAnotherKey()
+        {
+            var pinned = NewRoot("CN=Twin Root, O=Twin Authority");
+            var twin = NewRoot("CN=Twin Root, O=Twin Authority");
+            TrustOnDevice(twin.root);
+            TrustOnDevice(pinned.root);
+            var helper = new TrustedCaHelper($"{{\"^twin\\\\.panel\\\\.test$\": [\"{pinned.root.GetPublicKey().GetSha256Fingerprint()}\"]}}");
+            Looper.MainLooper.Invoke(helper.Init);
+            RemoteCertificateValidator.Instance.TrustedCaProvider = helper;
+            RemoteCertificateValidator.Instance.ValidatorImpl = new EchoRecorder();
+
+            // An unpinned host brings the twin root into the helper's cache.
+            Assert.True(Validate("api.panel.test", NewLeaf("api.panel.test", twin), twin.root));
+            Assert.False(Validate("twin.panel.test", NewLeaf("twin.panel.test", twin), twin.root));
         }
     }
 }

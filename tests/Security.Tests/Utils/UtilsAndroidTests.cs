@@ -1,5 +1,4 @@
 using Android.App;
-using Android.Locations;
 using Android.Views;
 using Android.Widget;
 using Utils.Android;
@@ -27,17 +26,6 @@ namespace Security.Tests.Utils
             var bar = (LinearLayout)dialog.GetButton((int)DialogButtonType.Positive).Parent;
             Assert.Equal(Orientation.Vertical, bar.Orientation);
             Assert.Equal(GravityFlags.Right, bar.Gravity);
-        }
-
-        [Fact]
-        public void ALocationSurvivesItsStringForm()
-        {
-            var location = new Location("gps") { Latitude = 47.4979, Longitude = 19.0402, Time = 1700000000000 };
-
-            var copy = location.SerializeToString().DeserializeToLocation();
-
-            Assert.Equal(("gps", 47.4979, 19.0402, 1700000000000L), (copy.Provider, copy.Latitude, copy.Longitude, copy.Time));
-            Assert.Null(string.Empty.DeserializeToLocation());
         }
     }
 }

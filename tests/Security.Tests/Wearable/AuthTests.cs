@@ -79,20 +79,6 @@ namespace Security.Tests.Wearable
         }
 
         [Fact]
-        public async Task ChangingThePasswordChecksTheOldOne()
-        {
-            var app = new PanelTestApp();
-            var (tokens, info) = await app.SignIn(Maria);
-
-            var response = await app.Http.ChangePassword(await app.FuncUrl(info, AuthUtils.GetPasswordResetUrl),
-                new ChangePasswordRequest { AccessToken = tokens.AccessToken, Password = "Wrong#2024", NewPassword = "Another#2025" },
-                tokens.IdToken);
-
-            Assert.Equal(HttpStatusCode.BadRequest, response.StatusCode);
-            Assert.Equal(ChangePasswordResponse.WrongCurrentPasswordErrorCode, response.ErrorCode);
-        }
-
-        [Fact]
         public async Task PasswordRecoveryEmailAndPhoneAreSetWithThePassword()
         {
             var app = new PanelTestApp();

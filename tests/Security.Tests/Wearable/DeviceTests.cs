@@ -166,7 +166,7 @@ namespace Security.Tests.Wearable
             Assert.Contains("=== AuthGrantOnboardingActivity", output);
             Assert.Contains("text_view_code_error_message: The code is incorrect.", output);
             Assert.StartsWith("=== HouseholdProfilesActivity", LastScreen(output));
-            Assert.Contains("panelist_name: Leo\n  profile_image: frog_bg\n  profile_image_area:\n  remove:", LastScreen(output));
+            Assert.Contains("panelist_name: Leo\n  panelist_id: 40021871-4\n  remove: Remove", LastScreen(output));
         }
 
         [Fact]
@@ -199,6 +199,16 @@ namespace Security.Tests.Wearable
         }
 
         [Fact]
+        public void APushedMessageIsPostedAndItsTapOpensTheMessages()
+        {
+            var output = RunSignedIn("push notificationType=0 data={\"message\":\"Please charge your meter tonight\"}", "wait 3",
+                "notification 4096", "wait 4");
+
+            Assert.Contains("--- notification 4096: : Please charge your meter tonight", output);
+            Assert.StartsWith("=== MessagesActivity", LastScreen(output));
+        }
+
+        [Fact]
         public void ATravelPlanStartsTomorrowAtTheEarliestAndReturnsNoEarlierThanItStartsAndIsSavedForTheChosenMembers()
         {
             string Day(int days) => DateTime.Today.AddDays(days).ToString("yyyy-MM-dd");
@@ -227,7 +237,7 @@ namespace Security.Tests.Wearable
             var screens = output.Split("=== ");
             var beforeDay = screens.Last(s => s.StartsWith("WearReminderCreationActivity") && !s.Contains("reminder_switch: [x]"));
             Assert.Contains("reminder_time: <07:30", beforeDay);
-            Assert.Contains("save:  (disabled)", beforeDay);
+            Assert.Contains("save: Save (disabled)", beforeDay);
             var reminders = LastScreen(output);
             Assert.StartsWith("=== WearRemindersActivity", reminders);
             Assert.Contains("wear_reminder_title: Morning", reminders);
@@ -269,7 +279,8 @@ namespace Security.Tests.Wearable
         [Fact]
         public void TheRewardsListShowAPaymentWithItsWeeklyBonusesAndTheOthersApart()
         {
-            var screen = LastScreen(RunSignedIn("select navigation nav_rewards", "wait 3"));
+            // A month's payments open under its header.
+            var screen = LastScreen(RunSignedIn("select navigation nav_rewards", "wait 3", "tap month_name", "wait 1"));
 
             Assert.StartsWith("=== RewardsActivity", screen);
             Assert.Contains("month_name: 4-week reward", screen);
@@ -286,7 +297,7 @@ namespace Security.Tests.Wearable
 
             Assert.DoesNotContain("\n! ", output);
             var screens = output.Split("=== ");
-            Assert.Contains("theChangePasswordButton:  (disabled)", screens.Last(s => s.Contains("theNewPasswordEditText: <Harbor#2026x>") && s.Contains("confirmNewPasswordEditText: <>")));
+            Assert.Contains("theChangePasswordButton: Change Password (disabled)", screens.Last(s => s.Contains("theNewPasswordEditText: <Harbor#2026x>") && s.Contains("confirmNewPasswordEditText: <>")));
             Assert.Contains("--- dialog:  Your password has been changed.", LastScreen(output));
         }
 

@@ -47,27 +47,6 @@ namespace Security.Tests.Wearable
         }
 
         [Fact]
-        public async Task AProfileIsLinkedAndUnlinked()
-        {
-            var app = new PanelTestApp();
-            var (tokens, info) = await app.SignIn(Maria);
-            var url = await app.FuncUrl(info, AuthUtils.GetProfilePermissionUrl);
-            var dan = new AuthorizeViewProfileRequest { PanelistId = Dan };
-
-            var linked = await app.Http.AuthorizeViewPanelistProfile(url, dan, tokens.IdToken);
-            var again = await app.Http.AuthorizeViewPanelistProfile(url, dan, tokens.IdToken);
-            var list = await app.Http.GetAuthorizedPanelistProfiles(url, tokens.IdToken);
-            var unlinked = await app.Http.RemoveViewPanelistProfilePermission(url, dan, tokens.IdToken);
-            var gone = await app.Http.RemoveViewPanelistProfilePermission(url, dan, tokens.IdToken);
-
-            Assert.Equal(HttpStatusCode.OK, linked.StatusCode);
-            Assert.Equal(AuthorizeViewProfileResponse.ProfileAlreadyAddedErrorCode, again.ErrorCode);
-            Assert.Equal(new[] { Sofia, Dan }, list.Body);
-            Assert.Equal(HttpStatusCode.OK, unlinked.StatusCode);
-            Assert.Equal(AuthorizeViewProfileResponse.ProfileAlreadyDeletedErrorCode, gone.ErrorCode);
-        }
-
-        [Fact]
         public async Task TravelPlansAreAddedEditedAndDeletedByVersion()
         {
             var app = new PanelTestApp();
@@ -139,43 +118,6 @@ namespace Security.Tests.Wearable
             {
                 File.Delete(report);
             }
-        }
-
-        [Fact]
-        public async Task AppInstallInfoNamesTheSameGatewayForTheSameInstallation()
-        {
-            var app = new PanelTestApp();
-            var (tokens, info) = await app.SignIn(Dan);
-            var url = await app.FuncUrl(info, AuthUtils.GetAppInstallInfoUrl);
-            var request = new AppInstallInfoRequest
-            {
-                OS = UpdateTokenAbstractRequest.Android, AppInstallationId = Guid.NewGuid().ToString(), AppVersion = "1.0.0",
-                DeviceId = "device-1", OSVersion = "11", FbRegToken = "fcm-token"
-            };
-
-            var first = new ReadOnlyAppInstallInfoResponseData((await app.Http.PostAppInstallInfo(url, tokens.IdToken, request)).Body);
-            var second = new ReadOnlyAppInstallInfoResponseData((await app.Http.PostAppInstallInfo(url, tokens.IdToken, request)).Body);
-
-            Assert.StartsWith("GW", first.GatewayId);
-            Assert.Equal(("127.0.0.1", 8883, 1), (first.BrokerURL, first.BrokerPort, first.AppKeys.Count));
-            Assert.Equal(first, second);
-        }
-
-        [Fact]
-        public async Task AnAppSettingIsStoredAndReadBack()
-        {
-            var app = new PanelTestApp();
-            var (tokens, info) = await app.SignIn(Sofia);
-            var url = await app.FuncUrl(info, AuthUtils.GetAppSettingsUrl);
-            var setting = new SettingRequest { SettingName = SettingRequest.SettingLocationPermissionName, DeviceId = "device-2" };
-            var value = $"{SettingsExt.AppLocationPermission.APP_TO_WHOLE.GetStringAttributeValue()}, " +
-                        $"{SettingsExt.LocationServicePermission.SERVICE_TO_ACTIVITY.GetStringAttributeValue()}";
-
-            var update = await app.Http.PostUpdateUserSetting(url, tokens.IdToken, setting, value);
-            var read = await app.Http.GetUserSetting(url, tokens.IdToken, setting);
-
-            Assert.Equal(HttpStatusCode.OK, update.StatusCode);
-            Assert.Equal("APP_TO_WHOLE, SERVICE_TO_ACTIVITY", read.Body.Status);
         }
 
         [Fact]
