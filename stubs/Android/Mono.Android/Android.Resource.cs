@@ -72,11 +72,7 @@ namespace Android.Content.Res
         /// <summary>The plural form of a quantity (one or other, as English has), formatted with the arguments.</summary>
         public string GetQuantityString(int id, int quantity, params Java.Lang.Object[] formatArgs)
         {
-            if (!names.TryGetValue(("Plurals", id), out var entry))
-                throw new NotFoundException($"Plurals resource ID #0x{id:x}");
-            var plurals = Directory.EnumerateFiles(ValuesFolder(entry.assembly), "*.xml")
-                .SelectMany(file => XDocument.Load(file).Root.Elements("plurals"))
-                .First(e => (string)e.Attribute("name") == entry.name).Elements("item").ToList();
+            var plurals = ValueElement("Plurals", "plurals", id).Elements("item").ToList();
             var item = plurals.FirstOrDefault(i => (string)i.Attribute("quantity") == (quantity == 1 ? "one" : "other")) ?? plurals.Last();
             return string.Format(global::System.Globalization.CultureInfo.CurrentCulture, JavaFormat(Unescape(item.Value)), formatArgs.Select(a => (object)a?.ToString()).ToArray());
         }
@@ -148,16 +144,10 @@ namespace Android.Content.Res
             id == Android.Resource.Color.Transparent ? 0 : (int)Convert.ToUInt32(Value("Color", "color", id).TrimStart('#').PadLeft(8, 'F'), 16);
 
         /// <summary>The items of a string-array resource; an item may name a string resource.</summary>
-        public string[] GetStringArray(int id)
-        {
-            if (!names.TryGetValue(("Array", id), out var entry))
-                throw new NotFoundException($"Array resource ID #0x{id:x}");
-            return Directory.EnumerateFiles(ValuesFolder(entry.assembly), "*.xml")
-                .SelectMany(file => XDocument.Load(file).Root.Elements("string-array"))
-                .First(e => (string)e.Attribute("name") == entry.name).Elements("item")
+        public string[] GetStringArray(int id) =>
+            ValueElement("Array", "string-array", id).Elements("item")
                 .Select(item => item.Value.StartsWith("@string/") ? GetString(GetIdentifier(item.Value.Substring(8), "string")) : Unescape(item.Value))
                 .ToArray();
-        }
 
         public int GetInteger(int id) =>
             int.Parse(Value("Integer", "integer", id), global::System.Globalization.CultureInfo.InvariantCulture);
@@ -190,13 +180,16 @@ namespace Android.Content.Res
         /// The text of a value resource, from the values-LANGUAGE/*.xml files of the part that names
         /// it for the configuration's language (values-es), else from its values/*.xml.
         /// </summary>
-        private string Value(string type, string element, int id)
+        private string Value(string type, string element, int id) => ValueElement(type, element, id).Value;
+
+        /// <summary>The element of a value resource (a string, a string array, ...), found as Value finds it.</summary>
+        private XElement ValueElement(string type, string element, int id)
         {
             if (!names.TryGetValue((type, id), out var entry))
                 throw new NotFoundException($"{type} resource ID #0x{id:x}");
-            string Find(string folder) => !Directory.Exists(folder) ? null : Directory.EnumerateFiles(folder, "*.xml")
+            XElement Find(string folder) => !Directory.Exists(folder) ? null : Directory.EnumerateFiles(folder, "*.xml")
                 .SelectMany(file => XDocument.Load(file).Root.Elements(element))
-                .FirstOrDefault(e => (string)e.Attribute("name") == entry.name)?.Value;
+                .FirstOrDefault(e => (string)e.Attribute("name") == entry.name);
             var language = Configuration.Locales?.Locales.FirstOrDefault()?.Language;
             return (language == null ? null : Find(ValuesFolder(entry.assembly) + "-" + language))
                 ?? Find(ValuesFolder(entry.assembly)) ?? throw new NotFoundException($"{type} resource {entry.name}");
