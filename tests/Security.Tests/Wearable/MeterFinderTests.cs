@@ -43,7 +43,8 @@ namespace Security.Tests.Wearable
             var inRange = HcmfUxMachine.SetUxStateWithData(HcmfUxMachine.STATE_CONNECTED, (int)HcmfMovementStrength.Medium);
             var lost = HcmfUxMachine.SetUxStateWithData(HcmfUxMachine.STATE_CONNECTION_LOST, (int)HcmfMovementStrength.Medium);
 
-            var begun = DateTime.UtcNow;
+            // The finder stamps its end on the app's clock, which an answer of the server may have shifted.
+            var begun = DateTimeProvider.UtcNow;
             var states = Run(machine, new HcmfMessageStart(), new HcmfMessageMovement(HcmfMovementStrength.Medium),
                 new HcmfMessageConnected(), new HcmfMessageDisconnected(), new HcmfMessageConnected());
 
