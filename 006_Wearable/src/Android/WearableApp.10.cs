@@ -218,12 +218,9 @@ namespace Wearable.Android
                         string.Equals(body.PanelistId, panelistId) &&
                         string.Equals(body.PanelistId, PanelistProfile?.PanelistId))
                     {
-                        var panelistProfile2 = body;
                         // The server profile is given the locally stored avatar, if any, before
                         // publishing, so the cached icon is kept across refreshes.
-                        var text = await GetLocalAvatar(body.PanelistId);
-                        if (!string.IsNullOrEmpty(text))
-                            panelistProfile2.ProfileIcon = text;
+                        await loadAvatar(body);
 
                         // Re-checked after the avatar lookup so a cancelled loop never publishes.
                         cancellationToken.ThrowIfCancellationRequested();
