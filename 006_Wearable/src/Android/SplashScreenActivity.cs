@@ -127,10 +127,10 @@ namespace Wearable.Android
             try
             {
                 await Task.WhenAll(delayTask, autoLoginTask, checkVersionTask, checkRootedDeviceTask, deleteOldLogsTask);
-                // Finishing on an outdated version happens only when the root check also returned
-                // false, and only while the activity is still alive.
-                if (checkVersionTask.Result is VersionCheckStatus.OutOfDate &&
-                    checkRootedDeviceTask.Result is false &&
+                // An outdated version or a refused rooted device finishes the splash, but only while
+                // the activity is still alive.
+                if ((checkVersionTask.Result is VersionCheckStatus.OutOfDate ||
+                    checkRootedDeviceTask.Result is false) &&
                     IsFinishing is false && IsDestroyed is false)
                 {
                     // The app needs to be updated and cannot continue service.

@@ -209,6 +209,17 @@ namespace Security.Tests.Wearable
         }
 
         [Fact]
+        public void AnOutOfDateStartWhosePromptIsAnsweredLeavesTheStorePageOnTopNotTheChooser()
+        {
+            phone["FIREBASE_REMOTE_CONFIG"] = "latest_app_version_code=999999;latest_app_version_name=9.9.0";
+            var output = Run("wait 3", "dialog Go to Play Store", "wait 3");
+
+            Assert.Contains("update to version 9.9.0", output);
+            Assert.DoesNotContain("=== LoginChooserActivity", output);
+            Assert.Contains("details?id=com.caltavia.companionapp", LastScreen(output));
+        }
+
+        [Fact]
         public void ATravelPlanStartsTomorrowAtTheEarliestAndReturnsNoEarlierThanItStartsAndIsSavedForTheChosenMembers()
         {
             string Day(int days) => DateTime.Today.AddDays(days).ToString("yyyy-MM-dd");
