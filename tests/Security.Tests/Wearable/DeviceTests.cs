@@ -267,9 +267,10 @@ namespace Security.Tests.Wearable
             Assert.True(weeks.Length >= 2);
             foreach (var week in weeks)
             {
-                var days = System.Text.RegularExpressions.Regex.Matches(week, @"TimelineItemPointCount: (\d+)").Select(m => int.Parse(m.Groups[1].Value)).ToArray();
+                // The days of this week still to come show no count.
+                var days = System.Text.RegularExpressions.Regex.Matches(week.Substring(week.IndexOf("TimelineItems:")), @"TimelineItemPointCount:(?: (\d+))?\n").Select(m => m.Groups[1].Value).ToArray();
                 Assert.Equal(7, days.Length);
-                Assert.Equal(int.Parse(week.Substring(0, week.IndexOf('\n'))), days.Sum());
+                Assert.Equal(int.Parse(week.Substring(0, week.IndexOf('\n'))), days.Where(d => d != "").Sum(int.Parse));
                 Assert.Matches(@"TimelineDates: \w+ \d+ - ", week);
             }
         }
