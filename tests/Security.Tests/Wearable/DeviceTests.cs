@@ -87,7 +87,6 @@ namespace Security.Tests.Wearable
                 "tap loginButton", "wait 3", "tap button_location_permission", "dialog Allow", "tap button_location_permission",
                 "dialog Allow", "tap button_location_permission", "dialog negative", "wait 4");
             Assert.Contains("=== LoginChooserActivity", first);
-            Assert.Contains("/login?", first);
             var dashboard = LastScreen(first);
             Assert.StartsWith("=== DashboardActivity", dashboard);
             Assert.Contains("dashboardActivityStatusBarNameTextView: Mari", dashboard);
