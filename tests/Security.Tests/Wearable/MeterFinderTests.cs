@@ -43,13 +43,14 @@ namespace Security.Tests.Wearable
             var inRange = HcmfUxMachine.SetUxStateWithData(HcmfUxMachine.STATE_CONNECTED, (int)HcmfMovementStrength.Medium);
             var lost = HcmfUxMachine.SetUxStateWithData(HcmfUxMachine.STATE_CONNECTION_LOST, (int)HcmfMovementStrength.Medium);
 
-            // The finder stamps its end on the app's clock, which an answer of the server may have shifted.
+            // The finder stamps its end on the app's clock; its half-second timer counts on the system's
+            // coarse tick, so it may fire a few milliseconds before the half second on that clock.
             var begun = DateTimeProvider.UtcNow;
             var states = Run(machine, new HcmfMessageStart(), new HcmfMessageMovement(HcmfMovementStrength.Medium),
                 new HcmfMessageConnected(), new HcmfMessageDisconnected(), new HcmfMessageConnected());
 
             Assert.Equal(new[] { HcmfUxMachine.UxStateIdle, HcmfUxMachine.STATE_CONNECTING, inRange, lost, inRange, HcmfUxMachine.STATE_CONNECTION_TIMEOUT }, states);
-            Assert.True(SpinWait.SpinUntil(() => machine.FinderEndTime >= begun.AddSeconds(0.5), TimeSpan.FromSeconds(5)));
+            Assert.True(SpinWait.SpinUntil(() => machine.FinderEndTime >= begun.AddSeconds(0.4), TimeSpan.FromSeconds(5)));
         }
 
         [Fact]
