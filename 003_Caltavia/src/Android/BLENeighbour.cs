@@ -381,6 +381,7 @@ namespace Caltavia.Android
                         // Clears gatt on disconnect so later calls fail fast and do not use a dead
                         // client.
                         lock(neighbour.gattLock) {
+                            neighbour.gatt?.Close();
                             neighbour.gatt = null;
                         }
                         neighbour.OnDisconnected();
