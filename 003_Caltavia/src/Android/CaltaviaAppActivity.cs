@@ -286,7 +286,7 @@ namespace Caltavia.Android
             CheckUIThread ();
 			if (tg != null) {
 				if (tg.Checked && pskEdit != null) {
-					pskEdit!.InputType = InputTypes.TextVariationVisiblePassword | InputTypes.TextFlagNoSuggestions;
+					pskEdit!.InputType = InputTypes.ClassText | InputTypes.TextVariationVisiblePassword | InputTypes.TextFlagNoSuggestions;
 					// Cursor goes to the begining for some reason unless the text length is passed.
 					pskEdit.SetSelection (pskEdit.Length ());
 					RestorePasswordEntryFieldStyle(pskEdit, editTextStyleResId);
