@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using Android.Content;
+using Android.OS;
 using AndroidX.Fragment.App;
 using Caltavia.Common;
 using Utils.Common;
@@ -94,7 +95,7 @@ namespace Caltavia.Android
 					if (wFragment.TryGetTarget(out fragment))
 					{
 						fragment.resumedEvent.WaitOne();
-						fragment.Activity.RunOnUiThread(() =>
+						new Handler(Looper.MainLooper).Post(() =>
 						{
 							fragment.waitForResumeCounter--;
 							WaitForResumedState<T>(fragment, uiAction);
