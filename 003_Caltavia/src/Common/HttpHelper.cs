@@ -718,7 +718,8 @@ namespace Caltavia.Common
                     if (responseContentType != null && !responseContentType.Any(rct =>
                             response.ContentType.IndexOf(rct, StringComparison.InvariantCultureIgnoreCase) >= 0)) {
                         Log.Error(string.Format("Web request [{0}]: Error response content type mismatched", webRequestIdx));
-                        return (we.Status, response.StatusCode, we.Message ?? string.Empty, headers, elapsed);
+                        using (response)
+                            return (we.Status, response.StatusCode, we.Message ?? string.Empty, headers, elapsed);
                     }
 
                     using (var stream = we.Response.GetResponseStream()) {
@@ -861,7 +862,8 @@ namespace Caltavia.Common
                     if (responseContentType != null && !responseContentType.Any(rct =>
                             response.ContentType.IndexOf(rct, StringComparison.InvariantCultureIgnoreCase) >= 0)) {
                         Log.Error(string.Format("Web request [{0}]: Error response content type mismatched", webRequestIdx));
-                        return (we.Status, response.StatusCode, we.Message ?? string.Empty, headers, elapsed);
+                        using (response)
+                            return (we.Status, response.StatusCode, we.Message ?? string.Empty, headers, elapsed);
                     }
 
                     using (var stream = we.Response.GetResponseStream()) {
