@@ -235,9 +235,17 @@ namespace SQLite3.Common
         ct.ThrowIfCancellationRequested();
 
         // If the token fires before AddToQueue assigns the ID, CancelRequest gets Guid.Empty.
-        using (ct.Register(() => CancelRequest(requestId)))
+        using (ct.Register(() =>
+        {
+          if (DatabaseRequest.RemoveFromQueue(requests, requestId))
+            request.OnRequestCancelled();
+          else
+            CancelRequest(requestId);
+        }))
         {
           request.AddToQueue(requests, out requestId);
+          if (requestId == Guid.Empty)
+            throw new InvalidOperationException(string.Format("Request \"{0}\" could not be queued", request.GetType().Name));
           waitHandle.WaitOne();
         }
 

@@ -183,6 +183,10 @@ namespace Security.Tests.SQLite3
 
             db.Submit(conn => release.Wait(10000), completed.Enqueue);
             db.CancelRequest(db.Submit(conn => "withdrawn", completed.Enqueue));
+            // A caller whose token fires while its request waits in the queue stops waiting at once.
+            using var cts = new CancellationTokenSource(300);
+            var queued = Task.Run(() => db.Run(conn => 2, cts.Token));
+            Assert.IsAssignableFrom<OperationCanceledException>(Assert.Throws<AggregateException>(() => queued.Wait(5000)).InnerException);
             release.Set();
             var running = db.Submit(conn =>
             {
@@ -194,6 +198,9 @@ namespace Security.Tests.SQLite3
 
             Assert.Equal(1, db.Run(conn => conn.SelectScalar<int>("SELECT 1;")));
             Assert.Equal(new object[] { true }, completed);
+            // Once disposed, the queue refuses a request, which then fails rather than waits.
+            db.Dispose();
+            Assert.IsType<InvalidOperationException>(Assert.Throws<AggregateException>(() => Task.Run(() => db.Run(conn => 1)).Wait(5000)).InnerException);
         }
 
         [Fact]
