@@ -69,8 +69,8 @@ using System;
                 throw new DatabaseException("Transaction is in wrong state to commit: " + status);
             }
   
-            // A failed RELEASE is only logged, and the transaction is still marked Closed, so
-            // Commit never throws once it is Active.
+            // A failed RELEASE is logged and rethrown, and the transaction stays Active so it
+            // can still be rolled back.
             try
             {
                 dbConnection.Execute(false, $"RELEASE SAVEPOINT \"{transactionId}\";");
@@ -78,6 +78,7 @@ using System;
             catch (Exception exception)
             {
                 Console.WriteLine("Cannot release transaction: {0}\n{1}", exception.Message, exception.StackTrace);
+                throw;
             }
   
             status = Status.Closed;
