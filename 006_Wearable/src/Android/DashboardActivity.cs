@@ -395,11 +395,17 @@ namespace Wearable.Android
         {
             CaltaviaAppActivity<WearableApp>.CheckUIThread();
             ShowWaitingAnimation(false, Resource.String.common_loadingMessage, 0);
-            var filteredPanelists = await GetPanelistPermissionsForHousehold();
-            // The waiting animation is not hidden in a finally block here, so an exception from
-            // the fetch would leave it visible.
-            HideWaitingAnimation(false);
-            profilesFragment.UpdateData(filteredPanelists.Where(p => !string.Equals(p.PanelistId, PanelistProfile.PanelistId)).ToList().AsReadOnly());
+            try
+            {
+                var filteredPanelists = await GetPanelistPermissionsForHousehold();
+                // The waiting animation is hidden in a finally block here, so an exception from
+                // the fetch does not leave it visible.
+                profilesFragment.UpdateData(filteredPanelists.Where(p => !string.Equals(p.PanelistId, PanelistProfile.PanelistId)).ToList().AsReadOnly());
+            }
+            finally
+            {
+                HideWaitingAnimation(false);
+            }
         }
 
         async void OnDataRefreshInitiated(object sender, EventArgs args)
