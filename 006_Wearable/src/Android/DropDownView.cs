@@ -68,8 +68,8 @@ namespace Wearable.Android
             var dc = new System.Lazy<ColorStateList>(() => new ColorStateList(new int[][] { View.EmptyStateSet.ToArray() }, new int[] { AndroidX.Core.Content.ContextCompat.GetColor(context, Resource.Color.colorAccent) }));
             var sc = new System.Lazy<ColorStateList>(() => new ColorStateList(new int[][] { View.EmptyStateSet.ToArray() }, new int[] { AndroidX.Core.Content.ContextCompat.GetColor(context, Resource.Color.secondaryTextColor) }));
 
-            // Without attrs, defaultOption and both colour sets stay null and maxVisibleOptions
-            // stays 0, so showing the popup would give it zero height.
+            // Without attrs, defaultOption stays null and the fallback colours and an unlimited
+            // option cap are used.
             if (attrs != null) {
                 TypedArray typedArray = null;
 
@@ -100,6 +100,10 @@ namespace Wearable.Android
                 } finally {
                     typedArray?.Recycle();
                 }
+            } else {
+                defaultOptionColorSet = dc.Value;
+                selectedOptionColorSet = sc.Value;
+                maxVisibleOptions = int.MaxValue;
             }
 
             optionsAdapter = new DropDownOptionsAdapter(context);
