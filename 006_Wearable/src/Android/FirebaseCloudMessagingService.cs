@@ -182,7 +182,7 @@ namespace Wearable.Android
                 await this.notificationProcessingTcs.Task;
             }
 
-            this.notificationProcessingTcs = new TaskCompletionSource<object>();
+            this.notificationProcessingTcs = new TaskCompletionSource<object>(TaskCreationOptions.RunContinuationsAsynchronously);
 
             var prevNtfId = await app.SettingsDB.GetIntAsync("PushNotificationCount");
             // Ids cycle within 4096..65535: no stored value or 65535 gives 4096, otherwise the
@@ -203,7 +203,7 @@ namespace Wearable.Android
             // Tapping opens the splash screen, which is told to go on to the message list; OneShot
             // lets the intent be used only once.
             app.ShowAppNotification(notificationId, "notification_channel_firebase", string.Empty, message,
-                global::Android.App.PendingIntent.GetActivity(this, 0,
+                global::Android.App.PendingIntent.GetActivity(this, notificationId,
                         new global::Android.Content.Intent(this, typeof(SplashScreenActivity))
                             .SetAction("android.intent.action.MAIN")
                             .AddCategory("android.intent.category.DEFAULT")
