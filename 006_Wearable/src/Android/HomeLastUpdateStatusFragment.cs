@@ -51,6 +51,9 @@ namespace Wearable.Android
 		{
 			base.OnResume();
 			this.statusView.Click += OnStatusClicked;
+			// Restart the midnight refresh loop that was stopped when the fragment paused.
+			if (this.statusUpdateCTS?.IsCancellationRequested == true)
+				UpdateStatus();
 		}
 
 		public override void OnPause()
