@@ -108,6 +108,7 @@ namespace Wearable.Android
 			base.OnDetach();
 			trackBarUpdateCts?.Cancel();
 			trackBarUpdateCts?.Dispose();
+			trackBarUpdateCts = null;
 		}
 
 		public override void OnSaveInstanceState(Bundle outState)
