@@ -118,6 +118,8 @@ namespace Wearable.Android
             Caltavia.Android.CaltaviaAppFragment.CheckUIThread();
 
             this.startDate = startDate;
+            if (datesView != null)
+                datesView.Text = Common.Utils.FormatHistoryDatesRange(startDate, startDate.AddDays(Common.Utils.WeekDaysCount).AddSeconds(-1));
             this.contestants = contestants;
             this.panelistId = panelistId;
             UpdateUI();
