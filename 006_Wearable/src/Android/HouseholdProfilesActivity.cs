@@ -165,8 +165,11 @@ namespace Wearable.Android
 
         private void OnAppOwnerAvatarClicked(object sender, EventArgs args)
         {
-            // AppOwnerProfile is dereferenced without a null check, so a click before the owner
-            // profile loads throws.
+            // A click before the owner profile loads is ignored.
+            if (AppOwnerProfile == null)
+            {
+                return;
+            }
             StartActivity(new Intent(this, typeof(ChangeAvatarActivity)).PutExtra("ExtraPanelistId", AppOwnerProfile.PanelistId));
         }
     }
