@@ -209,9 +209,9 @@ namespace Wearable.Android
         protected override void OnSaveInstanceState(Bundle outState)
         {
             base.OnSaveInstanceState(outState);
-            // Assumes EntryState was set already. If the async InitializeUI has not yet reached
-            // its first assignment, this read throws.
-            outState.PutInt(StateEntry, Convert.ToInt32(EntryState));
+            // If the async InitializeUI has not yet reached its first assignment, NoPassword is
+            // saved instead.
+            outState.PutInt(StateEntry, Convert.ToInt32(entryState ?? EntryStage.NoPassword));
         }
 
         protected override void OnRestoreInstanceState(Bundle savedInstanceState)
@@ -648,7 +648,7 @@ namespace Wearable.Android
                 // The destination extra is used only once per sign-in.
                 Intent.RemoveExtra("ExtraLoginDestinationScreen");
             }
-            else if (await CheckSecureStorageIOFailure())
+            else if (!await CheckSecureStorageIOFailure())
             {
                 Log.Error("Token doesn't exist or wrong user attempting to log in");
                 if (!IsFinishing && !IsDestroyed) ShowErrorPopup(Resource.String.string_TokenDoesNotExistErrorRestart);
