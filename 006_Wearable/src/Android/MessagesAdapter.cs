@@ -152,7 +152,7 @@ namespace Wearable.Android
 
             // Returns true only when the loader reports a change; the list is then refreshed so
             // the font and indicator update.
-            if (await dataLoader?.MarkNotificationAsReadById(notificationId, readAt))
+            if (dataLoader != null && await dataLoader.MarkNotificationAsReadById(notificationId, readAt))
             {
                 NotifyDataSetChanged();
                 return true;
