@@ -113,9 +113,9 @@ namespace Wearable.Android
             base.OnSaveInstanceState(outState);
 
             outState.PutBoolean(StateAuthServerErrorPopupShown, authServerErrorPopup?.IsShowing ?? false);
-            // Stores the error code's int attribute, or 0 when it has none. OnCreate converts this
+            // Stores the error code's enum value as an int. OnCreate converts this
             // int straight back into the enum.
-            outState.PutInt(StateAccountLockedServerError, authErrorCode.GetIntAttributeValue().GetValueOrDefault());
+            outState.PutInt(StateAccountLockedServerError, (int)authErrorCode);
             // Guid.Empty is saved too and round-trips as sixteen zero bytes, so after restore no
             // real popup id matches it.
             outState.PutByteArray(StateConnectivityErrorPopupId, connectivityErrorPopupId.ToByteArray());
