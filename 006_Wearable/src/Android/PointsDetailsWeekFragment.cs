@@ -111,7 +111,7 @@ namespace Wearable.Android
             // missing day. That sentinel is mapped back to null here, so a real value of
             // int.MinValue cannot survive a round trip.
             if (savedInstanceState?.ContainsKey(PointsDetailsWeekFragment.StatePoints) == true)
-                points = Array.AsReadOnly(savedInstanceState.GetIntArray(PointsDetailsWeekFragment.StatePoints).Select(point => (int?)(point != int.MinValue ? point : default)).ToArray());
+                points = Array.AsReadOnly(savedInstanceState.GetIntArray(PointsDetailsWeekFragment.StatePoints).Select(point => point != int.MinValue ? point : (int?)null).ToArray());
 
             // The age key is written only when an age was known. A missing key therefore leaves
             // userAge null, as it was before saving.
@@ -130,7 +130,7 @@ namespace Wearable.Android
             // so this is the point count at the top of the axis. For example, 120dp at density 2
             // is 240px, which gives 120.
             var maxSingleDayPoints = Convert.ToInt32(Resources.GetDimension(Resource.Dimension.timeline_item_max_points) / Resources.DisplayMetrics.Density);
-            var minSingleDayPoints = maxSingleDayPoints << 1;
+            var minSingleDayPoints = maxSingleDayPoints >> 1;
 
             pointsThisWeekCount = view.FindViewById<TextView>(Resource.Id.PointsThisWeekCount);
             pointsThisWeekText = view.FindViewById<TextView>(Resource.Id.PointsThisWeekText);
