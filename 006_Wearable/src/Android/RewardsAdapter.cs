@@ -61,8 +61,11 @@ namespace Wearable.Android
                     vhM.HeaderArea.SetOnClickListener(null);
                     vhM.HeaderArea.SetOnClickListener(this);
 
+                    // Expansion state is kept per item, so a recycled holder shows the state of the
+                    // item it now shows.
+                    vhM.BoundItem = item;
+                    vhM.IsExpanded = expandedItems.Contains(item);
                     // A zero-duration animation applies the flipped or normal chevron at once.
-                    // Expansion state is stored on the recycled holder, not per item.
                     vhM.Chevron.Animate().SetDuration(0).ScaleY(vhM.IsExpanded ? -1f : 1f);
                     vhM.ExpandableArea.Visibility = vhM.IsExpanded? ViewStates.Visible : ViewStates.Gone;
 
@@ -183,6 +186,7 @@ namespace Wearable.Android
             }
 
             public bool IsExpanded { get; set; }
+            public ReadOnlyProfileBonus BoundItem { get; set; }
             public View HeaderArea { get; }
             public ImageView Chevron { get; }
             public View ExpandableArea { get; }
@@ -269,6 +273,10 @@ namespace Wearable.Android
                 return;
 
             vhM.IsExpanded = !vhM.IsExpanded;
+            if (vhM.IsExpanded)
+                expandedItems.Add(vhM.BoundItem);
+            else
+                expandedItems.Remove(vhM.BoundItem);
             vhM.Chevron.Animate().SetDuration(300).ScaleY(vhM.IsExpanded ? -1f : 1f);
             vhM.ExpandableArea.Visibility = vhM.IsExpanded ? ViewStates.Visible : ViewStates.Gone;
         }
@@ -299,5 +307,7 @@ namespace Wearable.Android
         /// first group.
         /// </summary>
         readonly List<List<ReadOnlyProfileBonus>> rewardList = new (); // list of non-empty lists, sorted by year and period start desc
+
+        readonly HashSet<ReadOnlyProfileBonus> expandedItems = new ();
     }
 }
