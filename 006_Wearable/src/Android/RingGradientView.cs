@@ -87,8 +87,8 @@ public sealed class RingGradientView : global::Android.Views.View
 
         // Calculate the graph radius (Due to rounding issues, the calculation must be done
         // double floating and truncate.)
-        float centerX = (left + right) / 2f;
-        float centerY = (top + bottom) / 2f;
+        float centerX = (right - left) / 2f;
+        float centerY = (bottom - top) / 2f;
 
         int width = right - left;
         int height = bottom - top;
