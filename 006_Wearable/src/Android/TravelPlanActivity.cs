@@ -426,10 +426,11 @@ namespace Wearable.Android
             {
                 ShowSessionExpiredPopup();
             }
-
-            // This runs after both success and a session expiry. Any other exception skips it and
-            // leaves the animation showing.
-            HideWaitingAnimation(false);
+            finally
+            {
+                // This runs on every outcome, so the animation never stays showing.
+                HideWaitingAnimation(false);
+            }
         }
 
         protected override async void OnErrorPopupOkClicked(Guid popupId, string errorMessage)
