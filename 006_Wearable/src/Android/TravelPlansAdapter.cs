@@ -72,8 +72,8 @@ namespace Wearable.Android
 					// collapsed when nothing matches.
 					var isExpanded = items.FirstOrDefault(item => item.StartDate == tp.StartDate
 						&& item.EndDate == tp.EndDate
-						&& !item.Members.Except(members!).Any()
-						&& !members!.Except(item.Members).Any())?.IsExpanded ?? false;
+						&& !item.Members.Select(MemberKey).Except(members!.Select(MemberKey)).Any()
+						&& !members!.Select(MemberKey).Except(item.Members.Select(MemberKey)).Any())?.IsExpanded ?? false;
 
 					return new[]
 					{
@@ -91,6 +91,9 @@ namespace Wearable.Android
 
 			NotifyDataSetChanged();
 		}
+
+		private static (string, long?, int?) MemberKey(TravelPlanItemMemberInfo m) =>
+			(m.MemberInfo.PanelistId, m.MemberInfo.HistoryId, m.MemberInfo.Version);
 
 		void OnDeleteTripClicked(TravelPlanViewHolder tvh)
 		{
