@@ -50,43 +50,48 @@ namespace Wearable.Android
             if (!tokensMayRefreshEv.WaitOne(0))
                 await Task.Factory.StartNew(() => tokensMayRefreshEv.WaitOne());
 
-            TraceDB.AddSystemTraceAsync(SystemEvent.TokenRefresh, "save tokens");
-            // At most the first stored account is kept and the new one is appended, so the list is
-            // always [first, new]; the token-bearing account is the second entry.
-            List<Account> accounts = (await FindAccountsForService()).Take(1).ToList();
-
-            Account acc = new Account { Username = userName };
-
-            acc.Properties.Add(AccountServicePropertyNameIdToken, idToken);
-            acc.Properties.Add(AccountServicePropertyNameAccessToken, accessToken);
-            acc.Properties.Add(AccountServicePropertyNameRefreshToken, refreshToken);
-            // Expiry is kept as an elapsed-realtime deadline 5 s early, so wall-clock changes do
-            // not affect it. Example: expiresInSec 3600 at uptime 10,000 ms gives 3,605,000.
-            acc.Properties.Add(AccountServicePropertyNameExpirationTime, (SystemClock.ElapsedRealtime() + 1000 * expiresInSec - 5000).ToString());
-            acc.Properties.Add(AccountServicePropertyRememberMe, rememberMe.ToString());
-
             try
             {
-                AWSTokenInfo tokenInfo = await AuthUtils.DecodeTokenAsync(idToken);
-                // The API host comes from the decoded id token; on ArgumentException the account
-                // is saved without it and the host is cleared.
-                acc.Properties.Add(AccountServicePropertyApiHostName, PanelApiHostName = tokenInfo.ApiHostName);
+                TraceDB.AddSystemTraceAsync(SystemEvent.TokenRefresh, "save tokens");
+                // At most the first stored account is kept and the new one is appended, so the list is
+                // always [first, new]; the token-bearing account is the second entry.
+                List<Account> accounts = (await FindAccountsForService()).Take(1).ToList();
+
+                Account acc = new Account { Username = userName };
+
+                acc.Properties.Add(AccountServicePropertyNameIdToken, idToken);
+                acc.Properties.Add(AccountServicePropertyNameAccessToken, accessToken);
+                acc.Properties.Add(AccountServicePropertyNameRefreshToken, refreshToken);
+                // Expiry is kept as an elapsed-realtime deadline 5 s early, so wall-clock changes do
+                // not affect it. Example: expiresInSec 3600 at uptime 10,000 ms gives 3,605,000.
+                acc.Properties.Add(AccountServicePropertyNameExpirationTime, (SystemClock.ElapsedRealtime() + 1000 * expiresInSec - 5000).ToString());
+                acc.Properties.Add(AccountServicePropertyRememberMe, rememberMe.ToString());
+
+                try
+                {
+                    AWSTokenInfo tokenInfo = await AuthUtils.DecodeTokenAsync(idToken);
+                    // The API host comes from the decoded id token; on ArgumentException the account
+                    // is saved without it and the host is cleared.
+                    acc.Properties.Add(AccountServicePropertyApiHostName, PanelApiHostName = tokenInfo.ApiHostName);
+                }
+                catch (ArgumentException e)
+                {
+                    Log.Error("Cannot save tokens: " + e.Message);
+                    PanelApiHostName = null;
+                }
+
+                accounts.Add(acc);
+
+                await SaveAccountsForService(accounts);
+
+                // Set only after a successful save, marking the stored tokens as usable.
+                tokenValidityConfirmed = true;
             }
-            catch (ArgumentException e)
+            finally
             {
-                Log.Error("Cannot save tokens: " + e.Message);
-                PanelApiHostName = null;
+                // allow other threads to execute AccessTokenAsync again
+                tokensMayRefreshEv.Set();
             }
-
-            accounts.Add(acc);
-
-            await SaveAccountsForService(accounts);
-
-            // Set only after a successful save, marking the stored tokens as usable.
-            tokenValidityConfirmed = true;
-
-            // allow other threads to execute AccessTokenAsync again
-            tokensMayRefreshEv.Set();
         }
 
         // Update tokens on the second account. This could lead to a race condition
