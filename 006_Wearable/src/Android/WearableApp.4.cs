@@ -354,7 +354,7 @@ namespace Wearable.Android
 
             // Created before the fetches start, so a concurrent RefreshGatewayCertificates can see
             // it and abort this run.
-            gwInitializationTcs = new TaskCompletionSource<object>();
+            var initializationTcs = gwInitializationTcs = new TaskCompletionSource<object>();
 
             // note: post info and fetch profiles as soon as possible
             var dataTask = PostAppInstallInfoIf();
@@ -362,11 +362,11 @@ namespace Wearable.Android
             var hhProfileTask = FetchHouseholdProfileIf();
             var fetchTask = Task.WhenAll(dataTask, appOwnerTask, hhProfileTask);
 
-            // gwInitializationTcs completing first means RefreshGatewayCertificates aborted this
+            // initializationTcs completing first means RefreshGatewayCertificates aborted this
             // initialization; return without touching the fields, since the aborting path owns the
             // cleanup and alarm.
-            var t = await Task.WhenAny(gwInitializationTcs.Task, fetchTask);
-            if (t == gwInitializationTcs.Task)
+            var t = await Task.WhenAny(initializationTcs.Task, fetchTask);
+            if (t == initializationTcs.Task)
                 return; // aborted by gw restart
 
             // A faulted or cancelled fetch (for example, a profile request that threw) cancels the
@@ -410,7 +410,7 @@ namespace Wearable.Android
 
             // Completing the task releases concurrent awaiters that are blocked on it; clearing
             // the field afterwards lets the next call start a fresh initialization.
-            gwInitializationTcs.TrySetResult(null);
+            initializationTcs.TrySetResult(null);
             gwInitializationTcs = null;
         }
 
@@ -599,6 +599,7 @@ namespace Wearable.Android
                 // A running InitializeGatewayIf sees its task completed and returns; its retry
                 // alarm is cancelled here on its behalf, since this refresh restarts the gateway.
                 gwInitializationTcs.TrySetResult(null);
+                gwInitializationTcs = null;
                 SetGatewayInitAlarm(false);
             }
 
