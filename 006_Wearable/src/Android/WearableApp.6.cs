@@ -66,7 +66,7 @@ namespace Wearable.Android
                             U.Log.Error("Cannot deserialize gateway config params into a data object: {0}", e.Message);
                             app.OnGatewayConfigUpdatedViaMqcp(null);
                         }
-                        catch (JsonSerializationException e)
+                        catch (JsonException e)
                         {
                             U.Log.Error("Cannot deserialize gateway config params into a data object: {0}", e.Message);
                             app.OnGatewayConfigUpdatedViaMqcp(null);
