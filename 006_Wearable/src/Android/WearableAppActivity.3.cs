@@ -448,9 +448,16 @@ namespace Wearable.Android
                 return;
 
             ShowWaitingAnimation(false, Resource.String.pleasewait_loading_phone_number);
-            var tel = await app.LookupPrsPhoneNumber(userNameId);
-            // If the lookup throws, the waiting animation is not hidden.
-            HideWaitingAnimation();
+            string tel;
+            try
+            {
+                tel = await app.LookupPrsPhoneNumber(userNameId);
+            }
+            finally
+            {
+                // The waiting animation is hidden even if the lookup throws.
+                HideWaitingAnimation();
+            }
 
             var intent = new Intent(Intent.ActionDial).SetData(global::Android.Net.Uri.Parse($@"tel:{tel}"));
             try
