@@ -73,20 +73,7 @@ namespace PanelServer
             return header + "." + payload + "." + signature;
         }
 
-        /// <summary>
-        /// The app decodes the payload with Convert.FromBase64String after padding it, which
-        /// rejects the URL-safe '-' and '_'. Leading blanks (still valid JSON) shift the 3-byte
-        /// groups until the encoding has neither.
-        /// </summary>
-        private static string Segment(string json)
-        {
-            for (var pad = 0; pad < 8; pad++)
-            {
-                var s = Base64Url.EncodeToString(Encoding.UTF8.GetBytes(new string(' ', pad) + json));
-                if (s.IndexOfAny(new[] { '-', '_' }) < 0) return s;
-            }
-            return Base64Url.EncodeToString(Encoding.UTF8.GetBytes(json));
-        }
+        private static string Segment(string json) => Base64Url.EncodeToString(Encoding.UTF8.GetBytes(json));
 
         /// <summary>The claims of a token this server signed, of the given use and not expired; else null.</summary>
         public JsonObject Verify(string token, string use)

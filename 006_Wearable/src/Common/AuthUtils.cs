@@ -50,7 +50,7 @@ namespace Wearable.Common
             // catch that one type for a bad token.
             try
             {
-                var decoded = Convert.FromBase64String(payloadPart);
+                var decoded = Convert.FromBase64String(payloadPart.Replace('-', '+').Replace('_', '/'));
                 var json = Encoding.UTF8.GetString(decoded);
                 return JsonConvert.DeserializeObject<AWSTokenInfo>(json);
             }
@@ -348,7 +348,7 @@ namespace Wearable.Common
 
                         // This call is not awaited. It completes tcs in the background and the
                         // cached task carries the result.
-                        DoLookupEnvironment(userNameIdOrSn, tcs);
+                        DoLookupEnvironment(userNameIdOrSn, tcs).ContinueWith(_ => tcs.TrySetResult((null, DateTime.MinValue)), TaskContinuationOptions.OnlyOnFaulted);
                     }
                     else if (lookupTask.IsCompleted && (lookupTask.Result.ts + CacheValidityPeriod < DateTimeProvider.Now))
                     {
@@ -358,7 +358,9 @@ namespace Wearable.Common
                         // Only a previous OK response is kept as a fallback. A stale failure is
                         // never served again.
                         var fallbackResponse = lookupTask.Result.response?.StatusCode == HttpStatusCode.OK ? lookupTask.Result.response : null;
-                        DoLookupEnvironment(userNameIdOrSn, tcs, fallbackResponse);
+                        DoLookupEnvironment(userNameIdOrSn, tcs, fallbackResponse).ContinueWith(_ => tcs.TrySetResult(fallbackResponse is null
+                            ? (null, DateTime.MinValue)
+                            : (fallbackResponse, DateTimeProvider.Now + FallbackResponseValidityPeriod - CacheValidityPeriod)), TaskContinuationOptions.OnlyOnFaulted);
                         lookupTask = tcs.Task;
                     }
                 }
@@ -442,7 +444,7 @@ namespace Wearable.Common
                         prsContactCache[userNameIdOrSn] = lookupTask = tcs.Task;
 
                         // Not awaited. It completes tcs in the background.
-                        DoLookupPrsContact(userNameIdOrSn, tcs);
+                        DoLookupPrsContact(userNameIdOrSn, tcs).ContinueWith(_ => tcs.TrySetResult((null, DateTime.MinValue)), TaskContinuationOptions.OnlyOnFaulted);
                     }
                     else if (lookupTask.IsCompleted && (lookupTask.Result.ts + CacheValidityPeriod < DateTimeProvider.Now))
                     {
@@ -450,7 +452,9 @@ namespace Wearable.Common
                         prsContactCache[userNameIdOrSn] = tcs.Task;
 
                         var fallbackResponse = lookupTask.Result.response?.StatusCode == HttpStatusCode.OK ? lookupTask.Result.response : null;
-                        DoLookupPrsContact(userNameIdOrSn, tcs, fallbackResponse);
+                        DoLookupPrsContact(userNameIdOrSn, tcs, fallbackResponse).ContinueWith(_ => tcs.TrySetResult(fallbackResponse is null
+                            ? (null, DateTime.MinValue)
+                            : (fallbackResponse, DateTimeProvider.Now + FallbackResponseValidityPeriod - CacheValidityPeriod)), TaskContinuationOptions.OnlyOnFaulted);
                         lookupTask = tcs.Task;
                     }
                 }

@@ -74,6 +74,8 @@ namespace Security.Tests.Wearable
             Assert.Empty(info.Groups);
             Assert.Equal(3600, tokens.ExpiresInSecs);
             Assert.Equal(Maria, AuthUtils.DecodeToken(refreshed.IdToken).UserName);
+            // A token's payload is URL-safe base64: '_' and '-' stand for '/' and '+'.
+            Assert.Equal("???", AuthUtils.DecodeToken("e30.eyJjb2duaXRvOnVzZXJuYW1lIjoiPz8_In0.e30").UserName);
             Assert.Equal(GetTokensResponse.ErrorMessageInvalidGrant, dead.ErrorMessage);
             Assert.Null(dead.IdToken);
         }
