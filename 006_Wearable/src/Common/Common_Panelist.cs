@@ -56,7 +56,7 @@ namespace Wearable.Common
         public override int GetHashCode() => (Data?.GetHashCode() ?? 0)
             ^ (PanelistId?.GetHashCode() ?? 0)
             ^ (HouseholdId?.GetHashCode() ?? 0)
-            ^ (Devices?.Sum(d => d.GetHashCode()) ?? 0);
+            ^ (Devices?.Aggregate(0, (sum, d) => unchecked(sum + d.GetHashCode())) ?? 0);
 
         /// <summary>
         /// Protected so the extended snapshot can fill these shared fields before adding its own;
