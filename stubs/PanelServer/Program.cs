@@ -212,8 +212,7 @@ namespace PanelServer
                     ["Cognito_client_id"] = settings.ClientId,
                     ["functional_api_base_url_version"] = settings.FuncApiVersion,
                     ["authentication_api_base_url"] = settings.AuthApi(ctx),
-                    // The app's DataMember name carries this trailing space.
-                    ["authentication_api_base_url_version "] = settings.AuthApiVersion,
+                    ["authentication_api_base_url_version"] = settings.AuthApiVersion,
                     ["environment"] = h.Environment,
                     ["Panel_Operations_Contact_Number"] = store.File.SupportPhone,
                 });

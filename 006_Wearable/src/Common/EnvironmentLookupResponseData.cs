@@ -38,7 +38,7 @@ namespace Wearable.Common
         /// <summary>
         ///     Authentication API version
         /// </summary>
-        [DataMember(Name = "authentication_api_base_url_version ")]
+        [DataMember(Name = "authentication_api_base_url_version")]
         public string AuthApiVersion { get; set; }
 
         /// <summary>
