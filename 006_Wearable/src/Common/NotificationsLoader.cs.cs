@@ -60,8 +60,7 @@ public sealed class NotificationsLoader : IDisposable
         // An empty map means no run has clients waiting, so a new run is started. Otherwise this
         // caller joins the current run. The started task is not awaited here; its outcome reaches
         // callers only through the completion sources.
-        if (startOver || !reloadDataClientTcs.Any())
-            ReloadData();
+        bool startNewRun = startOver || !reloadDataClientTcs.Any();
 
         TaskCompletionSource<(bool, PanelHttpResponse)> tcs;
         if (!reloadDataClientTcs.TryGetValue(ct, out tcs))
@@ -74,6 +73,9 @@ public sealed class NotificationsLoader : IDisposable
             // second callback.
             reloadDataClientTcs.Add(ct, tcs = new TaskCompletionSource<(bool, PanelHttpResponse)>());
         }
+
+        if (startNewRun)
+            ReloadData();
 
         return await tcs.Task;
     }
@@ -745,6 +747,7 @@ public sealed class NotificationsLoader : IDisposable
                                 items[idx].Notification = new LocalizedNotification()
                                 {
                                     DecryptedLocalizations = loadedMessage.Localizations
+                                        .Where(l => Enum.GetValues(typeof(Language)).Cast<Language>().Any(lang => string.Equals(lang.GetStringAttributeValue(), l.Locale, StringComparison.InvariantCultureIgnoreCase)))
                                         .Select(l => (
                                             Enum.GetValues(typeof(Language)).Cast<Language>().First(lang => string.Equals(lang.GetStringAttributeValue(), l.Locale, StringComparison.InvariantCultureIgnoreCase)),
                                             l.Message,

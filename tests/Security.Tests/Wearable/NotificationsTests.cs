@@ -74,6 +74,10 @@ namespace Security.Tests.Wearable
 
             Assert.Equal((false, null), await loader.ReloadData(CancellationToken.None));
             Assert.False(loader.IsInitialized);
+            // So too when the token comes back at once, before the caller starts waiting.
+            using var atOnce = new NotificationsLoader(Maria, app.Http, cache, () => Task.FromResult<string>(null),
+                SymmetricCrypto.GenerateRijndaelKey(), app.EnvLookup);
+            Assert.Equal((false, null), await atOnce.ReloadData(CancellationToken.None).WaitAsync(TimeSpan.FromSeconds(10)));
         });
     }
 }
