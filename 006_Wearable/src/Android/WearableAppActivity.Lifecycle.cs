@@ -331,7 +331,7 @@ namespace Wearable.Android
 			if (desiredColorTheme != currentColorTheme)
 			{
 				// Screen event 5 is the trace category this class uses for its UI diagnostics.
-				TraceLogDB!.AddUITrace(UIScreenId, (CaltaviaAppTrace.ScreenEvent)5, $"ch theme: {desiredColorTheme}, was {currentColorTheme}");
+				TraceLogDB!.AddUITrace(UIScreenId, CaltaviaAppTrace.ScreenEvent.UIStateChanged, $"ch theme: {desiredColorTheme}, was {currentColorTheme}");
 				return false;
 			}
 
@@ -356,7 +356,7 @@ namespace Wearable.Android
 			// we need to only check IsResumed flag below.
 			if (systemLanguage != selectedLanguage && IsResumed)
 			{
-				TraceLogDB!.AddUITrace(UIScreenId, (CaltaviaAppTrace.ScreenEvent)5, $"ch lang: {systemLanguage.GetStringAttributeValue()}, was {selectedLanguage.GetStringAttributeValue()}");
+				TraceLogDB!.AddUITrace(UIScreenId, CaltaviaAppTrace.ScreenEvent.UIStateChanged, $"ch lang: {systemLanguage.GetStringAttributeValue()}, was {selectedLanguage.GetStringAttributeValue()}");
 				return false;
 			}
 
@@ -379,7 +379,7 @@ namespace Wearable.Android
 				++waitingPopupRefCount;
 				TraceLogDB?.AddUITraceAsync(
 					UIScreenId,
-					(CaltaviaAppTrace.ScreenEvent)5,
+					CaltaviaAppTrace.ScreenEvent.UIStateChanged,
 					$"show wait: count={waitingPopupRefCount},title={title ?? "null"},msg={message}");
 				waitingPopupView!.FindViewById<TextView>(Resource.Id.message)!.Text = message;
 				TextView titleText = waitingPopupView!.FindViewById<TextView>(Resource.Id.title)!;

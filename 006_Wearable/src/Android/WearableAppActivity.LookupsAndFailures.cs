@@ -171,7 +171,7 @@ namespace Wearable.Android
 
             if (await PersistentSettings.GetBoolAsync("SecureStorageIOFailed") == true)
             {
-                // Bug 63730: Something went wrong with the encryption key; the database is pretty much
+                // Something went wrong with the encryption key; the database is pretty much
                 // corrupted and can't be restored. The quickest fix is to uninstall and reinstall the
                 // OS. (Sometimes, a simple rebooting of the device may be enough). See also
                 // WearableApp.IsSecureStorageOperationsFailure().
