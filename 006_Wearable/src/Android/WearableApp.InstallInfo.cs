@@ -184,7 +184,7 @@ namespace Wearable.Android
         /// Same lookup and null rules as the location update, but reports the notification
         /// permission as "True" or "False" from bool.ToString.
         /// </summary>
-        private async Task<C.UpdateSettingResponse> UpdateAppSettingRequestBackgroundBgging(
+        private async Task<C.UpdateSettingResponse> UpdateAppSettingRequestNotificationsPermission(
             string token,
             string panelApiHostName,
             string appInstallId,

@@ -256,7 +256,7 @@ namespace Wearable.Android
                 {
                     var appInstallId = (await SettingsDB.GetGuidAsync("InstallationId")).ToString();
                     var response = await RefreshTokenAndExecute((token, apiHost) =>
-                        UpdateAppSettingRequestBackgroundBgging(token, apiHost, appInstallId, newValue));
+                        UpdateAppSettingRequestNotificationsPermission(token, apiHost, appInstallId, newValue));
                     // A missing response or status code is treated as a send failure, leaving the
                     // stored value unchanged so the next call retries.
                     if (response == null || !response.StatusCode.HasValue)
