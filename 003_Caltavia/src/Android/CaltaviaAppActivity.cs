@@ -81,10 +81,10 @@ namespace Caltavia.Android
 		protected InputMethodManager? InputMgr { get; private set; }
 		protected IDialogInterfaceOnCancelListener? DialogCancelListener { get; private set; }
 		protected bool IsResumed { get; private set; } = false;
-		protected Caltavia.Common.SettingsDatabase PersistentSettings { get => ((CaltaviaApp)(ApplicationContext as TApp)).SettingsDB;}
-		protected ILocalBLEDevice BLEDevice { get => ((CaltaviaApp)(ApplicationContext as TApp)).BLEDevice; }
-		protected ITraceLogDatabase TraceLogDB { get => ((CaltaviaApp)(ApplicationContext as TApp)).TraceLogDB;}
-		protected string TraceLogDBPath { get => ((CaltaviaApp)(ApplicationContext as TApp)).TraceLogDBPath;}
+		protected Caltavia.Common.SettingsDatabase PersistentSettings { get => (ApplicationContext as TApp).SettingsDB;}
+		protected ILocalBLEDevice BLEDevice { get => (ApplicationContext as TApp).BLEDevice; }
+		protected ITraceLogDatabase TraceLogDB { get => (ApplicationContext as TApp).TraceLogDB;}
+		protected string TraceLogDBPath { get => (ApplicationContext as TApp).TraceLogDBPath;}
 
 		protected override void OnCreate(Bundle? savedInstanceState)
 		{

@@ -417,11 +417,11 @@ namespace Wearable.Android
                 // The restored values go through the property setters, so the view and the active
                 // strategy are refreshed as each value arrives.
                 NotifiedWarningsMask = (WarningType)Enum.ToObject(typeof(WarningType),
-                                       (int)savedInstanceState.GetInt(StateNotifiedWarningsMask, 
+                                       savedInstanceState.GetInt(StateNotifiedWarningsMask, 
                                                                       Convert.ToInt32(WarningTypeAll)));
 
                 SettingsOffCancelledMask = (WarningType)Enum.ToObject(typeof(WarningType), 
-                                                                      (int)savedInstanceState.GetInt(StateSettingsCanceledMask, 
+                                                                      savedInstanceState.GetInt(StateSettingsCanceledMask, 
                                                                                                      Convert.ToInt32(WarningType.None)));
                 EnableBluetoothWarningTextResId = savedInstanceState.GetInt(StateEnableBluetoothWarningTextResId, 
                                                      Resource.String.settings_message_bt_disabled);

@@ -49,7 +49,7 @@ namespace Wearable.Android
                 Resource.String.travel_plans_result_failed);
 
             var errorText = FindViewById<TextView>(Resource.Id.travel_plan_result_error_text);
-            LinearLayout legalTextContainer = (LinearLayout)FindViewById<LinearLayout>(Resource.Id.travel_plan_leave_meter_container);
+            LinearLayout legalTextContainer = FindViewById<LinearLayout>(Resource.Id.travel_plan_leave_meter_container);
             if (isPlanSuccessfullySent)
             {
                 // After a successful send the Up arrow is hidden. Both Back and Up then go through

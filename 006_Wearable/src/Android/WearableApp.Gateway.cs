@@ -42,7 +42,7 @@ namespace Wearable.Android
                 return null;
             }
 
-            var keyStr = (string)acc.Properties[AccountCacheDbPropertyNameKey];
+            var keyStr = acc.Properties[AccountCacheDbPropertyNameKey];
             var secretKey = Convert.FromBase64String(keyStr);
 
             // Decryption must use the same account key that SaveGatewayConfiguration encrypted
@@ -77,7 +77,7 @@ namespace Wearable.Android
                 return false;
             }
 
-            var keyStr = (string)acc.Properties[AccountCacheDbPropertyNameKey];
+            var keyStr = acc.Properties[AccountCacheDbPropertyNameKey];
             var secretKey = Convert.FromBase64String(keyStr);
 
             var gwConfigStr = JsonConvert.SerializeObject(gwConfig);

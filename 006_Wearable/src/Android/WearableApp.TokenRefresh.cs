@@ -143,9 +143,9 @@ namespace Wearable.Android
             // With an empty argument the key is always "LocationService_".
             string WlsSettingsKey = string.Format("LocationService_{0}", string.Empty);
 
-            if (((WaitHandle)updateLocationSettingEv).WaitOne(0) == false)
+            if (updateLocationSettingEv.WaitOne(0) == false)
             {
-                await Task.Factory.StartNew(() => ((WaitHandle)updateLocationSettingEv).WaitOne());
+                await Task.Factory.StartNew(() => updateLocationSettingEv.WaitOne());
             }
 
             try

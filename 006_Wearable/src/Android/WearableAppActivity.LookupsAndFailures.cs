@@ -201,7 +201,7 @@ namespace Wearable.Android
                     )
                     .Create();
 
-                ((Dialog)secureStorageIoFailurePopup).SetCanceledOnTouchOutside(false);
+                secureStorageIoFailurePopup.SetCanceledOnTouchOutside(false);
                 ShowPopup(secureStorageIoFailurePopup, 0);
                 // A return of true means the blocking popup is now showing, and the caller should
                 // not go on with normal startup.

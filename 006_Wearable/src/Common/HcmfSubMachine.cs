@@ -20,6 +20,6 @@ namespace Wearable.Common
         ///     Send messages to parent machine
         /// </summary>
         /// <param name="msg">Message to handle</param>
-        public sealed override void SendMessage(IHcmfMessage msg) => ((IHcmfMachineHandler)ParentMachine).SendMessage(msg);
+        public sealed override void SendMessage(IHcmfMessage msg) => ParentMachine.SendMessage(msg);
     }
 }
