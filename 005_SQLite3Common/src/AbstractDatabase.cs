@@ -434,11 +434,10 @@ namespace SQLite3.Common
             requestInWork = null;
           }
 
-          // if database corruption handler is not set up, interrupt execution thread
+          // The caller is told of the failure through the request; a corruption handler, if set
+          // up, is told as well, and the execution thread goes on with the next request.
           if (DatabaseCorrupted != null)
             DatabaseCorrupted(new Exception(string.Format("[DB Exception] Execution of {0} has failed", request.GetType().Name), ex));
-          else
-            throw;
         }
       }
     }

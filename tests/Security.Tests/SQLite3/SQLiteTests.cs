@@ -242,6 +242,11 @@ namespace Security.Tests.SQLite3
         public void AFailingRequestIsReportedAsCorruptionWhenSomeoneListens()
         {
             var db = Open<OneVersion>("corrupt.db", typeof(Household));
+            // With no one listening, the caller gets the failure and the next request still runs.
+            db.Run(conn => conn.Insert(new Household { HouseholdId = "h1" }));
+            var error = Assert.Throws<DatabaseException>(() => db.RunRaw<int>(conn => conn.Execute("INSERT INTO Household VALUES ('h1');")));
+            Assert.Contains("UNIQUE", error.Message);
+            Assert.Equal(1, db.Run(conn => 1));
             var reported = new TaskCompletionSource<Exception>();
             db.DatabaseCorrupted += e => reported.SetResult(e);
 

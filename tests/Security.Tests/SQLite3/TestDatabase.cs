@@ -34,8 +34,9 @@ namespace Security.Tests.SQLite3
         }
 
         /// <summary>
-        /// Runs the action as a request. A failed assertion in it is handed back to the caller
-        /// rather than left to end the worker thread; an interrupt still reaches the database.
+        /// Runs the action as a request. A failed assertion in it is handed back to the caller as
+        /// it was thrown rather than wrapped in a DatabaseException; an interrupt still reaches the
+        /// database.
         /// </summary>
         public T Run<T>(Func<DatabaseConnection, T> action, CancellationToken ct = default)
         {
