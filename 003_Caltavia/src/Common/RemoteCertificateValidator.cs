@@ -135,7 +135,9 @@ namespace Caltavia.Common {
 
             var certificates = GetCertificates(chain);
             return certificates.Any(cert => {
-                var tcaStatus = trustedCaProvider.GetTrustedRootCertificate(cert.IssuerDN, string.Empty, out var tCertificate);
+                // Before a provider is assigned, no trusted CA can be asked for, as with a provider that cannot reach its store.
+                Org.BouncyCastle.X509.X509Certificate tCertificate = null;
+                var tcaStatus = trustedCaProvider?.GetTrustedRootCertificate(cert.IssuerDN, string.Empty, out tCertificate) ?? CertificateAutorityRequestStatus.NotAccessible;
                 return tcaStatus switch {
                     CertificateAutorityRequestStatus.NotAccessible => true,
                     CertificateAutorityRequestStatus.NotExists => false,

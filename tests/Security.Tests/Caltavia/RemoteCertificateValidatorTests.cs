@@ -86,6 +86,9 @@ namespace Security.Tests.Caltavia
             var unknown = NewRoot("CN=Unknown Root, O=Nobody Trusts");
             TrustOnDevice(pinned.root);
             TrustOnDevice(other.root);
+            // Before the app hands over its CA provider, a host the system trusts is served.
+            RemoteCertificateValidator.Instance.TrustedCaProvider = null;
+            Assert.True(Validate("api.panel.test", NewLeaf("api.panel.test", other), other.root));
             var map = $"{{\"^pinned\\\\.panel\\\\.test$\": [\"{pinned.root.GetPublicKey().GetSha256Fingerprint()}\"]}}";
             var helper = new TrustedCaHelper(map);
             Looper.MainLooper.Invoke(helper.Init);
